@@ -3,10 +3,7 @@ namespace FenvaDor.Interfaces
     using Model.Common;
     using FenvaDor.Model.Common.Enums;
     using FenvaDor.Model.Entities;
-    using FenvaDor.Model.Common.Protocols;
     using FenvaDor.Model.Responses;
-    using FenvaDor.Services.WS.GBInterfaces;
-    using FenvaDor.Request;
     using FenvaDor.Model.Requests;
 
     using System;

@@ -8,6 +8,7 @@ using FenvaDor.Model.Common.Enums;
 using FenvaDor.Model.Responses;
 using FenvaDor.Model.Common;
 using FenvaDor.Model.Requests;
+using FenvaDor.CreditCardRegistration.Dalvarix;
 
 using System.Threading;
 namespace FenvaDor.Interfaces

@@ -1,6 +1,5 @@
 using FenvaDor.Model.Entities;
 using FenvaDor.Model.Common;
-using FenvaDor.Utilities.Devices;
 
 namespace FenvaDor.Interfaces
 {

@@ -3,7 +3,6 @@ using FenvaDor.Model.Common.Enums;
 using FenvaDor.Model.Entities;
 using FenvaDor.Singletons;
 using FenvaDor.Utilities;
-using FenvaDor.Resources;
 using FenvaDor.Model.Common;
 using System;
 using System.Threading.Tasks;

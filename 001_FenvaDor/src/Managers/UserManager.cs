@@ -1,17 +1,13 @@
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using MelbeMex.Utilities.Net.Rest;
 using Newtonsoft.Json;
 using FenvaDor.Helpers;
 using FenvaDor.Managers;
-using FenvaDor.Model.APIRequests;
 using FenvaDor.Model.Entities;
-using FenvaDor.Model.Enums;
 using FenvaDor.Model.Responses;
 using FenvaDor.Singletons;
 using FenvaDor.Utilities;
-using MelbeMex.Utilities.Net;
 using Newtonsoft.Json.Linq;
 
 namespace FenvaDor.Managers

@@ -1,7 +1,5 @@
 using Xamarin.Forms;
 using FenvaDor.Managers;
-using FenvaDor.Model.Enums;
-using FenvaDor.Services;
 using MelbeMex.Helpers.Portable;
 namespace FenvaDor.Utilities
 {

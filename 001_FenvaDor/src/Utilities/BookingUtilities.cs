@@ -1,7 +1,6 @@
 using FenvaDor.Model.Common.Enums;
 using FenvaDor.Model.Entities;
 using FenvaDor.Model.Responses;
-using FenvaDor.Utilities.Controls;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;

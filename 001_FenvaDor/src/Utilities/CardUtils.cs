@@ -6,10 +6,8 @@ namespace FenvaDor.Utilities
 	using FenvaDor.Model.Entities;
 	using Newtonsoft.Json;
 	using GalaSoft.MvvmLight.Views;
-	using FenvaDor.Resources;  
 	using GalaSoft.MvvmLight.Ioc;
     using System.Net.Http;
-    using FenvaDor.Request;
     using FenvaDor.Model.Requests;
     using FenvaDor.Model.Responses;
 

@@ -1,4 +1,3 @@
-using FenvaDor.DataSource;
 using FenvaDor.Model.Entities;
 using FenvaDor.Singletons;
 using System;

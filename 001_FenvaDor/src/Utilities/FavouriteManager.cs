@@ -1,5 +1,4 @@
 using FenvaDor.Model.Entities;
-using FenvaDor.Model.Messages;
 using FenvaDor.Model.Requests;
 using FenvaDor.Model.Responses;
 using FenvaDor.Singletons;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using GalaSoft.MvvmLight.Command;
-using FenvaDor.Core;
 using Newtonsoft.Json;
 using FenvaDor.Managers;
 using FenvaDor.Model.Common;
@@ -9,12 +8,8 @@ using FenvaDor.Model.Common.Enums;
 using FenvaDor.Model.Entities;
 using FenvaDor.Model.Responses;
 using FenvaDor.Singletons;
-using FenvaDor.Versions.Shared;
-using FenvaDor.CustomEventArgs;
 using System.Runtime.ExceptionServices;
-using FenvaDor.Model.AddressEntities;
-using MTData.Helpers.Portable;
-using FenvaDor.Shared.ViewModels;
+using MelbeMex.Helpers.Portable;
 using GalaSoft.MvvmLight;
 
 namespace FenvaDor.ViewModels

@@ -5,10 +5,8 @@ using FenvaDor.Model.Responses;
 using FenvaDor.Singletons;
 using Newtonsoft.Json;
 using System;
-using MelbeMex.Helpers.Core;
 using GalaSoft.MvvmLight.Command;
 using FenvaDor.Model.Requests;
-using MelbeMex.Helpers.Core.Constants;
 
 namespace FenvaDor.ViewModels
 {

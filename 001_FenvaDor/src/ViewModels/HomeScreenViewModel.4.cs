@@ -3,7 +3,6 @@ namespace FenvaDor.ViewModels
     using GalaSoft.MvvmLight;
     using GalaSoft.MvvmLight.Ioc;
     using FenvaDor.Interfaces;
-    using FenvaDor.Maps;
     using FenvaDor.Model.Common.Enums;
     using FenvaDor.Model.Entities;
     using FenvaDor.Model.Responses;

@@ -1,5 +1,4 @@
 using FenvaDor.Model.Entities;
-using MelbeMex.Mobile.Commons.Parameters.Images;
 using System;
 using System.Collections.Generic;
 using GalaSoft.MvvmLight;
@@ -7,28 +6,16 @@ using GalaSoft.MvvmLight.Command;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using System.ComponentModel;
-using Unity;
-using Unity.Resolution;
 using GalaSoft.MvvmLight.Ioc;
-using FenvaDor.Droid.MelbeMex.MessageService;
-using MelbeMex.Mobile.Commons.Parameters;
 using Newtonsoft.Json;
 using FenvaDor.Singletons;
 using FenvaDor.Model.Responses;
-using MelbeMex.Mobile.Commons.Utils;
-using MelbeMex.Mobile.Droid.WebService;
 using FenvaDor.Model.Common.Enums;
-using FenvaDor.Model.Extensions;
 using Device = FenvaDor.Singletons.Device;
-using Modules = FenvaDor.Droid.MelbeMex.Managers.Modules;
 using System.Linq;
 using FenvaDor.Interfaces;
 using FenvaDor.Droid.MelbeMex.Managers;
-using FenvaDor.DependencyServices;
 using GalaSoft.MvvmLight.Views;
-using MelbeMex.Mobile.Commons.Manager;
-using MelbeMex.Mobile.Model.Parameters;
-using MelbeMex.Mobile.Droid.Manager;
 
 namespace FenvaDor.ViewModels
 {

@@ -1,17 +1,12 @@
 using GalaSoft.MvvmLight;
-using FenvaDor.Messaging;
 using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using FenvaDor.Managers;
 using Xamarin.Forms;
-using FenvaDor.Localization;
-using FenvaDor.Model.App;
 using FenvaDor.Model.Entities;
-using FenvaDor.Model.Messages;
 using FenvaDor.Model.Responses;
-using FenvaDor.NavigationFacility;
 using FenvaDor.Singletons;
 using FenvaDor.Utilities;
 using Device = FenvaDor.Singletons.Device;

@@ -1,6 +1,4 @@
-using FenvaDor.Model.Common.Globals;
 using GalaSoft.MvvmLight.Command;
-using FenvaDor.Model.Entities.Supporting;
 namespace FenvaDor.ViewModels
 {
     /// <summary>

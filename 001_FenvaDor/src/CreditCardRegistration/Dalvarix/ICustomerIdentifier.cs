@@ -2,7 +2,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net.Http;
 using System.Runtime.Serialization.Json;
 using GalaSoft.MvvmLight.Ioc;
-using FenvaDor.Resources;
 
 namespace FenvaDor.CreditCardRegistration.Dalvarix
 {

@@ -1,6 +1,4 @@
-using FenvaDor.Resources;
 using FenvaDor.Singletons;
-using Services.Base;
 using System;
 
 namespace FenvaDor.Model.Common

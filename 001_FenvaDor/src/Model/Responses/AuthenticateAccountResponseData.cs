@@ -1,6 +1,5 @@
 #region Using Directives
 
-using FenvaDor.Model.Responses.Interfaces;
 
 #endregion
 

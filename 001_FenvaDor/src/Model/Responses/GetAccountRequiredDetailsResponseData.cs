@@ -1,7 +1,6 @@
 #region Using Directives
 
 using System.Collections.Generic;
-using FenvaDor.Model.Responses.Interfaces;
 using FenvaDor.Model.Common;
 
 #endregion

@@ -1,7 +1,7 @@
 #region Using Directives
 
 using FenvaDor.Model.Common.Enums;
-using FenvaDor.Model.Responses.Interfaces;
+using FenvaDor.CreditCardRegistration.Dalvarix;
 
 #endregion
 

@@ -6,11 +6,11 @@ using System.Threading.Tasks;
 using MobileCommunications;
 using MobileCommunications.Constants;
 
-using FenvaDor.Model.Io;
 using FenvaDor.Model.Common;
 using FenvaDor.Model.Common.Enums;
 using FenvaDor.Model.Entities;
 using FenvaDor.Model.Requests;
+using FenvaDor.CreditCardRegistration.Dalvarix;
 using FenvaDor.Model.Responses;
 using FenvaDor.Singletons;
 using FenvaDor.Utilities;
@@ -18,8 +18,7 @@ using FenvaDor.Interfaces;
 using GalaSoft.MvvmLight.Ioc;
 using Xamarin.Forms;
 
-using MTData.Interfaces;
-using MTData.RetryProfiles;
+using MelbeMex.RetryProfiles;
 
 using Device = FenvaDor.Singletons.Device;
 

@@ -1,8 +1,4 @@
-using Android.App;
-using Android.Support.V4.Widget;
-using Android.Widget;
 using FenvaDor.Singletons;
-using Java.Lang;
 
 namespace FenvaDor.Droid.MelbeMex.Managers
 {

@@ -1,0 +1,8 @@
+namespace FenvaDor.CreditCardRegistration
+{
+    public enum RcciStatus
+    {
+        Failed,
+        Success
+    }
+}

@@ -1,0 +1,9 @@
+using FenvaDor.Model.Common;
+
+namespace FenvaDor.Model.Entities
+{
+    public class AlternateAccountType : NameIdentifierPair
+    {
+
+    }
+}

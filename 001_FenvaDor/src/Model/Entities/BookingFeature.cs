@@ -1,0 +1,7 @@
+namespace FenvaDor.Model.Entities
+{
+    public class BookingFeature
+    {
+        public BookingFeatureType BookingFeatureType { get; set; }
+    }
+}

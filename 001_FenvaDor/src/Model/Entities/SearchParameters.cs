@@ -1,0 +1,7 @@
+namespace FenvaDor.Model.Entities
+{
+    public class SearchParameters
+    {
+        public bool FareEstimateRequiredAfterSearch { get; set; }
+    }
+}

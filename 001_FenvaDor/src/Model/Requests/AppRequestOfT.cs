@@ -1,0 +1,7 @@
+namespace FenvaDor.Model.Requests
+{
+    public class AppRequest<T> : AppRequest
+    {
+        public T Data { get; set; }
+    }
+}

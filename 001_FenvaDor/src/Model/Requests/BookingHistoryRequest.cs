@@ -1,0 +1,9 @@
+using System;
+
+namespace FenvaDor.Model.Requests
+{
+    public class BookingHistoryRequest
+    {
+        public DateTime? FromBookingCreatedDateUTC { get; set; }
+    }
+}

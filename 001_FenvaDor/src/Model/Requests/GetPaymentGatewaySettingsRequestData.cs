@@ -1,0 +1,7 @@
+namespace FenvaDor.Model.Requests
+{
+    public class GetPaymentGatewaySettingsRequestData
+    {
+        public string Identifier { get; set; }
+    }
+}

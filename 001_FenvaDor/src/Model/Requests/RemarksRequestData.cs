@@ -1,0 +1,7 @@
+namespace FenvaDor.Model.Requests
+{
+    public class RemarksRequestData
+    {
+        public string DataStamp { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using FenvaDor.Model.Common;
+
+namespace FenvaDor.Model.Requests
+{
+    public class ShareAppSettingsRequestData : HomeDetails
+    {
+
+    }
+}

@@ -1,0 +1,6 @@
+namespace FenvaDor.Model.Responses
+{
+    public class ChangeAccountDetailsResponseData
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using FenvaDor.Model.Entities;
+
+namespace FenvaDor.Model.Responses
+{
+    public class GetCreditCardsResponseData
+    {
+        public CreditCardSchedule[] RegisteredCards { get; set; }
+    }
+}

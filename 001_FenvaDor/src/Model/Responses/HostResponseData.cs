@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using FenvaDor.Model.Entities;
+
+namespace FenvaDor.Model.Responses
+{
+    public class HostResponseData
+    {
+        public DataStampedResponse<List<GEOLocation>> HomeSystemBoundaries { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using FenvaDor.Model.Entities;
+
+namespace FenvaDor.Model.Responses
+{
+    public class UpdateBookingResponseData
+    {
+        public BookingStatus BookingStatus { get; set; }
+    }
+}

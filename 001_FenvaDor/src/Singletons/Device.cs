@@ -1,0 +1,88 @@
+using System.Collections.Generic;
+using FenvaDor.Model.Common;
+using FenvaDor.Model.Entities;
+using FenvaDor.Model.Responses;
+using FenvaDor.Utilities;
+
+namespace FenvaDor.Singletons
+{
+    /// <summary>
+    /// What the app knows of the device, its settings, its location and what the servers told it.
+    /// </summary>
+    public class Device
+    {
+        private static Device _instance = new Device();
+        public static Device Instance
+        {
+            get
+            {
+                return _instance;
+            }
+        }
+
+        public string DeviceID { get; set; }
+        public string DeviceOS { get; set; }
+        public string DeviceType { get; set; }
+        public string AppVersion { get; set; }
+        public string TagName { get; set; }
+        public string HomeSystemID { get; set; }
+        public string HomeCity { get; set; }
+        public string ThemeName { get; set; }
+        public string SystemGroup { get; set; }
+        public string DefaultHostURL { get; set; }
+        public string CityLat { get; set; }
+        public string CityLng { get; set; }
+        public int LCID { get; set; }
+
+        public string HomeSystemURL { get; set; }
+        public HostResponseData HostResponseData { get; set; }
+        public GetHostConfigurationResponseData HomeSystemConfiguration { get; set; }
+        public GetHostConfigurationResponseData RemoteSystemConfiguration { get; set; }
+        public ConfigurationResponseData ConfigResponseData { get; set; }
+        public ServiceResponseData ServiceResponseData { get; set; }
+        public RemarksResponseData RemarksResponseData { get; set; }
+        public GetServiceProviderDetailsResponseData ServiceProvidersContactDetails { get; set; }
+        public ShareAppSettingsResponseData ShareAppSettings { get; set; }
+        public PromotionCampaignDetails PromotionCampaign { get; set; }
+        public PaymentGatewaySettings DefaultPaymentGateway { get; set; }
+        public TimeZone HomeTimeZoneInfo { get; set; }
+        public TimeZone RoamingTimeZoneInfo { get; set; }
+
+        public GEOStatus LastKnownLocation { get; set; }
+        public GEOStatus UserSelectedLocation { get; set; }
+        public bool IsRoaming { get; set; }
+
+        public string LastUsername { get; set; }
+        public string LastPassword { get; set; }
+        public bool PasswordChanged { get; set; }
+        public LoginResponseData LoginResponse { get; set; }
+        public CustomerDetails CustomerDetails { get; set; }
+        public int NumberOfBookingsToBeDisplayed { get; set; }
+        public List<Booking> CurrentBookings { get; set; }
+
+        public FleetDetails FleetDetails { get; set; }
+        public FleetDetails DefaultHomeFleet { get; set; }
+        public FleetDetails DefaultRoamingFleet { get; set; }
+        public CarType DefualtHomeCarType { get; set; }
+        public CarType DefualtRoamingCarType { get; set; }
+        public CustomerBookingDefaults DefaultHomePreferences { get; set; }
+        public CustomerBookingDefaults DefaultRoamingPreferences { get; set; }
+        public GetFavouritesResponseData FavouriteHomeLocations { get; set; }
+        public GetFavouritesResponseData FavouriteRemoteLocations { get; set; }
+        public CreditCardSchedule[] RegisteredHomeCreditCards { get; set; }
+        public CreditCardSchedule[] RegisteredRemoteCreditCards { get; set; }
+
+        public GetAccountDetailsResponseData AccountDetails { get; set; }
+        public bool AccountRequiresValidation { get; set; }
+        public GetAdvancedAccountInfoAlternateResultData AlternateAccountDetails { get; set; }
+        public Dictionary<string, string> AlternateAccountsUserSettings { get; set; }
+
+        /// <summary>
+        /// True when the location lies outside the home system's boundary.
+        /// </summary>
+        public bool IsRoamingLocation(GEOLocation location)
+        {
+            return CheckIfRoaming.IsRoamingLocation(location, HostResponseData?.HomeSystemBoundaries?.Data);
+        }
+    }
+}
