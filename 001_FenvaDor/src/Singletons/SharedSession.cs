@@ -17,7 +17,10 @@ namespace FenvaDor.Singletons
         }
 
         public LoginResponseData LoginResponse { get; set; }
-        public string LoginSessionToken { get; set; }
+        /// <summary>
+        /// The token of the current login; none once the login is dropped.
+        /// </summary>
+        public string LoginSessionToken => LoginResponse?.SessionToken;
         public string Password { get; set; }
     }
 }

@@ -306,9 +306,9 @@ namespace FenvaDor.Model.Services {
                                   Device.Instance.DefaultHostURL, Device.Instance.SystemGroup,
                                   "api/Booking/", bookingID
                               );
-                var response = await service.ProcessRequest(url, HttpConstants.RequestType.PUT, request, "/api/Booking/{0}/Status");
+                var response = await service.ProcessRequest(url, HttpConstants.RequestType.PUT, request, "Status");
                 if (await Utils.CheckResponseHeader(response?.Header, callback, request)) {
-                    response = await service.ProcessRequest(url, HttpConstants.RequestType.PUT, request, "/api/Booking/{0}/Status");
+                    response = await service.ProcessRequest(url, HttpConstants.RequestType.PUT, request, "Status");
                 }
 
                 return response;

@@ -9,6 +9,7 @@ using MobileCommunications.Constants;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Model.Services
 {
@@ -59,7 +60,7 @@ namespace FenvaDor.Model.Services
             {
                 // The alert is posted on the main thread because subscribers of DisplayUserAlert
                 // show UI; the method then returns null.
-                Device.BeginInvokeOnMainThread(() => { MessagingCenter.Send<AlertMessageDetails>(new AlertMessageDetails() { Header = "Payment Gateway", Message = "Payment Gateway information could not be retrieved. Please restart the App and try again." }, "DisplayUserAlert"); });
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => { MessagingCenter.Send<AlertMessageDetails>(new AlertMessageDetails() { Header = "Payment Gateway", Message = "Payment Gateway information could not be retrieved. Please restart the App and try again." }, "DisplayUserAlert"); });
             }
             return null;
         }
@@ -92,7 +93,7 @@ namespace FenvaDor.Model.Services
             }
             catch (TimeoutException)
             {
-                Device.BeginInvokeOnMainThread(() => { MessagingCenter.Send<AlertMessageDetails>(new AlertMessageDetails() { Header = "Credit Cards", Message = "Credit card information could not be retrieved, so some Credit Cards may not be available. You can try re-starting the App to see if that resolves the issue" }, "DisplayUserAlert"); });
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => { MessagingCenter.Send<AlertMessageDetails>(new AlertMessageDetails() { Header = "Credit Cards", Message = "Credit card information could not be retrieved, so some Credit Cards may not be available. You can try re-starting the App to see if that resolves the issue" }, "DisplayUserAlert"); });
             }
             return null;
         }
@@ -134,7 +135,7 @@ namespace FenvaDor.Model.Services
             }
             catch (TimeoutException)
             {
-                Device.BeginInvokeOnMainThread(() => { MessagingCenter.Send<AlertMessageDetails>(new AlertMessageDetails() { Header = "Credit Card", Message = "The Credit Card could not be saved. Please try again later" }, "DisplayUserAlert"); });
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => { MessagingCenter.Send<AlertMessageDetails>(new AlertMessageDetails() { Header = "Credit Card", Message = "The Credit Card could not be saved. Please try again later" }, "DisplayUserAlert"); });
             }
             return null;
         }
@@ -175,7 +176,7 @@ namespace FenvaDor.Model.Services
             {
                 // On timeout the user is told the card was not removed, and null is returned, so
                 // callers should keep the card in their list.
-                Device.BeginInvokeOnMainThread(() => { MessagingCenter.Send<AlertMessageDetails>(new AlertMessageDetails() { Header = "Credit Card", Message = "The Credit Card could not be removed. Please try again later" }, "DisplayUserAlert"); });
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(() => { MessagingCenter.Send<AlertMessageDetails>(new AlertMessageDetails() { Header = "Credit Card", Message = "The Credit Card could not be removed. Please try again later" }, "DisplayUserAlert"); });
             }
 
             return null;

@@ -9,6 +9,7 @@ using MobileCommunications.Constants;
 using System;
 using System.Threading.Tasks;
 using Xamarin.Forms;
+using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Model.Services
 {

@@ -1,0 +1,69 @@
+using System.IO;
+using FenvaDor.Droid;
+using FenvaDor.Interfaces;
+using FenvaDor.Model.Common;
+using FenvaDor.Model.Services;
+using GalaSoft.MvvmLight.Ioc;
+using Newtonsoft.Json;
+using Xamarin.Forms;
+using Device = FenvaDor.Singletons.Device;
+
+namespace FenvaDor
+{
+    /// <summary>
+    /// The app: its services, its platform pieces and its per-build settings.
+    /// </summary>
+    public class App : Application
+    {
+        public static ISessionService SessionService { get; set; } = new Se3ssionService();
+        public static IBookingsService BookingsService { get; set; } = new BookingService();
+        public static ICreditCardRegistrationsService CreditCardRegistrationService { get; set; } = new CreditCardRegistrationsService();
+        public static IUserService UserService { get; set; }
+        public static IAccountsService AccountService { get; set; }
+        public static ICampaignsService CampaignService { get; set; }
+        public static IAppRequestService AppRequestService { get; set; }
+
+        public App()
+        {
+            RegisterPlatform();
+            LoadSettings(JsonConvert.DeserializeObject<DeviceSettings>(ReadSettingsFile()));
+        }
+
+        private static void RegisterPlatform()
+        {
+            DependencyService.Register<IStorage, Storage>();
+            DependencyService.Register<IPlatformUtilities, PlatformUtilities>();
+            DependencyService.Register<ILocationUtilities, LocationUtilities>();
+            DependencyService.Register<IEncryptionLogic, EncryptionLogic>();
+            if (!SimpleIoc.Default.IsRegistered<ICrashManager>())
+            {
+                SimpleIoc.Default.Register<ICrashManager, CrashManager>();
+                SimpleIoc.Default.Register<IEncryption, Encryption>();
+            }
+        }
+
+        private static string ReadSettingsFile()
+        {
+            using (var reader = new StreamReader(typeof(App).Assembly.GetManifestResourceStream("FenvaDor.Settings.DeviceSettings.json")))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+
+        private static void LoadSettings(DeviceSettings settings)
+        {
+            var device = Device.Instance;
+            device.AppVersion = settings.AppVersion;
+            device.DeviceType = settings.DeviceType;
+            device.DeviceOS = settings.OS;
+            device.TagName = settings.TagName;
+            device.HomeSystemID = settings.HomeSystemID;
+            device.HomeCity = settings.HomeCity;
+            device.ThemeName = settings.ThemeName;
+            device.SystemGroup = settings.SystemGroup;
+            device.DefaultHostURL = settings.DefaultHostURL;
+            device.CityLat = settings.CityLat;
+            device.CityLng = settings.CityLng;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace FenvaDor.Model.Requests
+{
+    public class LogoutRequestData
+    {
+    }
+}

@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading.Tasks;
+using AndroidHost;
+using Backend;
+using FenvaDor.Model.Entities;
+using FenvaDor.Singletons;
+using Xamarin.Forms;
+using Device = FenvaDor.Singletons.Device;
+
+namespace FenvaDor.Tests
+{
+    /// <summary>
+    /// Starts what a run needs: the platform stand-in, a fresh backend stand-in on a free loopback
+    /// port, empty storage and device state, and the App created as the host creates it.
+    /// </summary>
+    public static class TestHost
+    {
+        public static readonly string DataFolder = Path.Combine(Path.GetTempPath(), "fenvador-tests-" + Environment.ProcessId);
+        public static BackendServer Backend { get; private set; }
+        public static App App { get; private set; }
+
+        private static readonly object Listener = new object();
+        private static readonly List<Action> Unsubscribes = new List<Action>();
+
+        /// <summary>Singletons whose state a run starts without.</summary>
+        private static readonly List<Type> Singletons = new List<Type> { typeof(Device), typeof(SharedSession) };
+
+        public static App Start()
+        {
+            Environment.SetEnvironmentVariable("FENVADOR_DATA", DataFolder);
+            if (Directory.Exists(DataFolder))
+            {
+                Directory.Delete(DataFolder, true);
+            }
+            HostPlatform.Init();
+            Unsubscribes.ForEach(u => u());
+            Unsubscribes.Clear();
+            Backend?.Stop();
+            Backend = BackendServer.Start(0);
+            foreach (var type in Singletons)
+            {
+                var field = type.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+                field.SetValue(null, Activator.CreateInstance(type, true));
+            }
+            OnMain(() => App = new App());
+            Device.Instance.DeviceID = "test-device";
+            Device.Instance.DefaultHostURL = Backend.BaseUrl;
+            Device.Instance.HomeSystemURL = Backend.BaseUrl;
+            Device.Instance.LastKnownLocation = new GEOStatus { Latitude = double.Parse(Device.Instance.CityLat), Longitude = double.Parse(Device.Instance.CityLng) };
+            return App;
+        }
+
+        /// <summary>Runs the action on the app's main thread and waits for it.</summary>
+        public static void OnMain(Action action)
+        {
+            HostPlatform.RunOnMainThread(() => { action(); return Task.CompletedTask; }).GetAwaiter().GetResult();
+        }
+
+        public static T OnMain<T>(Func<Task<T>> action)
+        {
+            T result = default(T);
+            HostPlatform.RunOnMainThread(async () => result = await action()).GetAwaiter().GetResult();
+            Drain();
+            return result;
+        }
+
+        /// <summary>Waits until what was posted to the main thread so far has run.</summary>
+        public static void Drain()
+        {
+            OnMain(() => { });
+        }
+
+        /// <summary>Records every message of that name and sender type until the next Start.</summary>
+        public static List<T> Listen<T>(string message) where T : class
+        {
+            var received = new List<T>();
+            MessagingCenter.Subscribe<T>(Listener, message, sender => { lock (received) received.Add(sender); });
+            Unsubscribes.Add(() => MessagingCenter.Unsubscribe<T>(Listener, message));
+            return received;
+        }
+    }
+}
