@@ -40,17 +40,23 @@ namespace FenvaDor.Tests
             Unsubscribes.Clear();
             Backend?.Stop();
             Backend = BackendServer.Start(0);
-            foreach (var type in Singletons)
-            {
-                var field = type.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
-                field.SetValue(null, Activator.CreateInstance(type, true));
-            }
+            Reset(Singletons.ToArray());
             OnMain(() => App = new App());
             Device.Instance.DeviceID = "test-device";
             Device.Instance.DefaultHostURL = Backend.BaseUrl;
             Device.Instance.HomeSystemURL = Backend.BaseUrl;
             Device.Instance.LastKnownLocation = new GEOStatus { Latitude = double.Parse(Device.Instance.CityLat), Longitude = double.Parse(Device.Instance.CityLng) };
             return App;
+        }
+
+        /// <summary>Gives each singleton (a static "_instance" field) a new instance.</summary>
+        public static void Reset(params Type[] singletons)
+        {
+            foreach (var type in singletons)
+            {
+                var field = type.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+                field.SetValue(null, Activator.CreateInstance(type, true));
+            }
         }
 
         /// <summary>Runs the action on the app's main thread and waits for it.</summary>
