@@ -62,6 +62,8 @@ namespace FenvaDor
             device.ThemeName = settings.ThemeName;
             device.SystemGroup = settings.SystemGroup;
             device.DefaultHostURL = settings.DefaultHostURL;
+            device.GoogleBaseURL = settings.GoogleBaseURL;
+            device.FourSquareBaseURL = settings.FourSquareBaseURL;
             device.CityLat = settings.CityLat;
             device.CityLng = settings.CityLng;
         }

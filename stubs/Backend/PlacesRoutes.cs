@@ -1,11 +1,117 @@
 // Part of the backend stand-in (see Program.cs): reverse geocoding, time zone, in-house address lookup, venue search.
 
+using System.Globalization;
+using FenvaDor.Model.Entities;
+
 namespace Backend
 {
     public static class PlacesRoutes
     {
         public static void Map(WebApplication app, BackendState state)
         {
+            // Reverse geocoding: the nearest seeded place, in the map service's result shape.
+            app.MapGet("/maps/api/geocode/json", (HttpContext context) =>
+            {
+                var point = Point(context.Request.Query["latlng"]);
+                var place = point == null ? null : state.NearestPlace(point.Latitude, point.Longitude);
+                if (place == null)
+                {
+                    return Api.Json(new { results = new object[0], status = point == null ? "INVALID_REQUEST" : "ZERO_RESULTS" });
+                }
+                var a = place.Address;
+                var components = new[]
+                {
+                    Component(a.Unit, "subpremise"),
+                    Component(a.Number, "street_number"),
+                    Component(a.StreetName, "route"),
+                    Component(a.Locality1, "locality", "political"),
+                    Component(a.AdminLevel2, "administrative_area_level_1", "political"),
+                    Component(a.PostCode, "postal_code"),
+                    Component(a.Country, "country", "political")
+                }.Where(c => c != null);
+                var result = new
+                {
+                    place_id = place.PlaceID,
+                    formatted_address = a.FullTextAddress,
+                    address_components = components,
+                    geometry = new { location = new { lat = a.GEOLocation.Latitude, lng = a.GEOLocation.Longitude } }
+                };
+                return Api.Json(new { results = new[] { result }, status = "OK" });
+            });
+
+            // Time zone: the home system's zone.
+            app.MapGet("/maps/api/timezone/json", (HttpContext context) =>
+            {
+                var zone = state.Seed.HomeSystem.TimeZone;
+                if (Point(context.Request.Query["location"]) == null)
+                {
+                    return Api.Json(new { status = "INVALID_REQUEST" });
+                }
+                return Api.Json(new { dstOffset = zone.DstOffset, rawOffset = zone.RawOffset, status = "OK", timeZoneId = zone.TimeZoneID, timeZoneName = zone.TimeZoneName });
+            });
+
+            // The booking system's own address lookup: the nearest seeded place.
+            Api.Call<GEOLocation, GoogleLocation>(app, state, "/{group}/api/CustomerApp/LatLongToAddress", (request, _, __) =>
+            {
+                var place = request.Data == null ? null : state.NearestPlace(request.Data.Latitude, request.Data.Longitude);
+                if (place == null)
+                {
+                    return Api.Fail<GoogleLocation>("No address is known for this location.");
+                }
+                return Api.Ok(new GoogleLocation { Address = place.Address, PlaceID = place.PlaceID });
+            });
+
+            // Venue search: seeded venues within radius metres of ll whose name holds the query.
+            app.MapGet("/v2/venues/search", (HttpContext context) =>
+            {
+                var query = context.Request.Query;
+                var point = Point(query["ll"]);
+                int radius;
+                if (point == null || !int.TryParse(query["radius"], out radius))
+                {
+                    return Api.Json(new { meta = new { code = 400 }, response = new { } });
+                }
+                string term = query["query"];
+                var venues = state.Seed.Venues
+                    .Where(v => BackendState.Metres(point.Latitude, point.Longitude, v.Address.GEOLocation) <= radius)
+                    .Where(v => string.IsNullOrEmpty(term) || v.Name.IndexOf(term, StringComparison.OrdinalIgnoreCase) >= 0)
+                    .Select(v => new
+                    {
+                        id = v.ID,
+                        name = v.Name,
+                        location = new
+                        {
+                            address = v.Address.StreetAddress,
+                            lat = v.Address.GEOLocation.Latitude,
+                            lng = v.Address.GEOLocation.Longitude,
+                            postalCode = v.Address.PostCode,
+                            city = v.Address.Locality1,
+                            state = v.Address.AdminLevel2,
+                            country = v.Address.Country,
+                            formattedAddress = new[] { v.Address.StreetAddress, v.Address.Locality1 + " " + v.Address.AdminLevel2 + " " + v.Address.PostCode, v.Address.Country }
+                        }
+                    });
+                return Api.Json(new { meta = new { code = 200 }, response = new { venues = venues.ToList() } });
+            });
+        }
+
+        /// <summary>"lat,lng" as the services write it; null when it is not that.</summary>
+        private static GEOLocation Point(string text)
+        {
+            var parts = (text ?? "").Split(',');
+            double latitude, longitude;
+            if (parts.Length != 2
+                || !double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out latitude)
+                || !double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out longitude))
+            {
+                return null;
+            }
+            return new GEOLocation(latitude, longitude);
+        }
+
+        private static object Component(string name, params string[] types)
+        {
+            return string.IsNullOrEmpty(name) ? null : new { long_name = name, short_name = name, types };
         }
     }
 }

@@ -30,6 +30,8 @@ namespace FenvaDor.Singletons
         public string ThemeName { get; set; }
         public string SystemGroup { get; set; }
         public string DefaultHostURL { get; set; }
+        public string GoogleBaseURL { get; set; }
+        public string FourSquareBaseURL { get; set; }
         public string CityLat { get; set; }
         public string CityLng { get; set; }
         public int LCID { get; set; }

@@ -44,7 +44,7 @@ namespace FenvaDor.Utilities
                     if (!string.IsNullOrEmpty(query))
                     {
                         url = string.Format(
-                            "https://api.foursquare.com/v2/venues/search?client_id={0}&client_secret={1}&v={2}&ll={3},{4}&query={5}&intent=browse&radius={6}",
+                            Device.Instance.FourSquareBaseURL + "/v2/venues/search?client_id={0}&client_secret={1}&v={2}&ll={3},{4}&query={5}&intent=browse&radius={6}",
                             "YOUR_FOURSQUARE_CLIENT_ID",
                             "YOUR_FOURSQUARE_CLIENT_SECRET", DateTime.Now.ToString("yyyyMMdd"),
                             location.Latitude, location.Longitude, query, SharedSession.Instance.LoginResponse.RemoteSettings.PlacesLookupDistanceMetres > 0 ? SharedSession.Instance.LoginResponse.RemoteSettings.PlacesLookupDistanceMetres : 150);
@@ -53,7 +53,7 @@ namespace FenvaDor.Utilities
                     else
                     {
                         url = string.Format(
-                         "https://api.foursquare.com/v2/venues/search?client_id={0}&client_secret={1}&v={2}&ll={3},{4}&intent=browse&radius={5}",
+                         Device.Instance.FourSquareBaseURL + "/v2/venues/search?client_id={0}&client_secret={1}&v={2}&ll={3},{4}&intent=browse&radius={5}",
                          "YOUR_FOURSQUARE_CLIENT_ID",
                          "YOUR_FOURSQUARE_CLIENT_SECRET", DateTime.Now.ToString("yyyyMMdd"),
                          location.Latitude, location.Longitude, SharedSession.Instance.LoginResponse.RemoteSettings.PlacesLookupDistanceMetres > 0 ? SharedSession.Instance.LoginResponse.RemoteSettings.PlacesLookupDistanceMetres : 150);

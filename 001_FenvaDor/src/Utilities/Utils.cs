@@ -421,7 +421,7 @@ namespace FenvaDor.Utilities
                 return false;
             // Allows 1 to 100 characters from the listed class, case-insensitive, with a 250 ms
             // timeout on the match.
-            return Regex.IsMatch(name, @"^[a-z0-9“”'-+_ ]{1,100}$", RegexOptions.IgnoreCase, TimeSpan.FromMilliseconds(250));
+            return Regex.IsMatch(name, @"^[a-z0-9“”'\-+_ ]{1,100}$", RegexOptions.IgnoreCase, TimeSpan.FromMilliseconds(250));
         }
 
         public static bool ValidatePassword(string password)

@@ -39,6 +39,11 @@ namespace FenvaDor.Model.Common
         /// </summary>
         public string DefaultHostURL { get; set; }
         /// <summary>
+        /// Base addresses of the reverse-geocoding/time-zone and venue-search web services.
+        /// </summary>
+        public string GoogleBaseURL { get; set; }
+        public string FourSquareBaseURL { get; set; }
+        /// <summary>
         /// City coordinates are held as strings and must be parsed before use.
         /// </summary>
         public string CityLat { get; set; }
