@@ -35,6 +35,7 @@ namespace FenvaDor
             DependencyService.Register<IPlatformUtilities, PlatformUtilities>();
             DependencyService.Register<ILocationUtilities, LocationUtilities>();
             DependencyService.Register<IEncryptionLogic, EncryptionLogic>();
+            DependencyService.Register<IPaymentGateway, CreditCardRegistration.Dalvarix.DalvarixPaymentGateway>();
             if (!SimpleIoc.Default.IsRegistered<ICrashManager>())
             {
                 SimpleIoc.Default.Register<ICrashManager, CrashManager>();

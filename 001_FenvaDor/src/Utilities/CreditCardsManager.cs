@@ -10,6 +10,7 @@ using FenvaDor.Model.Responses;
 using FenvaDor.Singletons;
 using Newtonsoft.Json;
 using Xamarin.Forms;
+using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Utilities
 {
@@ -100,7 +101,7 @@ namespace FenvaDor.Utilities
             IsolatedStorageManager<CreditCardSchedule[]>.AddToIsolatedStorage(UserPrefix + fileName, ccArray);
         }
 
-        public void SaveRegisteredCreditCardsToStorage(CreditCardSchedule[] ccArray, bool isRoaming)
+        public void SaveRegisteredCreditCardsToStorage(CreditCardSchedule[] ccArray, bool isRoaming = false)
         {
            
                 var fileName = isRoaming
@@ -122,7 +123,7 @@ namespace FenvaDor.Utilities
             }
         }
 
-        public void SaveRegisteredCreditCardsToMemory(CreditCardSchedule[] ccArray, bool isRoaming)
+        public void SaveRegisteredCreditCardsToMemory(CreditCardSchedule[] ccArray, bool isRoaming = false)
         {
             if (isRoaming)
             {
@@ -169,7 +170,7 @@ namespace FenvaDor.Utilities
         {
             var gatewaysResponse =
                    await App.CreditCardRegistrationService.GetPaymentGatewaySettingsAsync(
-                       Device.Instance.LastKnownLocation, cardDetails.ProviderIdentifier);
+                       Device.Instance.LastKnownLocation, cardDetails.ProviderIdentifier, null);
             if (gatewaysResponse != null)
             {
                 var gwSettings = gatewaysResponse.Data.Settings;
@@ -218,16 +219,16 @@ namespace FenvaDor.Utilities
                 var res = await SaveCreditCardDetailsToPaymentGateway(ccDetails);
                 if (res != null)
                 {
-                    // The key version is the zero-based UTC month, so January gives 0 and December
-                    // gives 11. It is stored with the card so the matching key can be picked for
-                    // decryption later.
+                    // The key is the zero-based UTC month, so January gives 0 and December gives
+                    // 11. The card stores the one-based key version, which CreditCardRegistration
+                    // turns back into the key for decryption.
                     var month = DateTime.UtcNow.Month - 1;
                     var enc = SimpleIoc.Default.GetInstance<IEncryption>();
                     ccDetails.CardType = enc.Encrypt(ccDetails.CardType, month);
                     ccDetails.MaskedCardNumber = enc.Encrypt(ccDetails.MaskedCardNumber, month);
                     ccDetails.EncryptedExpiryMonth = enc.Encrypt(ccDetails.ExpiryMonth.ToString(), month);
                     ccDetails.EncryptedExpiryYear = enc.Encrypt(ccDetails.ExpiryYear.ToString(), month);
-                    ccDetails.KeyVersion = month;
+                    ccDetails.KeyVersion = month + 1;
                     // The schedule carries the gateway's registered card id (RCCI) and the default
                     // gateway, so the backend record points at the card just registered.
                     var schedule = new CreditCardSchedule()
