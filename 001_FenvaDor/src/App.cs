@@ -18,10 +18,10 @@ namespace FenvaDor
         public static ISessionService SessionService { get; set; } = new Se3ssionService();
         public static IBookingsService BookingsService { get; set; } = new BookingService();
         public static ICreditCardRegistrationsService CreditCardRegistrationService { get; set; } = new CreditCardRegistrationsService();
-        public static IUserService UserService { get; set; }
-        public static IAccountsService AccountService { get; set; }
-        public static ICampaignsService CampaignService { get; set; }
-        public static IAppRequestService AppRequestService { get; set; }
+        public static IUserService UserService { get; set; } = new UserService();
+        public static IAccountsService AccountService { get; set; } = new AccountsService();
+        public static ICampaignsService CampaignService { get; set; } = new CampaignsService();
+        public static IAppRequestService AppRequestService { get; set; } = new AppRequestService();
 
         public App()
         {

@@ -139,7 +139,7 @@ namespace FenvaDor.Managers
 		/// Posts the same request twice. The second post is only sent when the header check on the
 		/// first response passes, and its result replaces the first.
 		/// </summary>
-		public async Task<AppResponse<MelbeMex.Taxi.WebAPI.Internal.Model.GlobalApp.CreateRidePayBookingResponse>> CreateRidePayBooking(string carInfo, CreditCardRegistration ccRegistration, string promocode)
+		public async Task<AppResponse<MelbeMex.Taxi.WebAPI.Internal.Model.GlobalApp.CreateRidePayBookingResponse>> CreateRidePayBooking(string carInfo, Model.Entities.CreditCardRegistration ccRegistration, string promocode)
 		{
 			AppResponse<MelbeMex.Taxi.WebAPI.Internal.Model.GlobalApp.CreateRidePayBookingResponse> bookingResponse = null;
 			try

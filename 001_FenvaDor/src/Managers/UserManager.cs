@@ -95,7 +95,7 @@ namespace FenvaDor.Managers
 				Header = new ResponseHeader
 				{
 					Success = false,
-					ErrorText = "Resend SMS verification request failed"
+					ErrorText = "Cancel registration request failed"
 				}
 			};
 		}

@@ -282,11 +282,11 @@ namespace FenvaDor.Utilities
                 //Estimate the fare
                 if (!Device.Instance.IsRoamingLocation(selectedLocation))
                 {
-                    fareResult = await App.BookingsService.FareEstimate(selectedLocation, currentBooking, currentBooking.IsFutureBooking ? BookingDateType.Future : BookingDateType.Current, null, tokenSource, Device.Instance.HomeSystemURL);
+                    fareResult = await App.BookingsService.FareEstimate(selectedLocation, currentBooking, currentBooking.IsFutureBooking ? BookingDateType.UTC : BookingDateType.NextAvailable, null, tokenSource, Device.Instance.HomeSystemURL);
                 }
                 else
                 {
-                    fareResult = await App.BookingsService.FareEstimate(selectedLocation, currentBooking, currentBooking.IsFutureBooking ? BookingDateType.Future : BookingDateType.Current, null, tokenSource);
+                    fareResult = await App.BookingsService.FareEstimate(selectedLocation, currentBooking, currentBooking.IsFutureBooking ? BookingDateType.UTC : BookingDateType.NextAvailable, null, tokenSource);
                 }
                 // The processing message is closed whatever the result, including when it is null.
                 Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>

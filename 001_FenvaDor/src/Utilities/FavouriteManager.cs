@@ -3,7 +3,6 @@ using FenvaDor.Model.Requests;
 using FenvaDor.Model.Responses;
 using FenvaDor.Singletons;
 using FenvaDor.Utilities;
-using FenvaDor.ViewModels;
 using GalaSoft.MvvmLight.Messaging;
 using Newtonsoft.Json;
 using System.Collections.Generic;

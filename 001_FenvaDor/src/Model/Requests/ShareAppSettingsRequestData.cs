@@ -4,6 +4,10 @@ namespace FenvaDor.Model.Requests
 {
     public class ShareAppSettingsRequestData : HomeDetails
     {
-
+        public ShareAppSettingsRequestData()
+        {
+            AppDetails = new AppDetails();
+            GroupDetails = new SystemGroupDetails();
+        }
     }
 }

@@ -5,6 +5,7 @@ namespace FenvaDor.Model.Responses
 {
     public class HostResponseData
     {
+        public string HomeSystemURL { get; set; }
         public DataStampedResponse<List<GEOLocation>> HomeSystemBoundaries { get; set; }
     }
 }

@@ -1,0 +1,7 @@
+namespace FenvaDor.Model.Requests
+{
+    public class ForgottenPasswordRequestData
+    {
+        public string Email { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace FenvaDor.Model.Requests
+{
+    public class VerifyPromoCodeRequestData
+    {
+        public string PromoCode { get; set; }
+    }
+}

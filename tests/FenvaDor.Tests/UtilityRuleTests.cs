@@ -1,0 +1,124 @@
+using System.Collections.Generic;
+using System.Linq;
+using FenvaDor.Managers;
+using FenvaDor.Model.Common;
+using FenvaDor.Model.Entities;
+using FenvaDor.Model.Responses;
+using FenvaDor.Utilities;
+using MelbeMex.Helpers.Portable;
+using Xunit;
+using Device = FenvaDor.Singletons.Device;
+
+namespace FenvaDor.Tests
+{
+    public class UtilityRuleTests
+    {
+        [Fact]
+        public void AStampInSyncUsesTheCachedCopyAndANewStampTheNewData()
+        {
+            TestHost.Start();
+            SessionTests.LogIn();
+            TestHost.OnMain(() => PromoCodesManager.Instance.GetPromoCodes());
+            var cached = PromoCodesManager.Instance.GetPromoCodesFromStorage();
+            cached.Data[0].Detail = "from the cache";
+            PromoCodesManager.Instance.SavePromoCodesToLocalStorage(cached);
+
+            Assert.Equal("from the cache", TestHost.OnMain(() => PromoCodesManager.Instance.GetPromoCodes()).Single().Detail);
+
+            TestHost.Backend.State.Seed.CustomerData["C1001"].PromoCodes[0].Detail = "changed on the server";
+            Assert.Equal("changed on the server", TestHost.OnMain(() => PromoCodesManager.Instance.GetPromoCodes()).Single().Detail);
+            Assert.Equal("changed on the server", PromoCodesManager.Instance.GetPromoCodesFromStorage().Data.Single().Detail);
+
+            var first = TestHost.OnMain(() => PromoCodesManager.Instance.GetPromotionCampaignDetails());
+            var second = TestHost.OnMain(() => PromoCodesManager.Instance.GetPromotionCampaignDetails());
+            Assert.Equal(first.PromotionCampaignBody, second.PromotionCampaignBody);
+        }
+
+        [Fact]
+        public void InSyncPartsOfAServiceResponseComeFromTheCachedOne()
+        {
+            TestHost.Start();
+            var tips = new DataStampedResponse<List<TipInfo>> { InSync = DataStampedResponse<List<TipInfo>>.InSyncCode.No, DataStamp = "t1", Data = new List<TipInfo> { new TipInfo { Name = "$2", Amount = 2 } } };
+            Device.Instance.ServiceResponseData = new ServiceResponseData { Tips = tips };
+            var fresh = new DataStampedResponse<ServiceSettingsData> { InSync = DataStampedResponse<ServiceSettingsData>.InSyncCode.No, DataStamp = "s2", Data = new ServiceSettingsData { EstimateFareEnabled = true } };
+            var response = new ServiceResponseData { IsServiced = true, Tips = new DataStampedResponse<List<TipInfo>> { InSync = DataStampedResponse<List<TipInfo>>.InSyncCode.Yes, DataStamp = "t1" }, ServiceSettings = fresh };
+
+            var merged = ConfigurationHelper.Instance.CheckResponse(response, new GEOStatus { Latitude = -37.8, Longitude = 144.9 });
+
+            Assert.Same(tips, merged.Tips);
+            Assert.Same(fresh, merged.ServiceSettings);
+            Assert.Equal((-37.8, 144.9), (merged.Location.Latitude, merged.Location.Longitude));
+        }
+
+        [Fact]
+        public void FeatureSwitchesFollowTheHeldConfiguration()
+        {
+            TestHost.Start();
+            Assert.False(CommonHelper.Instance.IsVehicleCheckEnabled());
+            Assert.Null(CommonHelper.Instance.GetPromotionalAdText());
+
+            SessionTests.LogIn();
+            Device.Instance.HomeSystemConfiguration = TestHost.OnMain(() => App.AppRequestService.GetSystemHostConfiguration(Device.Instance.LastKnownLocation, null)).Data;
+            Device.Instance.ConfigResponseData = TestHost.OnMain(() => App.AppRequestService.GetHomeSystemConfiguration(Device.Instance.LastKnownLocation)).Data;
+            TestHost.OnMain(() => PromoCodesManager.Instance.GetPromotionCampaignDetails());
+
+            Assert.True(CommonHelper.Instance.IsVehicleCheckEnabled() && CommonHelper.Instance.IsTipsEnabled() && CommonHelper.Instance.IsPromocodesEnabled());
+            Assert.Equal("Ride for less 10% off your next ride with RIDE10", CommonHelper.Instance.GetPromotionalAdText());
+            Assert.Equal(2000, CommonHelper.Instance.GetRemoteAppSettings().PlacesLookupDistanceMetres);
+        }
+
+        [Fact]
+        public void StorageKeysArePerUser()
+        {
+            TestHost.Start();
+            SessionTests.LogIn();
+            UserManager.Instance.SaveUserDafaultSettingsToLocalStorage(new CustomerBookingDefaults { FleetID = "20" }, false);
+            RecentLocationsManager.Instance.AddPickUpLocationsToLocalStorage(new List<BookingLocation> { new BookingLocation() });
+            AccountManager.Instance.SaveAccountDetailsToLocalStorage(new GetAccountDetailsResponseData { Account = new AccountDetails { AccountNumber = "A500" } });
+
+            Assert.True(TestHost.OnMain(() => Utils.DoOpenAuthLogin("fb-2002", "bob@example.com", "Bob", "Stone", null)).Header.Success);
+            Assert.Null(UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(false).FleetID);
+            Assert.Empty(RecentLocationsManager.Instance.GetPickUpLocationsFromLocalStorage());
+            Assert.Null(AccountManager.Instance.GetAccountDetailsFromLocalStorage().Account);
+
+            SessionTests.LogIn();
+            Assert.Equal("20", UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(false).FleetID);
+            Assert.Single(RecentLocationsManager.Instance.GetPickUpLocationsFromLocalStorage());
+            Assert.Equal("A500", AccountManager.Instance.GetAccountDetailsFromLocalStorage().Account.AccountNumber);
+        }
+
+        [Fact]
+        public void RecentPlacesAreDistinctNewestFirstUpToTheLimit()
+        {
+            var places = new[] { "A", "B", "A", "C", "D", "E", "F" };
+            var bookings = places.Select(p => new Booking
+            {
+                Pickup = new BookingLocation { Address = new Address { FullTextAddress = p } },
+                Destination = new BookingLocation { Address = new Address { FullTextAddress = p == "B" ? " " : "to " + p } }
+            }).ToList();
+
+            var pickups = RecentLocationsManager.Instance.GeneratePickUpLocationsListFromBookingsList(bookings);
+            var dropOffs = RecentLocationsManager.Instance.GenerateDropOffLocationsListFromBookingsList(bookings, 3);
+
+            Assert.Equal(new[] { "A", "B", "C", "D", "E" }, pickups.Select(l => l.Address.FullTextAddress));
+            Assert.Equal(new[] { "to A", "to C", "to D" }, dropOffs.Select(l => l.Address.FullTextAddress));
+        }
+
+        [Fact]
+        public void BookingsAndCarTypesAreTheSameByIdentifier()
+        {
+            var bookings = new[] { "B1", "B2", "B1" }.Select(id => new Booking { Identifier = new BookingIdentifier { Identifier = id } }).ToList();
+            var bookingComparer = new BookingComparer();
+            Assert.Equal(new[] { "B1", "B2" }, bookings.Distinct(bookingComparer).Select(b => b.Identifier.Identifier));
+            Assert.True(bookingComparer.Equals(null, null));
+            Assert.False(bookingComparer.Equals(bookings[0], null));
+            Assert.Equal(0, bookingComparer.GetHashCode(null));
+
+            var carTypes = new[] { new CarType { Identifier = "1", Name = "Sedan" }, new CarType { Identifier = "1", Name = "Sedan (any)" }, new CarType { Identifier = "3", Name = "Maxi" } };
+            var carTypeComparer = new CarTypeComparer();
+            Assert.Equal(new[] { "Sedan", "Maxi" }, carTypes.Distinct(carTypeComparer).Select(c => c.Name));
+            Assert.False(carTypeComparer.Equals(null, carTypes[0]));
+            Assert.Equal(0, carTypeComparer.GetHashCode(null));
+        }
+    }
+}
