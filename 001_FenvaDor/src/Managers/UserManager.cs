@@ -116,7 +116,7 @@ namespace FenvaDor.Managers
 			}
 		}
 
-		public void SaveUserDafaultSettingsToLocalStorage(CustomerBookingDefaults custDefaults, bool isRoaming)
+		public void SaveUserDafaultSettingsToLocalStorage(CustomerBookingDefaults custDefaults, bool isRoaming = false)
 		{
 			// The key prefixes must match those in GetUserDafaultSettingsFromLocalStorage, e.g.
 			// "a_b.comHomePreferences".
@@ -124,7 +124,7 @@ namespace FenvaDor.Managers
 			IsolatedStorageManager<CustomerBookingDefaults>.AddToIsolatedStorage(UserPrefix + prefix, custDefaults);
 		}
 
-		public CustomerBookingDefaults GetUserDafaultSettingsFromLocalStorage(bool isRoaming)
+		public CustomerBookingDefaults GetUserDafaultSettingsFromLocalStorage(bool isRoaming = false)
 		{
 			var prefix = isRoaming ? "RemotePreferences" : "HomePreferences";
 			// When nothing is stored, empty defaults are returned instead of null.

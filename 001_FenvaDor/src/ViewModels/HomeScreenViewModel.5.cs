@@ -395,7 +395,7 @@ namespace FenvaDor.ViewModels
                         // method exists. None counts as not chosen.
                         if (CoPaymentMethods?.Count > 1)
                         {
-                            if (!_currentBooking.PaymentMethod_CoPayment.HasValue || _currentBooking.PaymentMethod_CoPayment.Value == BookingPaymentMethod.None)
+                            if (!_currentBooking.PaymentMethod_CoPayment.HasValue || _currentBooking.PaymentMethod_CoPayment.Value == BookingPaymentMethod.Unknow)
                             {
                                 // prompt user
                                 Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
@@ -420,11 +420,11 @@ namespace FenvaDor.ViewModels
                 OnBookingCreateFailure(new Exception("Unfortunately booking can't be created at the moment"));
                 return;
             }
-            var dateType = _currentBooking.HasRequestedDate ? BookingDateType.Future : BookingDateType.Now;                       
+            var dateType = _currentBooking.HasRequestedDate ? BookingDateType.UTC : BookingDateType.NextAvailable;                       
             // Future bookings, and settings that ask for confirmation, go through the confirm
             // screen first. BookingInProgress is cleared so that screen's NextCommand can start
             // again.
-            if (Device.Instance.ConfigResponseData.ShowConfirmBookingMessage || dateType == BookingDateType.Future)
+            if (Device.Instance.ConfigResponseData.ShowConfirmBookingMessage || dateType == BookingDateType.UTC)
             {
                 if (!IsConfirmationScreen)
                 {

@@ -2,6 +2,7 @@ using GalaSoft.MvvmLight;
 using System;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaDor.Managers;
 using Xamarin.Forms;
@@ -22,6 +23,8 @@ namespace FenvaDor.ViewModels
         /// </summary>
         public async Task DataSetupAsync()
         {
+            var location = Device.Instance.LastKnownLocation;
+            var isRoaming = Device.Instance.IsRoamingLocation(location);
             ConfigureFavourites();
             var operatorContactDetails = IsolatedStorageManager<GetServiceProviderDetailsResponseData>
                 .RetrieveFromIsolatedStorage("OperatorContactDetails");
@@ -250,24 +253,24 @@ namespace FenvaDor.ViewModels
         }
 
         #region Estimate Method's
-        public void BookingEstimationCalculation(EstimateFareCarouselItem itemToCalculateWith)
+        public async Task BookingEstimationCalculation(EstimateFareCarouselItem itemToCalculateWith)
         {
             // The carousel stays disabled until the estimate callback runs.
             DisableFareEstimateCarouselUi = true;
 
             var estimationRequestData = GenerateServiceEstimateRequestData(itemToCalculateWith);
-            App.ServicesService.GetBookingEstimation(estimationRequestData, estimationData =>
+            var response = await App.BookingsService.FareEstimate(Device.Instance.UserSelectedLocation ?? Device.Instance.LastKnownLocation, estimationRequestData.Booking,
+                estimationRequestData.RequestedDateType, OnBookingEstimationFailure, new CancellationTokenSource(), Device.Instance.IsRoaming ? string.Empty : Device.Instance.HomeSystemURL);
+            var estimationData = response?.Data;
+            if (estimationData != null)
             {
-                if (estimationData != null)
-                {
-                    // An estimate with both toll figures at zero is not shown, and the previous
-                    // EstimateData is kept.
-                    if (estimationData.ExcTolls != 0 || estimationData.IncTolls != 0)
-                        EstimateData = estimationData;
-                }
-                // The carousel is re-enabled whether or not the estimate was accepted.
-                DisableFareEstimateCarouselUi = false;
-            }, OnBookingEstimationFailure).FireAndForgetSafeAsync(App.ErrorHandler);
+                // An estimate with both toll figures at zero is not shown, and the previous
+                // EstimateData is kept.
+                if (estimationData.ExcTolls != 0 || estimationData.IncTolls != 0)
+                    EstimateData = estimationData;
+            }
+            // The carousel is re-enabled whether or not the estimate was accepted.
+            DisableFareEstimateCarouselUi = false;
         }
         #endregion
     }

@@ -74,7 +74,7 @@ namespace FenvaDor.ViewModels {
         }
 
         public void GetNoRefreshVehicleStatus() {
-            GetNearbyVehicles(this.PickUpAddress.NumericLatitude, this.PickUpAddress.NumericLongitude, this.PickUpAddress.CityStateCode, 1, (AppResponse<GetNearbyVehiclesResponseData> vehiclesStatusResponse) => {
+            GetNearbyVehicles(this.PickupAddress.Address.GEOLocation, (AppResponse<GetNearbyVehiclesResponseData> vehiclesStatusResponse) => {
                 // The cast drops any fraction, so 2.7 minutes becomes 2.
                 int distance = (int)vehiclesStatusResponse.Data.NearestVehicleInMinutes;
                 

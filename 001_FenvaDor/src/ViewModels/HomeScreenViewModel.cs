@@ -492,7 +492,7 @@ namespace FenvaDor.ViewModels
             SelectedPaymentMethod = DefaultPaymentMethod;
         }
 
-        private void SetupDefaultFleet(GEOStatus newGeoStatusInfo, SelectedFleetDetails selectedFleetDetails, bool sendMessage = false)
+        private void SetupDefaultFleet(GEOStatus newGeoStatusInfo, SelectedFleetDetails selectedFleetDetails = null, bool sendMessage = false)
         {
             // Roaming here is judged from the given location, unlike SetDefaultFleetAndCarType,
             // which uses the device's current roaming flag.
@@ -637,7 +637,7 @@ namespace FenvaDor.ViewModels
         }
 
         [JsonIgnore]
-        public CreditCardRegistration SelectedCCDetails
+        public Model.Entities.CreditCardRegistration SelectedCCDetails
         {
             get
             {
