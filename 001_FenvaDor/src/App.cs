@@ -1,9 +1,13 @@
+using System;
 using System.IO;
+using System.Threading.Tasks;
 using FenvaDor.Droid;
 using FenvaDor.Interfaces;
 using FenvaDor.Model.Common;
 using FenvaDor.Model.Services;
+using FenvaDor.Utilities;
 using GalaSoft.MvvmLight.Ioc;
+using MelbeMex.Helpers.Portable;
 using Newtonsoft.Json;
 using Xamarin.Forms;
 using Device = FenvaDor.Singletons.Device;
@@ -23,10 +27,51 @@ namespace FenvaDor
         public static ICampaignsService CampaignService { get; set; } = new CampaignsService();
         public static IAppRequestService AppRequestService { get; set; } = new AppRequestService();
 
+        /// <summary>
+        /// The start-up loads, once the platform has started the app.
+        /// </summary>
+        public Task Started { get; private set; }
+
         public App()
         {
             RegisterPlatform();
             LoadSettings(JsonConvert.DeserializeObject<DeviceSettings>(ReadSettingsFile()));
+        }
+
+        protected override void OnStart()
+        {
+            Started = StartUpAsync();
+        }
+
+        /// <summary>
+        /// The host request, the host and home-system configurations, then the service check for
+        /// the device's location. Without a host answer the rest waits for a later request.
+        /// </summary>
+        private static async Task StartUpAsync()
+        {
+            var location = Device.Instance.LastKnownLocation;
+            await Utils.SendHostRequest(location, (response, requestLocation) =>
+            {
+                Device.Instance.HostResponseData = response?.Data;
+                Device.Instance.HomeSystemURL = response?.Data?.HomeSystemURL;
+            }, ReportStartUpError);
+            if (Utils.HostResponseNeeded)
+            {
+                return;
+            }
+
+            Device.Instance.HomeSystemConfiguration = (await AppRequestService.GetSystemHostConfiguration(location, null, Device.Instance.HomeSystemURL))?.Data;
+            Device.Instance.ConfigResponseData = (await AppRequestService.GetHomeSystemConfiguration(location, Device.Instance.HomeSystemURL))?.Data;
+            var service = await BookingsService.CheckServiceAvailability(location, ReportStartUpError, Device.Instance.HomeSystemURL);
+            if (service?.Header.Success == true)
+            {
+                Device.Instance.ServiceResponseData = ConfigurationHelper.Instance.CheckResponse(service.Data, location);
+            }
+        }
+
+        private static void ReportStartUpError(Exception ex)
+        {
+            SimpleIoc.Default.GetInstance<ICrashManager>().ReportEvent(ex, "Start-up");
         }
 
         private static void RegisterPlatform()
