@@ -104,7 +104,7 @@ namespace Backend
             });
 
             Api.Call<List<BookingIdentifier>, List<BookingRatingStatus>>(app, state, "/{group}/api/Booking/GetBookingRatingStatus", (request, customer, __) =>
-                Api.Ok((request.Data ?? new List<BookingIdentifier>()).Select(b => new BookingRatingStatus { Identifier = b.Identifier, RatingSummitted = state.RatedBookings.Contains(b.Identifier) }).ToList()));
+                Api.Ok((request.Data ?? new List<BookingIdentifier>()).Select(b => new BookingRatingStatus { Identifier = b.Identifier, RatingSummitted = state.Bookings.Any(stored => stored.Booking.Identifier.Identifier == b.Identifier && stored.Rating != null) }).ToList()));
         }
 
         private static bool IsHomeSystem(BackendState state, SystemGroupDetails group)

@@ -39,25 +39,15 @@ namespace FenvaDor.Tests
         }
 
         [Fact]
-        public void DriverRankingIsSubmitted()
-        {
-            TestHost.Start();
-            SessionTests.LogIn();
-            var identifier = CreateBooking();
-
-            Assert.True(TestHost.OnMain(() => BookingManager.Instance.SubmitDriverRanking(new TripRatingRequestData { Identifier = identifier, Rating = 5, Comments = "Smooth ride" })));
-        }
-
-        [Fact]
         public void DriverPhotoComesBackAsItsBytesAndAnUnknownDriverGivesNone()
         {
             TestHost.Start();
             SessionTests.LogIn();
             var booking = new BookingIdentifier { Identifier = "B77", UserBookingReference = "77" };
 
-            var photo = TestHost.OnMain(() => BookingManager.Instance.GetDriverPhoto(booking, "D7"));
+            var photo = TestHost.OnMain(() => BookingManager.Instance.GetDriverPhoto(booking, "D501"));
 
-            Assert.Equal(Convert.FromBase64String(TestHost.Backend.State.Seed.DriverPhotos["D7"]), photo);
+            Assert.Equal(Convert.FromBase64String(TestHost.Backend.State.Seed.DriverPhotos["D501"]), photo);
             Assert.Empty(TestHost.OnMain(() => BookingManager.Instance.GetDriverPhoto(booking, "D404")));
         }
 
@@ -78,20 +68,22 @@ namespace FenvaDor.Tests
         }
 
         [Fact]
-        public void RatedBookingsAreMarkedInMemoryAndStorage()
+        public void DriverRankingIsSubmittedAndRatedBookingsAreMarkedInMemoryAndStorage()
         {
             TestHost.Start();
             SessionTests.LogIn();
-            var rated = new Booking { Identifier = new BookingIdentifier { Identifier = "B1" } };
-            var unrated = new Booking { Identifier = new BookingIdentifier { Identifier = "B2" } };
+            var rated = new Booking { Identifier = CreateBooking() };
+            var unrated = new Booking { Identifier = new BookingIdentifier { Identifier = "B0" } };
             BookingManager.Instance.SaveBookingListToMemory(new List<Booking> { rated, unrated });
-            TestHost.Backend.State.RatedBookings.Add("B1");
+            BookingServiceTests.MoveOn(rated, DispatchStatus.Accepted);
+            BookingServiceTests.MoveOn(rated, DispatchStatus.Completed);
 
+            Assert.True(TestHost.OnMain(() => BookingManager.Instance.SubmitDriverRanking(new TripRatingRequestData { Identifier = rated.Identifier, Rating = 5, Comments = "Smooth ride" })));
             TestHost.OnMain(async () => { await BookingManager.Instance.GetBookingRatingStatus(new List<BookingIdentifier> { rated.Identifier, unrated.Identifier }); return 0; });
 
             Assert.True(rated.DriverRatingSubmitted);
             Assert.False(unrated.DriverRatingSubmitted);
-            Assert.True(BookingManager.Instance.GetBookingFromLocalStorage("B1").DriverRatingSubmitted);
+            Assert.True(BookingManager.Instance.GetBookingFromLocalStorage(rated.Identifier.Identifier).DriverRatingSubmitted);
         }
 
         [Fact]
