@@ -92,6 +92,12 @@ namespace FenvaDor.Utilities
                 return false;
             }
 
+            // An edge running north-south is crossed wherever it lies east of the point.
+            if (vertAlon == vertBlon)
+            {
+                return vertAlon > tapLon;
+            }
+
             var m = (vertAlat - vertBlat) / (vertAlon - vertBlon); // Rise over run
             var bee = (-vertAlon * m) + vertAlat; // y = mx + b
             // x is the edge's longitude at the point's latitude. For A(0,0) and B(2,2), m=1 and
