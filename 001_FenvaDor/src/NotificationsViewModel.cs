@@ -111,9 +111,9 @@ namespace FenvaDor
                     Singletons.Device.Instance.CustomerDetails.Settings.SoundOnAccept = BookingAcceptedNotification;
 
                     // OnDetailsUpdateFaileds is passed as the failure callback and is also called
-                    // below when the header reports failure.
+                    // below when the header reports failure or no reply came.
                     var response = await userService.ModifyUserDetailsAsync(Singletons.Device.Instance.LastKnownLocation, Singletons.Device.Instance.CustomerDetails, this.OnDetailsUpdateFaileds, "");
-                    if (response.Header.Success)
+                    if (response?.Header.Success == true)
                     {
                         Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                         {
@@ -128,7 +128,8 @@ namespace FenvaDor
                     }
                     else
                     {
-                        this.OnDetailsUpdateFaileds(new Exception(response.Header.ErrorText));
+                        this.OnDetailsUpdateFaileds(new Exception(response?.Header.ErrorText));
+                        Xamarin.Forms.Device.BeginInvokeOnMainThread(() => { MessagingCenter.Send<Model.Entities.AlertMessageDetails>(new Model.Entities.AlertMessageDetails { Message = response?.Header.ErrorText ?? "Notification Settings could not be saved. Please try again later", Header = "Notification Settings" }, "DisplayUserAlert"); });
                     }
 
 

@@ -111,6 +111,7 @@ namespace Backend
                 customer.Customer.LastName = details.LastName;
                 customer.Customer.Email = details.Email;
                 customer.Customer.ContactNumber = details.ContactNumber;
+                customer.Customer.Settings = details.Settings ?? customer.Customer.Settings;
                 return Api.Ok(new ChangeCustomerDetailsResponseData { Customer = customer.Customer, Message = "Your details have been updated." });
             });
 

@@ -1,0 +1,71 @@
+using System.Windows.Input;
+using FenvaDor.Managers;
+using FenvaDor.Model.Entities;
+using GalaSoft.MvvmLight;
+using Xamarin.Forms;
+
+namespace FenvaDor
+{
+    /// <summary>
+    /// Backs the booking-preferences screen. The screen edits the defaults it was given; the save
+    /// command writes them to the server and, once the server accepts them, to the home or the
+    /// roaming slot in memory and storage.
+    /// </summary>
+    public class PreferencesViewModel : ViewModelBase
+    {
+        protected CustomerBookingDefaults _preferences;
+        protected bool _isRoaming;
+
+        public PreferencesViewModel(CustomerBookingDefaults preferences, bool isRoaming)
+        {
+            _preferences = preferences;
+            _isRoaming = isRoaming;
+            ShowDriverDisplay = true;
+            ShowTipsDisplay = true;
+        }
+
+        private FleetDetails _fleet;
+        public FleetDetails Fleet
+        {
+            get
+            {
+                return _fleet;
+            }
+
+            set
+            {
+                _fleet = value;
+                _preferences.FleetID = value?.Identifier;
+                RaisePropertyChanged(() => Fleet);
+            }
+        }
+
+        public bool ShowAccountButton { get; set; }
+
+        public bool ShowDriverDisplay { get; set; }
+
+        public bool ShowTipsDisplay { get; set; }
+
+        private ICommand _savePreferencesCommand;
+        public ICommand SavePreferencesCommand
+        {
+            get
+            {
+                return _savePreferencesCommand ?? (_savePreferencesCommand = new Command(async () =>
+                {
+                    var response = await UserManager.Instance.SaveUserDafaultSettingsOnBase(_preferences);
+                    if (response.Header.Success)
+                    {
+                        UserManager.Instance.SaveUserDafaultSettingsToMemory(_preferences, _isRoaming);
+                        UserManager.Instance.SaveUserDafaultSettingsToLocalStorage(_preferences, _isRoaming);
+                        MessagingCenter.Send(new AlertMessageDetails { Header = "Preferences Changed", Message = "Booking preferences saved successfully" }, "DisplayUserMessages");
+                    }
+                    else
+                    {
+                        MessagingCenter.Send(new AlertMessageDetails { Header = "Preferences", Message = response.Header.ErrorText }, "DisplayUserAlert");
+                    }
+                }));
+            }
+        }
+    }
+}
