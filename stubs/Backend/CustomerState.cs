@@ -67,8 +67,6 @@ namespace Backend
         public List<string> SentPasswordEmails { get; } = new List<string>();
         public List<AppRating> AppRatings { get; } = new List<AppRating>();
         public List<RidePayBooking> RidePayBookings { get; } = new List<RidePayBooking>();
-        /// <summary>Identifiers of the bookings whose driver has been rated.</summary>
-        public HashSet<string> RatedBookings { get; } = new HashSet<string>();
 
         public SeedCustomerData DataOf(SeedCustomer customer)
         {

@@ -31,6 +31,8 @@ namespace FenvaDor.Tests
             TestHost.Start();
             SessionTests.LogIn();
             var state = TestHost.Backend.State;
+            // Alice starts without the card the stand-in seeds for her.
+            state.Cards.Clear();
             Device.Instance.CustomerDetails = Device.Instance.LoginResponse.Customer;
             Device.Instance.HostResponseData = new HostResponseData { HomeSystemBoundaries = new DataStampedResponse<List<GEOLocation>> { Data = state.Seed.HomeSystem.Boundary } };
             var gateway = JsonConvert.DeserializeObject<PaymentGatewaySettings>(JsonConvert.SerializeObject(state.Seed.PaymentGateways[0]));

@@ -31,7 +31,7 @@ namespace FenvaDor.Tests
             Assert.Equal("T0", Device.Instance.DefaultHomePreferences.TipID);
             Assert.Equal("Home", Device.Instance.FavouriteHomeLocations.Favourites.Data.First().Name);
             Assert.NotEmpty(Device.Instance.ConfigResponseData.BookingFeatures);
-            Assert.NotEmpty(Device.Instance.RemarksResponseData.Remarks.Data);
+            Assert.NotEmpty(Device.Instance.RemarksResponseData.Remarks.Data.Pickup);
             Assert.NotEmpty(Device.Instance.RegisteredHomeCreditCards);
         }
     }
