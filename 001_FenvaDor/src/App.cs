@@ -6,6 +6,7 @@ using FenvaDor.Interfaces;
 using FenvaDor.Model.Common;
 using FenvaDor.Model.Services;
 using FenvaDor.Utilities;
+using FenvaDor.ViewModels;
 using GalaSoft.MvvmLight.Ioc;
 using MelbeMex.Helpers.Portable;
 using Newtonsoft.Json;
@@ -36,6 +37,7 @@ namespace FenvaDor
         {
             RegisterPlatform();
             LoadSettings(JsonConvert.DeserializeObject<DeviceSettings>(ReadSettingsFile()));
+            MainPage = new ContentPage { BindingContext = new HomeScreenViewModel() };
         }
 
         protected override void OnStart()
@@ -45,9 +47,10 @@ namespace FenvaDor
 
         /// <summary>
         /// The host request, the host and home-system configurations, then the service check for
-        /// the device's location. Without a host answer the rest waits for a later request.
+        /// the device's location, then the home screen's data set-up. Without a host answer the rest
+        /// waits for a later request.
         /// </summary>
-        private static async Task StartUpAsync()
+        private async Task StartUpAsync()
         {
             var location = Device.Instance.LastKnownLocation;
             await Utils.SendHostRequest(location, (response, requestLocation) =>
@@ -67,6 +70,7 @@ namespace FenvaDor
             {
                 Device.Instance.ServiceResponseData = ConfigurationHelper.Instance.CheckResponse(service.Data, location);
             }
+            await ((HomeScreenViewModel)MainPage.BindingContext).DataSetupAsync();
         }
 
         private static void ReportStartUpError(Exception ex)

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using FenvaDor.Model.Responses;
 using FenvaDor.ViewModels;
@@ -10,14 +11,22 @@ namespace FenvaDor.Tests
 {
     public class HomeScreenStartTests
     {
+        /// <summary>
+        /// Drops the subscriptions of earlier runs' home screens, which would otherwise answer this
+        /// run's messages as well and write into its storage.
+        /// </summary>
+        public static void ForgetEarlierSubscribers()
+        {
+            typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
         [Fact]
         public void LoginSuccessLogsTheHomeScreenInAndLoadsTheCustomersDefaultsRemarksFavouritesCardsAndSettings()
         {
+            ForgetEarlierSubscribers();
             TestHost.Start();
-            // The host answer (issue 7's start-up load) tells home from roaming.
-            Device.Instance.HostResponseData = TestHost.OnMain(() => App.AppRequestService.SendHostRequest(Device.Instance.LastKnownLocation, null)).Data;
-            HomeScreenViewModel viewModel = null;
-            TestHost.OnMain(() => viewModel = new HomeScreenViewModel());
+            StartTests.StartApp();
+            var viewModel = (HomeScreenViewModel)TestHost.App.MainPage.BindingContext;
             Assert.False(viewModel.IsLoggedIn);
             var loaded = TestHost.Listen<string>("CheckForCurrentBookings");
 

@@ -255,7 +255,7 @@ namespace FenvaDor.ViewModels
         #region Estimate Method's
         public async Task BookingEstimationCalculation(EstimateFareCarouselItem itemToCalculateWith)
         {
-            // The carousel stays disabled until the estimate callback runs.
+            // The carousel stays disabled until the estimate comes back.
             DisableFareEstimateCarouselUi = true;
 
             var estimationRequestData = GenerateServiceEstimateRequestData(itemToCalculateWith);
