@@ -14,7 +14,7 @@ namespace FenvaDor.Tests
 {
     public class SessionTests
     {
-        public static AppResponse<LoginResponseData> LogIn(string user = "alice@example.com", string password = "secret1")
+        internal static AppResponse<LoginResponseData> LogIn(string user = "alice@example.com", string password = "secret1")
         {
             var result = TestHost.OnMain(() => Utils.DoLogin(user, password, Device.Instance.LastKnownLocation, null));
             // The stored credentials are written in the background.

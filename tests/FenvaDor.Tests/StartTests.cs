@@ -8,7 +8,7 @@ namespace FenvaDor.Tests
     public class StartTests
     {
         /// <summary>Starts the app as the host does, after TestHost.Start pointed it at the stand-in.</summary>
-        public static void StartApp()
+        internal static void StartApp()
         {
             TestHost.OnMain(async () => { TestHost.App.SendStart(); await TestHost.App.Started; return 0; });
         }
