@@ -23,6 +23,7 @@ namespace FenvaDor.Tests
         public static App App { get; private set; }
 
         private static readonly object Listener = new object();
+        private static int _runs;
         private static readonly List<Action> Unsubscribes = new List<Action>();
 
         /// <summary>Singletons whose state a run starts without.</summary>
@@ -30,11 +31,8 @@ namespace FenvaDor.Tests
 
         public static App Start()
         {
-            Environment.SetEnvironmentVariable("FENVADOR_DATA", DataFolder);
-            if (Directory.Exists(DataFolder))
-            {
-                Directory.Delete(DataFolder, true);
-            }
+            // A new folder each run: a previous run's background writes can't reach it.
+            Environment.SetEnvironmentVariable("FENVADOR_DATA", Path.Combine(DataFolder, (++_runs).ToString()));
             HostPlatform.Init();
             Unsubscribes.ForEach(u => u());
             Unsubscribes.Clear();
