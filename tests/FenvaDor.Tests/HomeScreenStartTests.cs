@@ -15,7 +15,7 @@ namespace FenvaDor.Tests
         /// Drops the subscriptions of earlier runs' home screens, which would otherwise answer this
         /// run's messages as well and write into its storage.
         /// </summary>
-        public static void ForgetEarlierSubscribers()
+        internal static void ForgetEarlierSubscribers()
         {
             typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         }
