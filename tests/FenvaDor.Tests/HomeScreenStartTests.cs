@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using FenvaDor.Model.Responses;
 using FenvaDor.ViewModels;
@@ -11,19 +10,9 @@ namespace FenvaDor.Tests
 {
     public class HomeScreenStartTests
     {
-        /// <summary>
-        /// Drops the subscriptions of earlier runs' home screens, which would otherwise answer this
-        /// run's messages as well and write into its storage.
-        /// </summary>
-        internal static void ForgetEarlierSubscribers()
-        {
-            typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-        }
-
         [Fact]
         public void LoginSuccessLogsTheHomeScreenInAndLoadsTheCustomersDefaultsRemarksFavouritesCardsAndSettings()
         {
-            ForgetEarlierSubscribers();
             TestHost.Start();
             StartTests.StartApp();
             var viewModel = (HomeScreenViewModel)TestHost.App.MainPage.BindingContext;

@@ -24,7 +24,6 @@ namespace FenvaDor.Tests
 
         private static readonly object Listener = new object();
         private static int _runs;
-        private static readonly List<Action> Unsubscribes = new List<Action>();
 
         /// <summary>Singletons whose state a run starts without.</summary>
         private static readonly List<Type> Singletons = new List<Type> { typeof(Device), typeof(SharedSession) };
@@ -34,8 +33,8 @@ namespace FenvaDor.Tests
             // A new folder each run: a previous run's background writes can't reach it.
             Environment.SetEnvironmentVariable("FENVADOR_DATA", Path.Combine(DataFolder, (++_runs).ToString()));
             HostPlatform.Init();
-            Unsubscribes.ForEach(u => u());
-            Unsubscribes.Clear();
+            // Earlier runs' view models would otherwise answer this run's messages too.
+            typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             Backend?.Stop();
             Backend = BackendServer.Start(0);
             Reset(Singletons.ToArray());
@@ -82,7 +81,6 @@ namespace FenvaDor.Tests
         {
             var received = new List<T>();
             MessagingCenter.Subscribe<T>(Listener, message, sender => { lock (received) received.Add(sender); });
-            Unsubscribes.Add(() => MessagingCenter.Unsubscribe<T>(Listener, message));
             return received;
         }
     }
