@@ -172,7 +172,7 @@ namespace FenvaDor.Utilities
                 FleetDetails tempFleet = null;
                 // A fleet is picked only when the booking has no fleet identifier; an existing one
                 // is kept as it is.
-                if (string.IsNullOrEmpty(currentBooking.Fleet.Identifier))
+                if (string.IsNullOrEmpty(currentBooking.Fleet?.Identifier))
                 {
                     if (!Device.Instance.IsRoaming)
                     {
@@ -215,9 +215,9 @@ namespace FenvaDor.Utilities
                     {
                         if (Device.Instance.RemoteSystemConfiguration != null && Device.Instance.RemoteSystemConfiguration.Fleets != null && Device.Instance.RemoteSystemConfiguration.Fleets.Data != null && Device.Instance.RemoteSystemConfiguration.Fleets.Data.Count > 0)
                         {
-                            // Only a null fleet takes the default roaming fleet; any other fleet
-                            // is matched by identifier in the loop below.
-                            if (currentBooking.Fleet == null)
+                            // As at home, a booking without a fleet takes the default roaming
+                            // fleet, or the first remote one.
+                            if (currentBooking.Fleet == null || string.IsNullOrEmpty(currentBooking.Fleet.Identifier))
                             {
                                 if (Device.Instance.DefaultRoamingFleet != null)
                                 {
@@ -230,7 +230,7 @@ namespace FenvaDor.Utilities
                             }
                             else
                             {
-                                foreach (var fleet in Device.Instance.HomeSystemConfiguration.Fleets.Data)
+                                foreach (var fleet in Device.Instance.RemoteSystemConfiguration.Fleets.Data)
                                 {
                                     if (fleet.Identifier == currentBooking.Fleet.Identifier)
                                     {

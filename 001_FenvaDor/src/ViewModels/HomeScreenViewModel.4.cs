@@ -545,7 +545,7 @@ namespace FenvaDor.ViewModels
                     // and send UI messages.
                     Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                     {
-                        EstimateData = estimationData;
+                        EstimateData = estimationData ?? EstimateData.Clear();
                         RaisePropertyChanged(() => EstimateData);
                         DisableFareEstimateCarouselUi = false;
                         RaisePropertyChanged(() => DisableFareEstimateCarouselUi);

@@ -35,8 +35,9 @@ namespace FenvaDor.ViewModels
                     {
 
                         // Re-entry guard: a second tap while a booking is being built is ignored.
-                        // The flag is cleared on the exception path and on some failure and
-                        // confirmation paths, but not on every early return.
+                        // The flag is cleared on the exception path, after the validation messages
+                        // and on some failure and confirmation paths; the card and account checks
+                        // keep it while their screens carry the booking on.
                         if (BookingInProgress)
                             return;
 
@@ -62,6 +63,7 @@ namespace FenvaDor.ViewModels
                         // "BookingCreationFailed" message on the main thread.
                         if(!CheckIfAddressProvided(CurrentBooking.Pickup))
                         {
+                            BookingInProgress = false;
                             Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                             {
                                 MessagingCenter.Send<string>("Booking Creation failed", "BookingCreationFailed");
@@ -80,6 +82,7 @@ namespace FenvaDor.ViewModels
                             // limit is not enforced.
                             if (service != null && service.GetDistance(CurrentBooking.Pickup.Address.GEOLocation.Latitude, CurrentBooking.Pickup.Address.GEOLocation.Longitude, _currentBooking.Destination.Address.GEOLocation.Latitude, _currentBooking.Destination.Address.GEOLocation.Longitude) / 1000f > SharedSession.Instance.LoginResponse.RemoteSettings.MaxJourneyKms)
                             {
+                                BookingInProgress = false;
                                 Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                                 {
                                     MessagingCenter.Send<AlertMessageDetails>(new AlertMessageDetails
@@ -150,12 +153,13 @@ namespace FenvaDor.ViewModels
 
         /// <summary>
         /// A missing destination is accepted only when DestinationOptional is set. Otherwise the
-        /// user is alerted and false is returned.
+        /// booking is no longer in progress, the user is alerted and false is returned.
         /// </summary>
         private bool IsDestinationOk()
         {
             if (!DestinationOptional && !CheckIfAddressProvided(_currentBooking.Destination))
             {
+                BookingInProgress = false;
                 Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                 {
                     MessagingCenter.Send<AlertMessageDetails>(new AlertMessageDetails
@@ -249,10 +253,7 @@ namespace FenvaDor.ViewModels
                                     if (cc.ProviderIdentifier == paymentGateway.Identifier ||
                                         cc.ProviderGlobalIdentifier == paymentGateway.GlobalIdentifier)
                                     {
-                                        // This compares the card's Identifier with the gateway
-                                        // Identifier, unlike the match above, which uses
-                                        // RegisteredPaymentGatewayID.
-                                        if (cc.Identifier != defaultProviderIdentifier &&
+                                        if (cc.RegisteredPaymentGatewayID != defaultProviderIdentifier &&
                                             cc.ProviderGlobalIdentifier != defaultProviderGlobalyIdentifier)
                                         {
                                             list.Add(cc);
@@ -275,9 +276,8 @@ namespace FenvaDor.ViewModels
                     }
                     else if (list.Count > 1)
                     {                        
-                        // The list sent here is the full ccSchedules, not the filtered list. It
-                        // always uses the message without booking creation.
-                        MessagingCenter.Send(ccSchedules.ToList(), "DisplayRegisteredCreditCardsList");
+                        // It always uses the message without booking creation.
+                        MessagingCenter.Send(list, "DisplayRegisteredCreditCardsList");
                         return true;
                     }
                 }
