@@ -47,8 +47,8 @@ namespace FenvaDor
 
         /// <summary>
         /// The host request, the host and home-system configurations, then the service check for
-        /// the device's location, then the home screen's data set-up. Without a host answer the rest
-        /// waits for a later request.
+        /// the device's location, then the home screen's default fleet and car type and its data
+        /// set-up. Without a host answer the rest waits for a later request.
         /// </summary>
         private async Task StartUpAsync()
         {
@@ -70,7 +70,9 @@ namespace FenvaDor
             {
                 Device.Instance.ServiceResponseData = ConfigurationHelper.Instance.CheckResponse(service.Data, location);
             }
-            await ((HomeScreenViewModel)MainPage.BindingContext).DataSetupAsync();
+            var homeScreen = (HomeScreenViewModel)MainPage.BindingContext;
+            homeScreen.SetDefaultFleetAndCarType();
+            await homeScreen.DataSetupAsync();
         }
 
         private static void ReportStartUpError(Exception ex)

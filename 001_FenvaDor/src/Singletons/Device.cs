@@ -62,11 +62,19 @@ namespace FenvaDor.Singletons
         public int NumberOfBookingsToBeDisplayed { get; set; }
         public List<Booking> CurrentBookings { get; set; }
 
+        /// <summary>
+        /// The fleet in use: the home screen's selected fleet.
+        /// </summary>
         public FleetDetails FleetDetails { get; set; }
-        public FleetDetails DefaultHomeFleet { get; set; }
-        public FleetDetails DefaultRoamingFleet { get; set; }
-        public CarType DefualtHomeCarType { get; set; }
-        public CarType DefualtRoamingCarType { get; set; }
+
+        /// <summary>
+        /// The fleets and car types of the customer's home and roaming booking defaults, looked up
+        /// in the home and remote system configurations; null while either is missing.
+        /// </summary>
+        public FleetDetails DefaultHomeFleet { get { return DefaultFleet(HomeSystemConfiguration, DefaultHomePreferences); } }
+        public FleetDetails DefaultRoamingFleet { get { return DefaultFleet(RemoteSystemConfiguration, DefaultRoamingPreferences); } }
+        public CarType DefualtHomeCarType { get { return DefaultHomeFleet?.CarTypes?.Find(c => c.Identifier == DefaultHomePreferences.CarTypeID); } }
+        public CarType DefualtRoamingCarType { get { return DefaultRoamingFleet?.CarTypes?.Find(c => c.Identifier == DefaultRoamingPreferences.CarTypeID); } }
         public CustomerBookingDefaults DefaultHomePreferences { get; set; }
         public CustomerBookingDefaults DefaultRoamingPreferences { get; set; }
         public GetFavouritesResponseData FavouriteHomeLocations { get; set; }
@@ -78,6 +86,11 @@ namespace FenvaDor.Singletons
         public bool AccountRequiresValidation { get; set; }
         public GetAdvancedAccountInfoAlternateResultData AlternateAccountDetails { get; set; }
         public Dictionary<string, string> AlternateAccountsUserSettings { get; set; }
+
+        private static FleetDetails DefaultFleet(GetHostConfigurationResponseData configuration, CustomerBookingDefaults preferences)
+        {
+            return preferences == null ? null : configuration?.Fleets?.Data?.Find(f => f.Identifier == preferences.FleetID);
+        }
 
         /// <summary>
         /// True when the location lies outside the home system's boundary.

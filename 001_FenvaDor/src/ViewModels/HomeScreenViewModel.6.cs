@@ -301,6 +301,7 @@ namespace FenvaDor.ViewModels
                 {
                     Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                     {
+                        ShowNearbyVehicles(vehiclesStatusResponse);
                     });
                 }
             }

@@ -74,24 +74,26 @@ namespace FenvaDor.ViewModels {
         }
 
         public void GetNoRefreshVehicleStatus() {
-            GetNearbyVehicles(this.PickupAddress.Address.GEOLocation, (AppResponse<GetNearbyVehiclesResponseData> vehiclesStatusResponse) => {
-                // The cast drops any fraction, so 2.7 minutes becomes 2.
-                int distance = (int)vehiclesStatusResponse.Data.NearestVehicleInMinutes;
-                
-                // Zero with no vehicles means nothing is nearby, so a logged-in user gets the
-                // remote default arrival time instead.
-                if ((distance == 0) && ((vehiclesStatusResponse.Data.Vehicles == null) || (vehiclesStatusResponse.Data.Vehicles.Count == 0)) && (Singletons.SharedSession.Instance.LoginResponse != null)) {
-                    this.VehicleDistanceInMinutes = Singletons.SharedSession.Instance.LoginResponse.RemoteSettings.DefaultNearestCarEstimatedArrivalTime;
-                }
-                else {
-                    // A zero that still has vehicles, or comes with no login, is shown as 1 so the
-                    // label never reads 0 minutes.
-                    this.VehicleDistanceInMinutes = ((distance == 0) ? 1 : distance);
-                }
-                
-                // Sent after the distance is set, so subscribers see the updated value.
-                MessagingCenter.Send(vehiclesStatusResponse, "NewVehiclesStatusInfoAvailable");
-            });
+            GetNearbyVehicles(this.PickupAddress.Address.GEOLocation, ShowNearbyVehicles);
+        }
+
+        private void ShowNearbyVehicles(AppResponse<GetNearbyVehiclesResponseData> vehiclesStatusResponse) {
+            // The cast drops any fraction, so 2.7 minutes becomes 2.
+            int distance = (int)vehiclesStatusResponse.Data.NearestVehicleInMinutes;
+            
+            // Zero with no vehicles means nothing is nearby, so a logged-in user gets the
+            // remote default arrival time instead.
+            if ((distance == 0) && ((vehiclesStatusResponse.Data.Vehicles == null) || (vehiclesStatusResponse.Data.Vehicles.Count == 0)) && (Singletons.SharedSession.Instance.LoginResponse != null)) {
+                this.VehicleDistanceInMinutes = Singletons.SharedSession.Instance.LoginResponse.RemoteSettings.DefaultNearestCarEstimatedArrivalTime;
+            }
+            else {
+                // A zero that still has vehicles, or comes with no login, is shown as 1 so the
+                // label never reads 0 minutes.
+                this.VehicleDistanceInMinutes = ((distance == 0) ? 1 : distance);
+            }
+            
+            // Sent after the distance is set, so subscribers see the updated value.
+            MessagingCenter.Send(vehiclesStatusResponse, "NewVehiclesStatusInfoAvailable");
         }
     }
 }

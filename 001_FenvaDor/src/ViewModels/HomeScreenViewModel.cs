@@ -671,6 +671,7 @@ namespace FenvaDor.ViewModels
                 // Writes to the backing field, so the booking must already exist before the first
                 // fleet is assigned.
                 _currentBooking.Fleet = _selectedFleet;
+                Device.Instance.FleetDetails = _selectedFleet;
                 this.RaisePropertyChanged(() => SelectedFleet);
             }
         }
