@@ -58,6 +58,7 @@ namespace FenvaDor.Utilities
             {
                 var statusData = details.Status;
                 Booking booking = details.SelectedBooking;
+                var previousStatus = booking.Status;
                 // StatusChanged records whether this update differs from the last one; later steps
                 // and the save depend on it.
                 if (booking.Status != statusData.Status || booking.StatusText != statusData.StatusText)
@@ -147,9 +148,7 @@ namespace FenvaDor.Utilities
                     }
                 }
 
-                // booking.Status was already overwritten above, so these "!=" checks are always
-                // false; this branch and the AutoDiscard one never match.
-                if (statusData.Status == DispatchStatus.Cancelled && booking.Status != DispatchStatus.Cancelled || statusData.Status == DispatchStatus.NoPickup && booking.Status != DispatchStatus.NoPickup)
+                if (statusData.Status == DispatchStatus.Cancelled && previousStatus != DispatchStatus.Cancelled || statusData.Status == DispatchStatus.NoPickup && previousStatus != DispatchStatus.NoPickup)
                 {
                     booking.DisplayAsPastBooking = true;
                     shouldSaveChanges = true;
@@ -161,7 +160,7 @@ namespace FenvaDor.Utilities
                     //return so we dont check for anything in the future. This means that a cancelled booking check via status is never popped on.
                     return; //We don't call callback here - no reason to - the parent just assumes we updated.
                 }
-                else if (statusData.Status == DispatchStatus.AutoDiscard && booking.Status != DispatchStatus.AutoDiscard)
+                else if (statusData.Status == DispatchStatus.AutoDiscard && previousStatus != DispatchStatus.AutoDiscard)
                 {
                     booking.DisplayAsPastBooking = true;
                     shouldSaveChanges = true;

@@ -636,9 +636,7 @@ namespace FenvaDor.ViewModels
             {
                 return _cancelBookingCommand ?? (_cancelBookingCommand = new Command(async () =>
                     {
-                        // This flag drops repeat taps while a cancellation is running. Here it is
-                        // cleared only when the call throws, so any later reset happens outside
-                        // this method.
+                        // This flag drops repeat taps while a cancellation is running.
                         if (BookingCancelationInProgress)
                         {
                             return;
@@ -661,6 +659,9 @@ namespace FenvaDor.ViewModels
                         catch (Exception ex)
                         {
                             SimpleIoc.Default.GetInstance<ICrashManager>().ReportEvent(ex, "Error on booking cancelation");
+                        }
+                        finally
+                        {
                             BookingCancelationInProgress = false;
                         }
                     }));

@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Input;
+using FenvaDor.Managers;
+using FenvaDor.Model.Common.Enums;
+using FenvaDor.Model.Entities;
+using FenvaDor.Model.Responses;
+using FenvaDor.Utilities;
+using FenvaDor.ViewModels;
+using Xamarin.Forms;
+using Xunit;
+using Device = FenvaDor.Singletons.Device;
+
+namespace FenvaDor.Tests
+{
+    public class BookingUpdateTests
+    {
+        /// <summary>Starts the app, logs alice in as the login page does and loads her bookings as the home page does.</summary>
+        internal static HomeScreenViewModel StartAndLogIn()
+        {
+            TestHost.Start();
+            StartTests.StartApp();
+            var viewModel = (HomeScreenViewModel)TestHost.App.MainPage.BindingContext;
+            var loaded = TestHost.Listen<string>("CheckForCurrentBookings");
+            var login = SessionTests.LogIn();
+            TestHost.OnMain(() => MessagingCenter.Send<LoginResponseData>(login.Data, "LoginSuccess"));
+            Assert.True(SpinWait.SpinUntil(() => loaded.Count > 0, 10000));
+            TestHost.Drain();
+            TestHost.OnMain(() => viewModel.PopulateHistoryData(login.Data));
+            Assert.True(SpinWait.SpinUntil(() => Device.Instance.CurrentBookings != null, 10000));
+            return viewModel;
+        }
+
+        private static BookingLocation Place(double latitude, double longitude, string text)
+        {
+            var place = new BookingLocation();
+            place.Address.GEOLocation = new GEOLocation(latitude, longitude);
+            place.Address.FullTextAddress = text;
+            return place;
+        }
+
+        /// <summary>
+        /// Books a cash trip as the booking screen does: a new booking, pickup, destination, car
+        /// type, then book and book again on the confirm screen. The wagon, not the default sedan:
+        /// after Reset the default car type, already selected, is not written into the new booking.
+        /// Nothing in the app clears BookingInProgress after a booking is created, so this does.
+        /// </summary>
+        internal static Booking Book(HomeScreenViewModel viewModel)
+        {
+            var confirm = TestHost.Listen<ICommand>("DisplayConfirmScreen");
+            var created = TestHost.Listen<Booking>("BookingCreationSucceeded");
+            TestHost.OnMain(() =>
+            {
+                viewModel.BookingInProgress = false;
+                viewModel.IsConfirmationScreen = false;
+                viewModel.Reset();
+                viewModel.PickupAddress = Place(-37.8136, 144.9631, "1 Main St");
+                viewModel.DropOffAddress = Place(-37.9036, 144.9631, "2 South Rd");
+                viewModel.SelectedCarType = viewModel.SelectedFleet.CarTypes.First(c => c.Identifier == "2");
+                viewModel.SelectedPaymentMethod = BookingPaymentMethod.Cash;
+                viewModel.BookTaxiCommand.Execute(null);
+            });
+            Assert.True(SpinWait.SpinUntil(() => confirm.Count > 0, 10000));
+            TestHost.OnMain(() => { viewModel.IsConfirmationScreen = true; viewModel.BookTaxiCommand.Execute(null); });
+            Assert.True(SpinWait.SpinUntil(() => created.Count > 0, 10000));
+            TestHost.Drain();
+            return created.Single();
+        }
+
+        private static DispatchStatus HeldStatus(Booking booking)
+        {
+            return TestHost.Backend.State.Bookings.Single(b => b.Booking.Identifier.Identifier == booking.Identifier.Identifier).Booking.Status;
+        }
+
+        private static void Cancel(HomeScreenViewModel viewModel, List<Booking> cancelled)
+        {
+            var count = cancelled.Count;
+            TestHost.OnMain(() => viewModel.CancelBookingCommand.Execute(null));
+            Assert.True(SpinWait.SpinUntil(() => cancelled.Count > count, 10000));
+            TestHost.Drain();
+        }
+
+        [Fact]
+        public void CancelBookingCommandCancelsTheCurrentBookingOnTheStandInAndALaterOneToo()
+        {
+            var viewModel = StartAndLogIn();
+            var cancelled = TestHost.Listen<Booking>("BookingCancelledSuccessfully");
+            var first = Book(viewModel);
+
+            Cancel(viewModel, cancelled);
+
+            Assert.Equal(DispatchStatus.Cancelled, HeldStatus(first));
+            Assert.Same(first, cancelled.Single());
+            Assert.True(first.DisplayAsPastBooking && first.Status == DispatchStatus.Cancelled);
+            Assert.True(BookingManager.Instance.GetBookingListFromLocalStorage().Single(b => b.Identifier.Identifier == first.Identifier.Identifier).DisplayAsPastBooking);
+            var second = Book(viewModel);
+            Cancel(viewModel, cancelled);
+            Assert.Equal(DispatchStatus.Cancelled, HeldStatus(second));
+            Assert.Same(second, cancelled.Last());
+        }
+
+        [Fact]
+        public void UpdateBookingCommandSendsTheTipAndAppliesTheReturnedStatus()
+        {
+            var viewModel = StartAndLogIn();
+            var booking = Book(viewModel);
+            BookingServiceTests.MoveOn(booking, DispatchStatus.Accepted);
+            var accepted = TestHost.Listen<BookingAndStatus>("BookingAccepted");
+            var updated = 0;
+
+            TestHost.OnMain(() =>
+            {
+                viewModel.UpdateSuccessCallback = () => updated++;
+                viewModel.SelectedTip = Device.Instance.ServiceResponseData.Tips.Data.First(t => t.Identifier == "T1");
+                viewModel.UpdateBookingCommand.Execute(null);
+            });
+
+            Assert.True(SpinWait.SpinUntil(() => updated > 0, 10000));
+            var held = TestHost.Backend.State.Bookings.Single().Booking;
+            Assert.Equal(("T1", 2m), (held.Tip.Identifier, held.Tip.Amount));
+            Assert.Equal(DispatchStatus.Accepted, viewModel.CurrentBooking.Status);
+            Assert.Equal(held.Driver.DriverIdentifier, viewModel.CurrentBooking.Driver.DriverIdentifier);
+            Assert.Same(booking, accepted.Single().SelectedBooking);
+        }
+
+        [Fact]
+        public void RepeatCancelTapIsDroppedAndRefusalsOfTheStandInAreShown()
+        {
+            var viewModel = StartAndLogIn();
+            var cancelled = TestHost.Listen<Booking>("BookingCancelledSuccessfully");
+            var cancelFailed = TestHost.Listen<string>("BookingCancellationFailed");
+            var alerts = TestHost.Listen<AlertMessageDetails>("DisplayUserAlert");
+            var booking = Book(viewModel);
+
+            TestHost.OnMain(() => { viewModel.CancelBookingCommand.Execute(null); viewModel.CancelBookingCommand.Execute(null); });
+            Assert.True(SpinWait.SpinUntil(() => cancelled.Count > 0, 10000));
+            TestHost.Drain();
+            Assert.Empty(cancelFailed);
+
+            // The stand-in refuses a second cancel and any change of a cancelled booking.
+            TestHost.OnMain(() => viewModel.CancelBookingCommand.Execute(null));
+            Assert.True(SpinWait.SpinUntil(() => cancelFailed.Count > 0, 10000));
+            TestHost.Drain();
+            Assert.False(viewModel.BookingCancelationInProgress);
+            Exception failure = null;
+            TestHost.OnMain(() =>
+            {
+                viewModel.UpdateFailureCallback = ex => failure = ex;
+                viewModel.UpdateBookingCommand.Execute(null);
+            });
+            Assert.True(SpinWait.SpinUntil(() => failure != null, 10000));
+            TestHost.Drain();
+            Assert.Equal("The booking can no longer be changed.", failure.Message);
+            Assert.Equal(("Update Failed", failure.Message), (alerts.Single().Header, alerts.Single().Message));
+            Assert.Equal(DispatchStatus.Cancelled, booking.Status);
+        }
+
+        [Fact]
+        public void StatusMovedOnAtTheStandInReachesTheBookingThroughTheStatusUpdates()
+        {
+            var viewModel = StartAndLogIn();
+            var booking = Book(viewModel);
+            var accepted = TestHost.Listen<BookingAndStatus>("BookingAccepted");
+            var cancelled = TestHost.Listen<Booking>("BookingCancelledSuccessfully");
+            BookingServiceTests.MoveOn(booking, DispatchStatus.Accepted);
+
+            // As the bookings screen polls: every booking held in memory, then each status applied.
+            TestHost.OnMain(async () =>
+            {
+                var held = BookingManager.Instance.GetBookingListFromMemory();
+                var statuses = await App.BookingsService.GetBookingStatus(Device.Instance.LastKnownLocation, held.Select(b => b.Identifier).ToList(), null, Device.Instance.HomeSystemURL);
+                await ViewModelHelpers.Instance.ProcessBookingStatusUpdates(statuses.Data.Select(s => new BookingAndStatus { Status = s, SelectedBooking = held.Single(b => b.Identifier.Identifier == s.Identifier.Identifier) }).ToList());
+                return 0;
+            });
+
+            Assert.Same(booking, accepted.Single().SelectedBooking);
+            Assert.Equal(DispatchStatus.Accepted, viewModel.CurrentBooking.Status);
+            Assert.Equal(("TX103", "Metro Taxis"), (booking.VehicleRegistration, booking.TaxiCompanyName));
+            Assert.False(booking.DisplayAsPastBooking);
+            BookingServiceTests.MoveOn(booking, DispatchStatus.Cancelled);
+            TestHost.OnMain(async () =>
+            {
+                var status = await App.BookingsService.GetSingleBookingStatus(Device.Instance.LastKnownLocation, booking.Identifier.Identifier, null, Device.Instance.HomeSystemURL);
+                await ViewModelHelpers.Instance.ProcessBookingStatusUpdate(new BookingAndStatus { Status = status.Data, SelectedBooking = booking });
+                return 0;
+            });
+            Assert.True(booking.DisplayAsPastBooking);
+            Assert.Same(booking, cancelled.Single());
+        }
+
+        [Fact]
+        public void EndingStatusesMarkTheBookingPastOnceAndOthersDoNot()
+        {
+            TestHost.Start();
+            var cancelled = TestHost.Listen<Booking>("BookingCancelledSuccessfully");
+            var discarded = TestHost.Listen<BookingAndStatus>("BookingAutoDiscarded");
+            var updates = TestHost.Listen<BookingStatus>("BookingStatusUpdateAvailable");
+            Booking Apply(DispatchStatus status, Booking booking = null)
+            {
+                booking = booking ?? new Booking { Status = DispatchStatus.Pending, CarType = new Model.Common.NameIdentifierPair { Identifier = "1" } };
+                var details = new BookingAndStatus { SelectedBooking = booking, Status = new BookingStatus { Identifier = new BookingIdentifier { Identifier = "B1" }, Status = status } };
+                TestHost.OnMain(async () => { await ViewModelHelpers.Instance.ProcessBookingStatusUpdate(details); return 0; });
+                return booking;
+            }
+
+            var cancelledBooking = Apply(DispatchStatus.Cancelled);
+            var noPickup = Apply(DispatchStatus.NoPickup);
+            var autoDiscarded = Apply(DispatchStatus.AutoDiscard);
+            var pickedUp = Apply(DispatchStatus.PickedUp);
+
+            Assert.True(cancelledBooking.DisplayAsPastBooking && noPickup.DisplayAsPastBooking && autoDiscarded.DisplayAsPastBooking);
+            Assert.Equal(new[] { cancelledBooking, noPickup }, cancelled);
+            Assert.Same(autoDiscarded, discarded.Single().SelectedBooking);
+            Assert.Equal((DispatchStatus.PickedUp, false), (pickedUp.Status, pickedUp.DisplayAsPastBooking));
+            Assert.Equal(DispatchStatus.PickedUp, updates.Single().Status);
+            // A cancelled status seen again is no news: no second message.
+            Apply(DispatchStatus.Cancelled, cancelledBooking);
+            Assert.Equal(2, cancelled.Count);
+        }
+
+        [Fact]
+        public void ExtraStopsAreAddedRemovedAndTheLastMovedIntoTheDestination()
+        {
+            var viewModel = StartAndLogIn();
+            var stops = new[] { Place(-37.80, 144.96, "Stop 1"), Place(-37.82, 144.97, "Stop 2"), Place(-37.85, 144.98, "Stop 3") };
+
+            TestHost.OnMain(() =>
+            {
+                foreach (var stop in stops)
+                {
+                    viewModel.AddExtraStop(stop);
+                    viewModel.AdditionalStopsViewIDs[viewModel.CurrentBooking.ExtraStops.Length] = 100 + viewModel.CurrentBooking.ExtraStops.Length;
+                }
+            });
+            Assert.Equal(stops, viewModel.CurrentBooking.ExtraStops);
+            Assert.True(viewModel.ShowExtraStops);
+            TestHost.OnMain(() => viewModel.MoveLastAdditionalStopIntoDestination());
+            Assert.Same(stops[2], viewModel.DropOffAddress);
+            Assert.Equal(new[] { stops[0], stops[1] }, viewModel.CurrentBooking.ExtraStops);
+            Assert.Equal(new[] { 1, 2 }, viewModel.AdditionalStopsViewIDs.Keys);
+            TestHost.OnMain(() => viewModel.RemoveAdditionalStop(1));
+            Assert.Equal(new[] { stops[1] }, viewModel.CurrentBooking.ExtraStops);
+            Assert.Equal(new[] { 2 }, viewModel.AdditionalStopsViewIDs.Keys);
+            TestHost.OnMain(() => viewModel.RemoveAllExtraStops());
+            Assert.False(viewModel.ShowExtraStops);
+        }
+
+        [Fact]
+        public void RemoveDestinationCommandClearsTheEstimateAndTheDestination()
+        {
+            var viewModel = StartAndLogIn();
+            var cleared = TestHost.Listen<string>("ClearFareEstimate");
+            TestHost.OnMain(() => viewModel.DropOffAddress = Place(-37.9036, 144.9631, "2 South Rd"));
+
+            TestHost.OnMain(() => viewModel.RemoveDestinationCommand.Execute(null));
+            TestHost.Drain();
+
+            Assert.NotEmpty(cleared);
+            Assert.False(viewModel.CheckIfAddressProvided(viewModel.DropOffAddress));
+            Assert.Equal("Destination", viewModel.DropOffAddress.Address.StreetName);
+        }
+
+        [Fact]
+        public void NextCommandShowsTheConfirmScreenOnlyWhereTheAreaIsServiced()
+        {
+            var viewModel = StartAndLogIn();
+            var confirm = TestHost.Listen<ICommand>("DisplayConfirmScreen");
+
+            TestHost.OnMain(() => viewModel.NextCommand.Execute(null));
+
+            Assert.Same(viewModel.NextCommand, confirm.Single());
+            Device.Instance.ServiceResponseData = TestHost.OnMain(() => App.BookingsService.CheckServiceAvailability(new GEOStatus { Latitude = -33.8688, Longitude = 151.2093 }, null)).Data;
+            TestHost.OnMain(() => viewModel.NextCommand.Execute(null));
+            Assert.Single(confirm);
+        }
+    }
+}
