@@ -42,10 +42,8 @@ namespace FenvaDor.Tests
         }
 
         /// <summary>
-        /// Books a cash trip as the booking screen does: a new booking, pickup, destination, car
-        /// type, then book and book again on the confirm screen. The wagon, not the default sedan:
-        /// after Reset the default car type, already selected, is not written into the new booking.
-        /// Nothing in the app clears BookingInProgress after a booking is created, so this does.
+        /// Books a cash trip as the booking screen does: a new booking, pickup, destination, then
+        /// book and book again on the confirm screen.
         /// </summary>
         internal static Booking Book(HomeScreenViewModel viewModel)
         {
@@ -53,12 +51,10 @@ namespace FenvaDor.Tests
             var created = TestHost.Listen<Booking>("BookingCreationSucceeded");
             TestHost.OnMain(() =>
             {
-                viewModel.BookingInProgress = false;
                 viewModel.IsConfirmationScreen = false;
                 viewModel.Reset();
                 viewModel.PickupAddress = Place(-37.8136, 144.9631, "1 Main St");
                 viewModel.DropOffAddress = Place(-37.9036, 144.9631, "2 South Rd");
-                viewModel.SelectedCarType = viewModel.SelectedFleet.CarTypes.First(c => c.Identifier == "2");
                 viewModel.SelectedPaymentMethod = BookingPaymentMethod.Cash;
                 viewModel.BookTaxiCommand.Execute(null);
             });
@@ -177,7 +173,7 @@ namespace FenvaDor.Tests
 
             Assert.Same(booking, accepted.Single().SelectedBooking);
             Assert.Equal(DispatchStatus.Accepted, viewModel.CurrentBooking.Status);
-            Assert.Equal(("TX103", "Metro Taxis"), (booking.VehicleRegistration, booking.TaxiCompanyName));
+            Assert.Equal(("TX101", "Metro Taxis"), (booking.VehicleRegistration, booking.TaxiCompanyName));
             Assert.False(booking.DisplayAsPastBooking);
             BookingServiceTests.MoveOn(booking, DispatchStatus.Cancelled);
             TestHost.OnMain(async () =>

@@ -210,8 +210,9 @@ namespace FenvaDor.Tests
 
             TestHost.OnMain(() => viewModel.SelectedCarType = viewModel.SelectedFleet.CarTypes.Single(c => c.Name == "Maxi"));
 
-            WaitFor(() => answers.Count == 1);
-            Assert.Empty(answers[0].Data.Vehicles);
+            // The log-in's own check for the default car type may answer first.
+            WaitFor(() => answers.Any(a => a.Data.Vehicles.Count == 0));
+            TestHost.Drain();
             Assert.Equal(12, viewModel.VehicleDistanceInMinutes);
         }
 

@@ -35,9 +35,10 @@ namespace FenvaDor.ViewModels
                     {
 
                         // Re-entry guard: a second tap while a booking is being built is ignored.
-                        // The flag is cleared on the exception path, after the validation messages
-                        // and on some failure and confirmation paths; the card and account checks
-                        // keep it while their screens carry the booking on.
+                        // The flag is cleared on the exception path, after the validation messages,
+                        // on some failure and confirmation paths and once the booking is created;
+                        // the card and account checks keep it while their screens carry the
+                        // booking on.
                         if (BookingInProgress)
                             return;
 
@@ -553,6 +554,7 @@ namespace FenvaDor.ViewModels
                     _currentBooking.PromoMessage = message;
                 }
 
+                BookingInProgress = false;
                 Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                 {
                     MessagingCenter.Send(_currentBooking, "BookingCreationSucceeded");

@@ -423,6 +423,9 @@ namespace FenvaDor.ViewModels
             // The backing field is replaced directly, so no change notification is raised for
             // CurrentBooking itself; the following setters then write into this new booking.
             _currentBooking = new Booking();
+            // Cleared so that SetDefaultFleetAndCarType below writes the car type into the new
+            // booking, even when it is the one already selected.
+            _selectedCarType = null;
             SelectedCCDetails = null;
             SelectedTip = DefaultTip;
             SelectedBid = DefaultBid;
