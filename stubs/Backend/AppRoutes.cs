@@ -18,11 +18,11 @@ namespace Backend
                 {
                     return Api.Fail<HostResponseData>("Home system " + request.Data?.GroupDetails?.HomeSystemID + " is not known.");
                 }
-                return Api.Ok(new HostResponseData { HomeSystemURL = state.BaseUrl, HomeSystemBoundaries = StampedData.For(state.Seed.HomeSystem.Boundary, null) });
+                return Api.Ok(new HostResponseData { HomeSystemURL = state.BaseUrl, HomeSystemBoundaries = BackendState.Stamped(state.Seed.HomeSystem.Boundary, null) });
             }, open: true);
 
             Api.Call<DataStampRequestData, GetHostConfigurationResponseData>(app, state, "/{group}/api/CustomerApp/GetHostConfiguration", (request, _, __) =>
-                Api.Ok(new GetHostConfigurationResponseData { Fleets = StampedData.For(state.Seed.Fleets, request.Data?.DataStamp), HostSettings = state.Seed.HostSettings }), open: true);
+                Api.Ok(new GetHostConfigurationResponseData { Fleets = BackendState.Stamped(state.Seed.Fleets, request.Data?.DataStamp), HostSettings = state.Seed.HostSettings }), open: true);
 
             Api.Call<HomeDetails, ConfigurationResponseData>(app, state, "/{group}/api/CustomerApp/AppConfiguration", (request, _, __) =>
             {
@@ -34,7 +34,7 @@ namespace Backend
             }, open: true);
 
             Api.Call<DataStampRequestData, GetServiceProviderDetailsResponseData>(app, state, "/{group}/api/AppSession/GetServiceProviderDetails", (request, _, __) =>
-                Api.Ok(new GetServiceProviderDetailsResponseData { ServiceProviders = StampedData.For(state.Seed.ServiceProviders, request.Data?.DataStamp) }), open: true);
+                Api.Ok(new GetServiceProviderDetailsResponseData { ServiceProviders = BackendState.Stamped(state.Seed.ServiceProviders, request.Data?.DataStamp) }), open: true);
 
             Api.Call<AppRatingRequestData, CreateAppRatingResponseData>(app, state, "/{group}/api/AppSession/RateApp", (request, customer, __) =>
             {

@@ -11,13 +11,13 @@ namespace Backend
         /// <summary>
         /// Starts the stand-in on 127.0.0.1; port 0 picks a free port.
         /// </summary>
-        public static BackendServer Start(int port, string seedPath = null)
+        public static BackendServer Start(int port)
         {
             var builder = WebApplication.CreateSlimBuilder();
             builder.Logging.ClearProviders();
             builder.WebHost.UseUrls("http://127.0.0.1:" + port);
             var app = builder.Build();
-            var state = BackendState.Load(seedPath ?? Path.Combine(AppContext.BaseDirectory, "seed.json"));
+            var state = BackendState.Load(Path.Combine(AppContext.BaseDirectory, "seed.json"));
 
             SessionRoutes.Map(app, state);
             BookingRoutes.Map(app, state);

@@ -171,7 +171,7 @@ namespace Backend
         private static void MapFavourites(WebApplication app, BackendState state)
         {
             Api.Call<DataStampRequestData, GetFavouritesResponseData>(app, state, "/{group}/api/Customer/GetFavourites", (request, customer, __) =>
-                Api.Ok(new GetFavouritesResponseData { Favourites = StampedData.For(state.DataOf(customer).Favourites, request.Data?.DataStamp) }));
+                Api.Ok(new GetFavouritesResponseData { Favourites = BackendState.Stamped(state.DataOf(customer).Favourites, request.Data?.DataStamp) }));
 
             Api.Call<FavouriteLocation, AddFavouriteResponseData>(app, state, "/{group}/api/Customer/AddFavourite", (request, customer, __) =>
             {

@@ -2,11 +2,8 @@
 // promotions and the app's configuration, seeded from seed.json, and what the stand-in "sends"
 // (verification codes, password emails), held for the tries and tests to read.
 
-using System.Security.Cryptography;
-using System.Text;
 using FenvaDor.Model.Entities;
 using FenvaDor.Model.Responses;
-using Newtonsoft.Json;
 
 namespace Backend
 {
@@ -92,23 +89,6 @@ namespace Backend
         public string LastVerificationCode(string email)
         {
             return SentVerifications.LastOrDefault(v => string.Equals(v.Email, email, StringComparison.OrdinalIgnoreCase))?.Code;
-        }
-    }
-
-    public static class StampedData
-    {
-        /// <summary>
-        /// The data under its stamp (a hash of its JSON); in sync and without the data when the
-        /// client's stamp is the current one.
-        /// </summary>
-        public static DataStampedResponse<T> For<T>(T data, string clientStamp)
-        {
-            var stamp = Convert.ToHexString(SHA256.HashData(Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(data)))).Substring(0, 16);
-            if (stamp == clientStamp)
-            {
-                return new DataStampedResponse<T> { InSync = DataStampedResponse<T>.InSyncCode.Yes, DataStamp = stamp };
-            }
-            return new DataStampedResponse<T> { InSync = DataStampedResponse<T>.InSyncCode.No, DataStamp = stamp, Data = data };
         }
     }
 }

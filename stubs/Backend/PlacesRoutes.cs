@@ -73,7 +73,7 @@ namespace Backend
                 }
                 string term = query["query"];
                 var venues = state.Seed.Venues
-                    .Where(v => BackendState.Metres(point.Latitude, point.Longitude, v.Address.GEOLocation) <= radius)
+                    .Where(v => Geo.DistanceMetres(point, v.Address.GEOLocation) <= radius)
                     .Where(v => string.IsNullOrEmpty(term) || v.Name.IndexOf(term, StringComparison.OrdinalIgnoreCase) >= 0)
                     .Select(v => new
                     {

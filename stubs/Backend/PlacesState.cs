@@ -29,16 +29,7 @@ namespace Backend
     {
         public SeedPlace NearestPlace(double latitude, double longitude)
         {
-            return Seed.Places.OrderBy(p => Metres(latitude, longitude, p.Address.GEOLocation)).FirstOrDefault();
-        }
-
-        /// <summary>Great-circle distance in metres.</summary>
-        public static double Metres(double latitude, double longitude, GEOLocation to)
-        {
-            double Rad(double degrees) => degrees * Math.PI / 180;
-            var a = Math.Pow(Math.Sin(Rad(to.Latitude - latitude) / 2), 2)
-                    + Math.Cos(Rad(latitude)) * Math.Cos(Rad(to.Latitude)) * Math.Pow(Math.Sin(Rad(to.Longitude - longitude) / 2), 2);
-            return 2 * 6371008.8 * Math.Asin(Math.Min(1, Math.Sqrt(a)));
+            return Seed.Places.OrderBy(p => Geo.DistanceMetres(new GEOLocation(latitude, longitude), p.Address.GEOLocation)).FirstOrDefault();
         }
     }
 }

@@ -11,16 +11,16 @@ namespace Backend
         public static void Map(WebApplication app, BackendState state)
         {
             Api.Call<DataStampRequestData, GetPromotionCampaignDetailsResponseData>(app, state, "/{group}/api/PromotionCode/GetPromotionCampaignDetails", (request, customer, __) =>
-                Api.Ok(new GetPromotionCampaignDetailsResponseData { PromotionCampaign = StampedData.For(state.Seed.PromotionCampaign, request.Data?.DataStamp) }));
+                Api.Ok(new GetPromotionCampaignDetailsResponseData { PromotionCampaign = BackendState.Stamped(state.Seed.PromotionCampaign, request.Data?.DataStamp) }));
 
             Api.Call<DataStampRequestData, DataStampedResponse<List<CustomerPromocode>>>(app, state, "/{group}/api/PromotionCode/GetActivePromoCodes", (request, customer, __) =>
-                Api.Ok(StampedData.For(state.DataOf(customer).PromoCodes.Where(c => c.ExpiryDateUTC > DateTime.UtcNow).ToList(), request.Data?.DataStamp)));
+                Api.Ok(BackendState.Stamped(state.DataOf(customer).PromoCodes.Where(c => c.ExpiryDateUTC > DateTime.UtcNow).ToList(), request.Data?.DataStamp)));
 
             Api.Call<DataStampRequestData, DataStampedResponse<List<PromoCode>>>(app, state, "/{group}/api/PromotionCode/GetActiveBookingPromoCodes", (request, customer, __) =>
-                Api.Ok(StampedData.For(ActiveBookingCodes(state).ToList(), request.Data?.DataStamp)));
+                Api.Ok(BackendState.Stamped(ActiveBookingCodes(state).ToList(), request.Data?.DataStamp)));
 
             Api.Call<DataStampRequestData, DataStampedResponse<string>>(app, state, "/{group}/api/PromotionCode/GetPaybackCreditStatus", (request, customer, __) =>
-                Api.Ok(StampedData.For(state.DataOf(customer).PaybackCredit ?? "", request.Data?.DataStamp)));
+                Api.Ok(BackendState.Stamped(state.DataOf(customer).PaybackCredit ?? "", request.Data?.DataStamp)));
 
             Api.Call<VerifyPromoCodeRequestData, VerifyPromoCodeResponse>(app, state, "/{group}/api/PromotionCode/VerifyPromocode", (request, customer, __) =>
             {

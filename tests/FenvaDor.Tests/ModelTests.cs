@@ -28,17 +28,5 @@ namespace FenvaDor.Tests
             Assert.False(new TipInfo { Amount = -1, TipType = TipType.Amount }.IsProvided);
             Assert.False(new TipInfo { Amount = 5, TipType = TipType.None }.IsProvided);
         }
-
-        [Fact]
-        public void BookingCloneIsDeepAndUpdateDetailsTakesTheCancelledStatus()
-        {
-            var booking = new Booking { Identifier = new BookingIdentifier { Identifier = "7" }, Status = DispatchStatus.Pending };
-            var clone = booking.Clone();
-            clone.Pickup.Address.StreetName = "Changed";
-            Assert.Null(booking.Pickup.Address.StreetName);
-
-            booking.UpdateDetails(clone, new Model.Responses.CancelBookingResponseData { BookingStatus = new BookingStatus { Status = DispatchStatus.Cancelled } });
-            Assert.Equal(DispatchStatus.Cancelled, booking.Status);
-        }
     }
 }

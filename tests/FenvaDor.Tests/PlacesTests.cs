@@ -15,12 +15,10 @@ namespace FenvaDor.Tests
     {
         private const string Closed = "http://127.0.0.1:1";
 
-        /// <summary>A fresh run with the outside web services pointed at the backend stand-in.</summary>
+        /// <summary>A fresh run with the given places provider configured.</summary>
         private static void Start(PlacesProvider provider)
         {
             TestHost.Start();
-            Device.Instance.GoogleBaseURL = TestHost.Backend.BaseUrl;
-            Device.Instance.FourSquareBaseURL = TestHost.Backend.BaseUrl;
             Device.Instance.ConfigResponseData = new ConfigurationResponseData { DefaultHomePlacesProvider = provider };
         }
 

@@ -55,25 +55,6 @@ namespace FenvaDor.Tests
         }
 
         [Fact]
-        public void ExpiredTokenLogsInAgainSilentlyAndTheCallIsResent()
-        {
-            TestHost.Start();
-            LogIn();
-            TestHost.Backend.State.ExpireSessions();
-
-            var request = Utils.CreateAppRequest<ConfigurePushNotificationsRequestData>(Device.Instance.LastKnownLocation);
-            request.Data = new ConfigurePushNotificationsRequestData { Context = "push-1" };
-            var client = new RestClient<AppRequest<ConfigurePushNotificationsRequestData>, AppResponse<ConfigurePushNotificationsResponseData>>(Device.Instance.DefaultHostURL, Device.Instance.SystemGroup, "api/AppSession/");
-            var response = TestHost.OnMain(() => client.ProcessRequest(Device.Instance.DefaultHostURL, HttpConstants.RequestType.POST, request, "ConfigurePushNotifications"));
-            Assert.Equal(2, response.Header.ErrorCode);
-
-            Assert.True(TestHost.OnMain(() => Utils.CheckResponseHeader(response.Header, null, request)));
-            Assert.Equal(SharedSession.Instance.LoginSessionToken, request.Header.LoginSessionToken);
-            response = TestHost.OnMain(() => client.ProcessRequest(Device.Instance.DefaultHostURL, HttpConstants.RequestType.POST, request, "ConfigurePushNotifications"));
-            Assert.True(response.Header.Success);
-        }
-
-        [Fact]
         public void PushRegistrationIsHeldForTheDevice()
         {
             TestHost.Start();

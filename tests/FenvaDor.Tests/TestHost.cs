@@ -22,11 +22,11 @@ namespace FenvaDor.Tests
         public static BackendServer Backend { get; private set; }
         public static App App { get; private set; }
 
-        private static readonly object Listener = new object();
+        private static readonly object _listener = new object();
         private static int _runs;
 
         /// <summary>Singletons whose state a run starts without.</summary>
-        private static readonly List<Type> Singletons = new List<Type> { typeof(Device), typeof(SharedSession) };
+        private static readonly List<Type> _singletons = new List<Type> { typeof(Device), typeof(SharedSession) };
 
         public static App Start()
         {
@@ -37,11 +37,13 @@ namespace FenvaDor.Tests
             typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
             Backend?.Stop();
             Backend = BackendServer.Start(0);
-            Reset(Singletons.ToArray());
+            Reset(_singletons.ToArray());
             OnMain(() => App = new App());
             Device.Instance.DeviceID = "test-device";
             Device.Instance.DefaultHostURL = Backend.BaseUrl;
             Device.Instance.HomeSystemURL = Backend.BaseUrl;
+            Device.Instance.GoogleBaseURL = Backend.BaseUrl;
+            Device.Instance.FourSquareBaseURL = Backend.BaseUrl;
             Device.Instance.LastKnownLocation = new GEOStatus { Latitude = double.Parse(Device.Instance.CityLat), Longitude = double.Parse(Device.Instance.CityLng) };
             return App;
         }
@@ -80,7 +82,7 @@ namespace FenvaDor.Tests
         public static List<T> Listen<T>(string message) where T : class
         {
             var received = new List<T>();
-            MessagingCenter.Subscribe<T>(Listener, message, sender => { lock (received) received.Add(sender); });
+            MessagingCenter.Subscribe<T>(_listener, message, sender => { lock (received) received.Add(sender); });
             return received;
         }
     }

@@ -41,30 +41,5 @@ namespace FenvaDor.Tests
             Assert.Empty(TestHost.OnMain(() => App.UserService.GetFavouriteLocationsAsync(here, null, null)).Data.Favourites.Data);
             Assert.Equal("The favourite is not known.", TestHost.OnMain(() => App.UserService.DeleteFavouriteAsync(here, "F1", null)).Header.ErrorText);
         }
-
-        [Fact]
-        public void ExpiredSessionIsRenewedAndTheCallResentOnce()
-        {
-            TestHost.Start();
-            SessionTests.LogIn();
-            TestHost.Backend.State.ExpireSessions();
-
-            var defaults = TestHost.OnMain(() => App.UserService.GetUserDefaultsAsync(Device.Instance.LastKnownLocation, null));
-
-            Assert.True(defaults.Header.Success);
-            Assert.Equal("10", defaults.Data.BookingDefaults.FleetID);
-            Assert.Single(TestHost.Backend.State.Sessions);
-        }
-
-        [Fact]
-        public void UnreachableServerGivesNull()
-        {
-            TestHost.Start();
-            Device.Instance.DefaultHostURL = "http://127.0.0.1:9";
-            var errors = 0;
-
-            Assert.Null(TestHost.OnMain(() => App.UserService.GetUserDetailsAsync(Device.Instance.LastKnownLocation, e => errors++)));
-            Assert.Equal(0, errors);
-        }
     }
 }

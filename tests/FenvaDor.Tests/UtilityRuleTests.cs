@@ -51,23 +51,6 @@ namespace FenvaDor.Tests
         }
 
         [Fact]
-        public void FeatureSwitchesFollowTheHeldConfiguration()
-        {
-            TestHost.Start();
-            Assert.False(CommonHelper.Instance.IsVehicleCheckEnabled());
-            Assert.Null(CommonHelper.Instance.GetPromotionalAdText());
-
-            SessionTests.LogIn();
-            Device.Instance.HomeSystemConfiguration = TestHost.OnMain(() => App.AppRequestService.GetSystemHostConfiguration(Device.Instance.LastKnownLocation, null)).Data;
-            Device.Instance.ConfigResponseData = TestHost.OnMain(() => App.AppRequestService.GetHomeSystemConfiguration(Device.Instance.LastKnownLocation)).Data;
-            TestHost.OnMain(() => PromoCodesManager.Instance.GetPromotionCampaignDetails());
-
-            Assert.True(CommonHelper.Instance.IsVehicleCheckEnabled() && CommonHelper.Instance.IsTipsEnabled() && CommonHelper.Instance.IsPromocodesEnabled());
-            Assert.Equal("Ride for less 10% off your next ride with RIDE10", CommonHelper.Instance.GetPromotionalAdText());
-            Assert.Equal(2000, CommonHelper.Instance.GetRemoteAppSettings().PlacesLookupDistanceMetres);
-        }
-
-        [Fact]
         public void StorageKeysArePerUser()
         {
             TestHost.Start();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using FenvaDor.Interfaces;
 using FenvaDor.Model.Entities;
 
@@ -10,11 +11,6 @@ namespace FenvaDor.Droid
 	public class LocationUtilities : ILocationUtilities
 	{
 		private const double EarthRadiusMetres = 6371008.8;
-
-		/// <summary>
-		/// Set by the app from its settings; returned by GetCountryCode.
-		/// </summary>
-		public static string CountryCode { get; set; }
 
 		public float GetDistance(double location1Latitude, double location1Longitude, double location2Latitude, double location2Longitude)
 		{
@@ -39,9 +35,12 @@ namespace FenvaDor.Droid
 			return GetDistance(startLocation.Latitude, startLocation.Longitude, endLocation.Latitude, endLocation.Longitude);
 		}
 
+		/// <summary>
+		/// The two-letter code of the device's region.
+		/// </summary>
 		public string GetCountryCode()
 		{
-			return CountryCode;
+			return RegionInfo.CurrentRegion.TwoLetterISORegionName;
 		}
 
 		private static double ToRadians(double degrees)
