@@ -17,22 +17,6 @@ namespace FenvaDor.Tests
 {
     public class BookingUpdateTests
     {
-        /// <summary>Starts the app, logs alice in as the login page does and loads her bookings as the home page does.</summary>
-        internal static HomeScreenViewModel StartAndLogIn()
-        {
-            TestHost.Start();
-            StartTests.StartApp();
-            var viewModel = (HomeScreenViewModel)TestHost.App.MainPage.BindingContext;
-            var loaded = TestHost.Listen<string>("CheckForCurrentBookings");
-            var login = SessionTests.LogIn();
-            TestHost.OnMain(() => MessagingCenter.Send<LoginResponseData>(login.Data, "LoginSuccess"));
-            Assert.True(SpinWait.SpinUntil(() => loaded.Count > 0, 10000));
-            TestHost.Drain();
-            TestHost.OnMain(() => viewModel.PopulateHistoryData(login.Data));
-            Assert.True(SpinWait.SpinUntil(() => Device.Instance.CurrentBookings != null, 10000));
-            return viewModel;
-        }
-
         private static BookingLocation Place(double latitude, double longitude, string text)
         {
             var place = new BookingLocation();
@@ -81,7 +65,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void CancelBookingCommandCancelsTheCurrentBookingOnTheStandInAndALaterOneToo()
         {
-            var viewModel = StartAndLogIn();
+            var viewModel = BookingScreenTests.StartLoggedIn();
             var cancelled = TestHost.Listen<Booking>("BookingCancelledSuccessfully");
             var first = Book(viewModel);
 
@@ -100,7 +84,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void UpdateBookingCommandSendsTheTipAndAppliesTheReturnedStatus()
         {
-            var viewModel = StartAndLogIn();
+            var viewModel = BookingScreenTests.StartLoggedIn();
             var booking = Book(viewModel);
             BookingServiceTests.MoveOn(booking, DispatchStatus.Accepted);
             var accepted = TestHost.Listen<BookingAndStatus>("BookingAccepted");
@@ -124,7 +108,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void RepeatCancelTapIsDroppedAndRefusalsOfTheStandInAreShown()
         {
-            var viewModel = StartAndLogIn();
+            var viewModel = BookingScreenTests.StartLoggedIn();
             var cancelled = TestHost.Listen<Booking>("BookingCancelledSuccessfully");
             var cancelFailed = TestHost.Listen<string>("BookingCancellationFailed");
             var alerts = TestHost.Listen<AlertMessageDetails>("DisplayUserAlert");
@@ -156,7 +140,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void StatusMovedOnAtTheStandInReachesTheBookingThroughTheStatusUpdates()
         {
-            var viewModel = StartAndLogIn();
+            var viewModel = BookingScreenTests.StartLoggedIn();
             var booking = Book(viewModel);
             var accepted = TestHost.Listen<BookingAndStatus>("BookingAccepted");
             var cancelled = TestHost.Listen<Booking>("BookingCancelledSuccessfully");
@@ -219,7 +203,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void ExtraStopsAreAddedRemovedAndTheLastMovedIntoTheDestination()
         {
-            var viewModel = StartAndLogIn();
+            var viewModel = BookingScreenTests.StartLoggedIn();
             var stops = new[] { Place(-37.80, 144.96, "Stop 1"), Place(-37.82, 144.97, "Stop 2"), Place(-37.85, 144.98, "Stop 3") };
 
             TestHost.OnMain(() =>
@@ -246,7 +230,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void RemoveDestinationCommandClearsTheEstimateAndTheDestination()
         {
-            var viewModel = StartAndLogIn();
+            var viewModel = BookingScreenTests.StartLoggedIn();
             var cleared = TestHost.Listen<string>("ClearFareEstimate");
             TestHost.OnMain(() => viewModel.DropOffAddress = Place(-37.9036, 144.9631, "2 South Rd"));
 
@@ -261,7 +245,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void NextCommandShowsTheConfirmScreenOnlyWhereTheAreaIsServiced()
         {
-            var viewModel = StartAndLogIn();
+            var viewModel = BookingScreenTests.StartLoggedIn();
             var confirm = TestHost.Listen<ICommand>("DisplayConfirmScreen");
 
             TestHost.OnMain(() => viewModel.NextCommand.Execute(null));
