@@ -46,7 +46,7 @@ namespace FenvaDor
         }
 
         /// <summary>
-        /// The host request, the host and home-system configurations, then the service check for
+        /// The host request, the host, remote and home-system configurations, then the service check for
         /// the device's location, then the home screen's default fleet and car type and its data
         /// set-up. Without a host answer the rest waits for a later request.
         /// </summary>
@@ -64,6 +64,7 @@ namespace FenvaDor
             }
 
             Device.Instance.HomeSystemConfiguration = (await AppRequestService.GetSystemHostConfiguration(location, null, Device.Instance.HomeSystemURL))?.Data;
+            Device.Instance.RemoteSystemConfiguration = (await AppRequestService.GetSystemHostConfiguration(location, null, ""))?.Data;
             Device.Instance.ConfigResponseData = (await AppRequestService.GetHomeSystemConfiguration(location, Device.Instance.HomeSystemURL))?.Data;
             var service = await BookingsService.CheckServiceAvailability(location, ReportStartUpError, Device.Instance.HomeSystemURL);
             if (service?.Header.Success == true)

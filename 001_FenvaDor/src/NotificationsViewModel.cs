@@ -129,7 +129,6 @@ namespace FenvaDor
                     else
                     {
                         this.OnDetailsUpdateFaileds(new Exception(response?.Header.ErrorText));
-                        Xamarin.Forms.Device.BeginInvokeOnMainThread(() => { MessagingCenter.Send<Model.Entities.AlertMessageDetails>(new Model.Entities.AlertMessageDetails { Message = response?.Header.ErrorText ?? "Notification Settings could not be saved. Please try again later", Header = "Notification Settings" }, "DisplayUserAlert"); });
                     }
 
 

@@ -2,14 +2,15 @@ using System.Windows.Input;
 using FenvaDor.Managers;
 using FenvaDor.Model.Entities;
 using GalaSoft.MvvmLight;
+using Newtonsoft.Json;
 using Xamarin.Forms;
 
 namespace FenvaDor
 {
     /// <summary>
-    /// Backs the booking-preferences screen. The screen edits the defaults it was given; the save
-    /// command writes them to the server and, once the server accepts them, to the home or the
-    /// roaming slot in memory and storage.
+    /// Backs the booking-preferences screen. The screen edits a copy of the defaults it was given;
+    /// the save command writes it to the server and, once the server accepts it, to the home or
+    /// the roaming slot in memory and storage, so a refused save leaves the defaults as they were.
     /// </summary>
     public class PreferencesViewModel : ViewModelBase
     {
@@ -18,7 +19,7 @@ namespace FenvaDor
 
         public PreferencesViewModel(CustomerBookingDefaults preferences, bool isRoaming)
         {
-            _preferences = preferences;
+            _preferences = JsonConvert.DeserializeObject<CustomerBookingDefaults>(JsonConvert.SerializeObject(preferences));
             _isRoaming = isRoaming;
             ShowDriverDisplay = true;
             ShowTipsDisplay = true;

@@ -8,7 +8,7 @@ namespace Backend
 {
     public static class AccountRoutes
     {
-        public static void Map(WebApplication app, BackendState state)
+        public static void Map(IEndpointRouteBuilder app, BackendState state)
         {
             Api.Call<AccountUserIdentifier, AuthenticateAccountResponseData>(app, state, "/{group}/api/Account/Authenticate", (request, customer, __) =>
             {
@@ -31,7 +31,11 @@ namespace Backend
             });
 
             Api.Call<AlternateAccountRequestData, GetAlternateAccountTypeResultData>(app, state, "/{group}/api/Account/GetAlternateTypes", (request, customer, __) =>
-                Api.Ok(new GetAlternateAccountTypeResultData { AlternateAccounts = state.Seed.AlternateAccountTypes.ToArray() }));
+                Api.Ok(new GetAlternateAccountTypeResultData
+                {
+                    AlternateAccounts = state.Seed.AlternateAccountTypes.Where(t => request.Data?.FleetID == null || t.FleetID == request.Data.FleetID)
+                        .Select(t => new AlternateAccountType { Identifier = t.Identifier, Name = t.Name }).ToArray()
+                }));
 
             Api.Call<AlternateAccountRequestData, GetAdvancedAccountInfoAlternateResultData>(app, state, "/{group}/api/Account/GetAdvancedAccountInfoAlternate", (request, customer, __) =>
             {

@@ -39,14 +39,14 @@ namespace Backend
         /// Maps an app call (POST or PUT of an AppRequest envelope). Unless the call is open, the
         /// request must carry a live session token; the handler gets the session's customer.
         /// </summary>
-        public static void Call<TRequest, TResponse>(WebApplication app, BackendState state, string pattern,
+        public static void Call<TRequest, TResponse>(IEndpointRouteBuilder app, BackendState state, string pattern,
                                                      Func<AppRequest<TRequest>, SeedCustomer, HttpContext, AppResponse<TResponse>> handler,
                                                      bool open = false)
         {
             app.MapMethods(pattern, new[] { "POST", "PUT" }, async (HttpContext context) =>
             {
                 var request = await ReadJson<AppRequest<TRequest>>(context);
-                lock (state)
+                lock (state.Home)
                 {
                     var customer = state.CustomerForToken(request?.Header?.LoginSessionToken);
                     if (!open && customer == null)

@@ -10,7 +10,7 @@ namespace Backend
 {
     public static class AppRoutes
     {
-        public static void Map(WebApplication app, BackendState state)
+        public static void Map(IEndpointRouteBuilder app, BackendState state)
         {
             Api.Call<HomeDetails, HostResponseData>(app, state, "/{group}/api/CustomerApp/HostRequest", (request, _, __) =>
             {
@@ -18,7 +18,7 @@ namespace Backend
                 {
                     return Api.Fail<HostResponseData>("Home system " + request.Data?.GroupDetails?.HomeSystemID + " is not known.");
                 }
-                return Api.Ok(new HostResponseData { HomeSystemURL = state.BaseUrl, HomeSystemBoundaries = BackendState.Stamped(state.Seed.HomeSystem.Boundary, null) });
+                return Api.Ok(new HostResponseData { HomeSystemURL = state.Home.SystemUrl, HomeSystemBoundaries = BackendState.Stamped(state.Home.Seed.HomeSystem.Boundary, null) });
             }, open: true);
 
             Api.Call<DataStampRequestData, GetHostConfigurationResponseData>(app, state, "/{group}/api/CustomerApp/GetHostConfiguration", (request, _, __) =>
@@ -68,12 +68,12 @@ namespace Backend
         /// The booking calls BookingManager makes with its own HttpClient: the driver's photo (its
         /// bytes, not JSON), a ride-pay booking and which bookings have been rated.
         /// </summary>
-        private static void MapBookingExtras(WebApplication app, BackendState state)
+        private static void MapBookingExtras(IEndpointRouteBuilder app, BackendState state)
         {
             app.MapPost("/{group}/api/Booking/{id}/GetBookingDriverPhoto", async (HttpContext context, string id) =>
             {
                 var request = await Api.ReadJson<AppRequest<GetBookingDriverPhotoRequestData>>(context);
-                lock (state)
+                lock (state.Home)
                 {
                     if (state.CustomerForToken(request?.Header?.LoginSessionToken) == null)
                     {
@@ -109,7 +109,7 @@ namespace Backend
 
         private static bool IsHomeSystem(BackendState state, SystemGroupDetails group)
         {
-            return group?.HomeSystemID == state.Seed.HomeSystem.SystemID;
+            return group?.HomeSystemID == state.Home.Seed.HomeSystem.SystemID;
         }
     }
 }

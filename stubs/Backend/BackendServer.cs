@@ -5,6 +5,7 @@ namespace Backend
     public class BackendServer
     {
         public WebApplication App { get; private set; }
+        /// <summary>The home system's state; State.Global is the global system's.</summary>
         public BackendState State { get; private set; }
         public string BaseUrl { get; private set; }
 
@@ -18,7 +19,22 @@ namespace Backend
             builder.WebHost.UseUrls("http://127.0.0.1:" + port);
             var app = builder.Build();
             var state = BackendState.Load(Path.Combine(AppContext.BaseDirectory, "seed.json"));
+            MapSystem(app, state.Global);
+            MapSystem(app.MapGroup(BackendState.HomePath), state);
+            PlacesRoutes.Map(app, state);
+            GatewayRoutes.Map(app, state);
 
+            app.StartAsync().GetAwaiter().GetResult();
+            var url = app.Urls.First();
+            state.BaseUrl = state.Global.BaseUrl = url;
+            return new BackendServer { App = app, State = state, BaseUrl = url };
+        }
+
+        /// <summary>
+        /// The booking web API's routes, for one system.
+        /// </summary>
+        private static void MapSystem(IEndpointRouteBuilder app, BackendState state)
+        {
             SessionRoutes.Map(app, state);
             BookingRoutes.Map(app, state);
             CardRoutes.Map(app, state);
@@ -26,13 +42,6 @@ namespace Backend
             AccountRoutes.Map(app, state);
             PromotionRoutes.Map(app, state);
             AppRoutes.Map(app, state);
-            PlacesRoutes.Map(app, state);
-            GatewayRoutes.Map(app, state);
-
-            app.StartAsync().GetAwaiter().GetResult();
-            var url = app.Urls.First();
-            state.BaseUrl = url;
-            return new BackendServer { App = app, State = state, BaseUrl = url };
         }
 
         public void Stop()

@@ -1,5 +1,6 @@
 // Part of the backend stand-in (see Program.cs): api/Booking/, api/CustomerApp/ServiceRequest, GetNearbyVehicles, GetPaymentGatewaySettings, api/AppSession/GetRemarks.
-// Its own route POST /stand-in/bookings/{id}/status/{status} moves a booking on (tests and tries only).
+// Its own route POST /stand-in/bookings/{id}/status/{status} (under /home for the home system's bookings)
+// moves a booking on (tests and tries only).
 
 using System.Net;
 using FenvaDor.CreditCardRegistration.Dalvarix;
@@ -16,7 +17,7 @@ namespace Backend
     {
         private const string NotFound = "The booking was not found.";
 
-        public static void Map(WebApplication app, BackendState state)
+        public static void Map(IEndpointRouteBuilder app, BackendState state)
         {
             Api.Call<CreateBookingRequestData, CreateBookingResponseData>(app, state, "/{group}/api/Booking/Create", (request, customer, _) =>
             {
@@ -32,10 +33,10 @@ namespace Backend
                 {
                     return Api.Ok(new ServiceEstimateResponseData { IsEstimationProvided = false });
                 }
-                var tariff = state.Seed.Tariffs.FirstOrDefault(t => t.FleetID == booking.Fleet?.Identifier);
+                var tariff = state.Seed.Tariffs.FirstOrDefault(t => t.FleetID == booking.Fleet?.Identifier && t.CarTypeID == booking.CarType?.Identifier);
                 if (tariff == null)
                 {
-                    return Api.Fail<ServiceEstimateResponseData>("No tariff is known for this fleet.");
+                    return Api.Fail<ServiceEstimateResponseData>("No tariff is known for this fleet and car type.");
                 }
                 var route = new[] { booking.Pickup.Address.GEOLocation }
                     .Concat((booking.ExtraStops ?? new BookingLocation[0]).Where(s => s?.Address?.GEOLocation != null).Select(s => s.Address.GEOLocation))
@@ -129,22 +130,27 @@ namespace Backend
             Api.Call<ServiceRequestData, ServiceResponseData>(app, state, "/{group}/api/CustomerApp/ServiceRequest", (request, _, __) =>
             {
                 var data = request.Data;
-                var home = state.Seed.HomeSystem;
-                var isServiced = Geo.IsInRing(data.PickupLocation, home.ServiceArea);
+                var home = state.Home.Seed.HomeSystem;
+                // Outside the home system's boundary the global system serves the location.
+                var isRoaming = !Geo.IsInRing(data.PickupLocation, home.Boundary);
+                var system = isRoaming ? state.Global : state.Home;
+                var isServiced = Geo.IsInRing(data.PickupLocation, system.Seed.HomeSystem.ServiceArea);
+                var seed = system.Seed;
                 return Api.Ok(new ServiceResponseData
                 {
-                    HomeURL = state.BaseUrl,
+                    HomeURL = state.Home.SystemUrl,
+                    RoamingURL = isRoaming ? state.Global.SystemUrl : null,
                     HomeSystemCityName = home.City,
-                    IsRoaming = !Geo.IsInRing(data.PickupLocation, home.Boundary),
+                    IsRoaming = isRoaming,
                     IsServiced = isServiced,
                     ServiceFailureMessage = isServiced ? null : "Taxis can't be booked from this location.",
                     Location = new GEOLocation(data.PickupLocation.Latitude, data.PickupLocation.Longitude),
-                    FleetSettings = BackendState.Stamped(state.Seed.FleetSettings, data.FleetSettingsDataStamp),
-                    PaymentGateways = BackendState.Stamped(state.Seed.PaymentGateways.Select(g => GatewaySettings(state, g)).ToList(), data.PaymentGatewaysDataStamp, state.Seed.PaymentGateways),
-                    ServiceSettings = BackendState.Stamped(state.Seed.ServiceSettings, data.ServiceSettingsDataStamp),
-                    Tips = BackendState.Stamped(state.Seed.Tips, data.TipsDataStamp),
-                    ServiceAreaBoundaries = BackendState.Stamped(home.ServiceArea, data.ServiceAreaBoundaryDataStamp),
-                    RoamingSystemBoundaries = BackendState.Stamped(home.Boundary, data.RoamingBoundariesDataStamp)
+                    FleetSettings = BackendState.Stamped(seed.FleetSettings, data.FleetSettingsDataStamp),
+                    PaymentGateways = BackendState.Stamped(seed.PaymentGateways.Select(g => GatewaySettings(state, g)).ToList(), data.PaymentGatewaysDataStamp, seed.PaymentGateways),
+                    ServiceSettings = BackendState.Stamped(seed.ServiceSettings, data.ServiceSettingsDataStamp),
+                    Tips = BackendState.Stamped(seed.Tips, data.TipsDataStamp),
+                    ServiceAreaBoundaries = BackendState.Stamped(seed.HomeSystem.ServiceArea, data.ServiceAreaBoundaryDataStamp),
+                    RoamingSystemBoundaries = BackendState.Stamped(seed.HomeSystem.Boundary, data.RoamingBoundariesDataStamp)
                 });
             }, open: true);
 
@@ -182,7 +188,7 @@ namespace Backend
 
             app.MapPost("/stand-in/bookings/{id}/status/{status}", (string id, DispatchStatus status) =>
             {
-                lock (state)
+                lock (state.Home)
                 {
                     var stored = state.Bookings.FirstOrDefault(b => b.Booking.Identifier.Identifier == id);
                     if (stored == null)

@@ -60,7 +60,7 @@ namespace Backend
         public StoredBooking AddBooking(string customerID, Booking booking)
         {
             _lastBookingNumber++;
-            booking.Identifier = new BookingIdentifier { Identifier = "B" + _lastBookingNumber, UserBookingReference = (100000 + _lastBookingNumber).ToString() };
+            booking.Identifier = new BookingIdentifier { Identifier = (this == Home ? "B" : "G") + _lastBookingNumber, UserBookingReference = (100000 + _lastBookingNumber).ToString() };
             booking.CreatedDateUTC = DateTime.UtcNow;
             var stored = new StoredBooking { CustomerID = customerID, Booking = booking };
             SetStatus(stored, DispatchStatus.Pending);

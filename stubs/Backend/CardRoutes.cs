@@ -7,7 +7,7 @@ namespace Backend
 {
     public static class CardRoutes
     {
-        public static void Map(WebApplication app, BackendState state)
+        public static void Map(IEndpointRouteBuilder app, BackendState state)
         {
             Api.Call<object, GetCreditCardsResponseData>(app, state, "/{group}/api/CreditCard/Get", (request, customer, _) =>
             {

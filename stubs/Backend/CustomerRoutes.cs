@@ -10,14 +10,14 @@ namespace Backend
 {
     public static class CustomerRoutes
     {
-        public static void Map(WebApplication app, BackendState state)
+        public static void Map(IEndpointRouteBuilder app, BackendState state)
         {
             MapRegistration(app, state);
             MapCustomer(app, state);
             MapFavourites(app, state);
         }
 
-        private static void MapRegistration(WebApplication app, BackendState state)
+        private static void MapRegistration(IEndpointRouteBuilder app, BackendState state)
         {
             Api.Call<RegisterCustomerRequestData, RegisterCustomerResponseData>(app, state, "/{group}/api/Registration/RegisterCustomer", (request, _, __) =>
             {
@@ -38,7 +38,7 @@ namespace Backend
                 customer.Clone(details);
                 state.Seed.Customers.Add(new SeedCustomer { Password = request.Data.Password, Customer = customer });
                 state.SendVerification(customer.Email);
-                return Api.Ok(new RegisterCustomerResponseData());
+                return Api.Ok(new RegisterCustomerResponseData { CustomerID = customer.CustomerID });
             }, open: true);
 
             Api.Call<CustomerVerificationRequestData, VerifyCustomerResponseData>(app, state, "/{group}/api/Registration/VerifyCustomer", (request, _, __) =>
@@ -91,9 +91,9 @@ namespace Backend
             }, open: true);
         }
 
-        private static void MapCustomer(WebApplication app, BackendState state)
+        private static void MapCustomer(IEndpointRouteBuilder app, BackendState state)
         {
-            Api.Call<object, GetCustomerDetailsResponseData>(app, state, "/{group}/api/Customer/GetDetails", (request, customer, __) => Api.Ok(new GetCustomerDetailsResponseData()));
+            Api.Call<object, GetCustomerDetailsResponseData>(app, state, "/{group}/api/Customer/GetDetails", (request, customer, __) => Api.Ok(new GetCustomerDetailsResponseData { Customer = customer.Customer }));
 
             Api.Call<CustomerDetails, ChangeCustomerDetailsResponseData>(app, state, "/{group}/api/Customer/ChangeDetails", (request, customer, __) =>
             {
@@ -168,7 +168,7 @@ namespace Backend
             });
         }
 
-        private static void MapFavourites(WebApplication app, BackendState state)
+        private static void MapFavourites(IEndpointRouteBuilder app, BackendState state)
         {
             Api.Call<DataStampRequestData, GetFavouritesResponseData>(app, state, "/{group}/api/Customer/GetFavourites", (request, customer, __) =>
                 Api.Ok(new GetFavouritesResponseData { Favourites = BackendState.Stamped(state.DataOf(customer).Favourites, request.Data?.DataStamp) }));
@@ -214,9 +214,12 @@ namespace Backend
             return customer?.Customer.IsVerified == false ? customer : null;
         }
 
+        /// <summary>A number no customer has had, even one whose registration was cancelled.</summary>
         private static string NextCustomerID(BackendState state)
         {
-            return "C" + (state.Seed.Customers.Select(c => int.Parse(c.Customer.CustomerID.Substring(1))).DefaultIfEmpty(1000).Max() + 1);
+            var home = state.Home;
+            home.LastCustomerNumber = Math.Max(home.LastCustomerNumber, state.Seed.Customers.Select(c => int.Parse(c.Customer.CustomerID.Substring(1))).DefaultIfEmpty(1000).Max()) + 1;
+            return "C" + home.LastCustomerNumber;
         }
     }
 }

@@ -23,6 +23,12 @@ namespace Backend
         public GetAccountRequiredDetailsResponseData Requirements { get; set; }
     }
 
+    /// <summary>An alternate account type and the fleet that offers it.</summary>
+    public class SeedAlternateAccountType : AlternateAccountType
+    {
+        public int FleetID { get; set; }
+    }
+
     public class SentVerification
     {
         public string Email { get; set; }
@@ -49,7 +55,7 @@ namespace Backend
         /// <summary>Keyed by CustomerID.</summary>
         public Dictionary<string, SeedCustomerData> CustomerData { get; set; } = new Dictionary<string, SeedCustomerData>();
         public List<SeedAccount> Accounts { get; set; } = new List<SeedAccount>();
-        public List<AlternateAccountType> AlternateAccountTypes { get; set; } = new List<AlternateAccountType>();
+        public List<SeedAlternateAccountType> AlternateAccountTypes { get; set; } = new List<SeedAlternateAccountType>();
         public PromotionCampaignDetails PromotionCampaign { get; set; }
         public List<PromoCode> BookingPromoCodes { get; set; } = new List<PromoCode>();
         public ConfigurationResponseData HomeSystemConfiguration { get; set; }
@@ -60,10 +66,12 @@ namespace Backend
 
     public partial class BackendState
     {
-        public List<SentVerification> SentVerifications { get; } = new List<SentVerification>();
-        public List<string> SentPasswordEmails { get; } = new List<string>();
+        public List<SentVerification> SentVerifications { get; private set; } = new List<SentVerification>();
+        public List<string> SentPasswordEmails { get; private set; } = new List<string>();
         public List<AppRating> AppRatings { get; } = new List<AppRating>();
         public List<RidePayBooking> RidePayBookings { get; } = new List<RidePayBooking>();
+        /// <summary>The number of the last customer registered here (the home state's counts for both systems).</summary>
+        public int LastCustomerNumber { get; set; }
 
         public SeedCustomerData DataOf(SeedCustomer customer)
         {

@@ -9,7 +9,7 @@ namespace Backend
 {
     public static class GatewayRoutes
     {
-        public static void Map(WebApplication app, BackendState state)
+        public static void Map(IEndpointRouteBuilder app, BackendState state)
         {
             Post(app, state, "/gateway/customer/card", form =>
             {
@@ -41,12 +41,12 @@ namespace Backend
             });
         }
 
-        private static void Post(WebApplication app, BackendState state, string pattern, Func<IFormCollection, IResult> handler)
+        private static void Post(IEndpointRouteBuilder app, BackendState state, string pattern, Func<IFormCollection, IResult> handler)
         {
             app.MapPost(pattern, async (HttpContext context) =>
             {
                 var form = await context.Request.ReadFormAsync();
-                lock (state)
+                lock (state.Home)
                 {
                     var headers = context.Request.Headers;
                     if (!state.Seed.PaymentGateways.Any(g => g.UserName == headers["Partnerid"] && g.Password == headers["Partnerauth"]))

@@ -7,7 +7,7 @@ namespace Backend
 {
     public static class PlacesRoutes
     {
-        public static void Map(WebApplication app, BackendState state)
+        public static void Map(IEndpointRouteBuilder app, BackendState state)
         {
             // Reverse geocoding: the nearest seeded place, in the map service's result shape.
             app.MapGet("/maps/api/geocode/json", (HttpContext context) =>
@@ -39,15 +39,32 @@ namespace Backend
                 return Api.Json(new { results = new[] { result }, status = "OK" });
             });
 
-            // Time zone: the home system's zone.
+            // Time zone: the seeded zone whose area holds the location, its offsets at the timestamp.
             app.MapGet("/maps/api/timezone/json", (HttpContext context) =>
             {
-                var zone = state.Seed.HomeSystem.TimeZone;
-                if (Point(context.Request.Query["location"]) == null)
+                var point = Point(context.Request.Query["location"]);
+                long seconds;
+                if (point == null || Math.Abs(point.Latitude) > 90 || Math.Abs(point.Longitude) > 180 || !long.TryParse(context.Request.Query["timestamp"], out seconds))
                 {
                     return Api.Json(new { status = "INVALID_REQUEST" });
                 }
-                return Api.Json(new { dstOffset = zone.DstOffset, rawOffset = zone.RawOffset, status = "OK", timeZoneId = zone.TimeZoneID, timeZoneName = zone.TimeZoneName });
+                var seeded = state.Seed.TimeZones.FirstOrDefault(z => Geo.IsInRing(point, z.Area));
+                if (seeded == null)
+                {
+                    return Api.Json(new { status = "ZERO_RESULTS" });
+                }
+                var zone = TimeZoneInfo.FindSystemTimeZoneById(seeded.TimeZoneID);
+                var at = DateTimeOffset.FromUnixTimeSeconds(seconds);
+                var daylight = zone.IsDaylightSavingTime(at);
+                var rawOffset = zone.BaseUtcOffset.TotalSeconds;
+                return Api.Json(new
+                {
+                    dstOffset = zone.GetUtcOffset(at).TotalSeconds - rawOffset,
+                    rawOffset,
+                    status = "OK",
+                    timeZoneId = zone.Id,
+                    timeZoneName = daylight ? zone.DaylightName : zone.StandardName
+                });
             });
 
             // The booking system's own address lookup: the nearest seeded place.

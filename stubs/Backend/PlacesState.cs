@@ -19,17 +19,30 @@ namespace Backend
         public Address Address { get; set; }
     }
 
+    /// <summary>A time zone (its IANA id) and the area where it holds, a closed ring.</summary>
+    public class SeedTimeZone
+    {
+        public string TimeZoneID { get; set; }
+        public List<GEOLocation> Area { get; set; }
+    }
+
     public partial class Seed
     {
         public List<SeedPlace> Places { get; set; } = new List<SeedPlace>();
         public List<SeedVenue> Venues { get; set; } = new List<SeedVenue>();
+        /// <summary>How far from a point a seeded place may be to be its address.</summary>
+        public double PlaceSearchRadiusMetres { get; set; }
+        public List<SeedTimeZone> TimeZones { get; set; } = new List<SeedTimeZone>();
     }
 
     public partial class BackendState
     {
+        /// <summary>The nearest seeded place within the search radius; null when none is.</summary>
         public SeedPlace NearestPlace(double latitude, double longitude)
         {
-            return Seed.Places.OrderBy(p => Geo.DistanceMetres(new GEOLocation(latitude, longitude), p.Address.GEOLocation)).FirstOrDefault();
+            var point = new GEOLocation(latitude, longitude);
+            return Seed.Places.Where(p => Geo.DistanceMetres(point, p.Address.GEOLocation) <= Seed.PlaceSearchRadiusMetres)
+                .OrderBy(p => Geo.DistanceMetres(point, p.Address.GEOLocation)).FirstOrDefault();
         }
     }
 }

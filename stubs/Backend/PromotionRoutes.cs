@@ -8,7 +8,7 @@ namespace Backend
 {
     public static class PromotionRoutes
     {
-        public static void Map(WebApplication app, BackendState state)
+        public static void Map(IEndpointRouteBuilder app, BackendState state)
         {
             Api.Call<DataStampRequestData, GetPromotionCampaignDetailsResponseData>(app, state, "/{group}/api/PromotionCode/GetPromotionCampaignDetails", (request, customer, __) =>
                 Api.Ok(new GetPromotionCampaignDetailsResponseData { PromotionCampaign = BackendState.Stamped(state.Seed.PromotionCampaign, request.Data?.DataStamp) }));

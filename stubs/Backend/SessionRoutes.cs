@@ -10,12 +10,12 @@ namespace Backend
     {
         public const int OpenAuthIdentityUnknown = 16;
 
-        public static void Map(WebApplication app, BackendState state)
+        public static void Map(IEndpointRouteBuilder app, BackendState state)
         {
             Api.Call<LoginRequestData, LoginResponseData>(app, state, "/{group}/api/AppSession/Login", (request, _, __) =>
             {
                 var customer = state.Seed.Customers.FirstOrDefault(c => string.Equals(c.Customer.Email, request.Data?.UserName, StringComparison.OrdinalIgnoreCase));
-                if (customer == null || customer.Password != request.Data.Password)
+                if (customer == null || string.IsNullOrEmpty(customer.Password) || customer.Password != request.Data.Password)
                 {
                     return Api.Fail<LoginResponseData>("The user name or password is incorrect.");
                 }

@@ -14,12 +14,12 @@ namespace Backend
         public List<GEOLocation> Boundary { get; set; }
         /// <summary>Where the system takes bookings, a closed ring.</summary>
         public List<GEOLocation> ServiceArea { get; set; }
-        public FenvaDor.Model.Entities.TimeZone TimeZone { get; set; }
     }
 
     public class Tariff
     {
         public string FleetID { get; set; }
+        public string CarTypeID { get; set; }
         public decimal Flagfall { get; set; }
         public decimal PerKm { get; set; }
         public decimal TollsPerKm { get; set; }

@@ -17,29 +17,9 @@ namespace FenvaDor.Tests
 {
     public class BookingScreenTests
     {
-        /// <summary>
-        /// Starts the app, logs alice in as the login page does, waits until the home screen has
-        /// loaded and then loads the booking history as the page does.
-        /// </summary>
-        internal static HomeScreenViewModel StartLoggedIn(Action beforeLogIn = null)
+        private static BookingLocation Place(string street, double latitude, double longitude, string city = "Melbourne")
         {
-            TestHost.Start();
-            StartTests.StartApp();
-            beforeLogIn?.Invoke();
-            var viewModel = (HomeScreenViewModel)TestHost.App.MainPage.BindingContext;
-            var loaded = TestHost.Listen<string>("CheckForCurrentBookings");
-            var login = SessionTests.LogIn();
-            TestHost.OnMain(() => MessagingCenter.Send<LoginResponseData>(login.Data, "LoginSuccess"));
-            Assert.True(SpinWait.SpinUntil(() => loaded.Count > 0, 10000));
-            TestHost.OnMain(() => viewModel.PopulateHistoryData(login.Data));
-            Assert.True(SpinWait.SpinUntil(() => Device.Instance.CurrentBookings != null, 10000));
-            TestHost.Drain();
-            return viewModel;
-        }
-
-        private static BookingLocation Place(string street, double latitude, double longitude)
-        {
-            return new BookingLocation { Address = new Address { StreetName = street, Locality1 = "Melbourne", GEOLocation = new GEOLocation(latitude, longitude) } };
+            return new BookingLocation { Address = new Address { StreetName = street, Locality1 = city, GEOLocation = new GEOLocation(latitude, longitude) } };
         }
 
         private static BookingLocation CityCentre => Place("Swanston Street", -37.8136, 144.9631);
@@ -82,11 +62,12 @@ namespace FenvaDor.Tests
         [Fact]
         public void PickupAndDestinationGetTheStandInsEstimateAndWithoutDestinationNoneIsAskedFor()
         {
-            var viewModel = StartLoggedIn();
+            var viewModel = TestHost.StartLoggedIn();
             var handled = TestHost.Listen<string>("GetFareEstimateFinished");
             var cleared = TestHost.Listen<string>("ClearFareEstimate");
             ChooseFleet(viewModel);
             TestHost.OnMain(() => viewModel.PickupAddress = CityCentre);
+            TestHost.OnMain(() => viewModel.GetFareEstimateCommand.Execute(null));
             TestHost.Drain();
             Assert.Empty(handled.Concat(cleared));
             Assert.False(viewModel.EstimateData.IsEstimationProvided);
@@ -103,7 +84,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void CarouselItemEstimateSetsEstimateData()
         {
-            var viewModel = StartLoggedIn();
+            var viewModel = TestHost.StartLoggedIn();
             ChooseFleet(viewModel);
             TestHost.OnMain(() => viewModel.PickupAddress = CityCentre);
             ChooseDestination(viewModel, StKilda);
@@ -112,7 +93,7 @@ namespace FenvaDor.Tests
 
             TestHost.OnMain(async () => { await viewModel.BookingEstimationCalculation(new EstimateFareCarouselItem { CarType = nightCabs.CarTypes[1] }); return 0; });
 
-            // Fleet 20: 5.00 + 2.00 a km, and 0.10 a km of tolls.
+            // Fleet 20 maxi: 5.00 + 2.00 a km, and 0.10 a km of tolls.
             Assert.Equal((25.02m, 26.02m), (viewModel.EstimateData.ExcTolls, viewModel.EstimateData.IncTolls));
             Assert.Equal(26.02m, viewModel.CurrentBooking.Price.Estimate);
             Assert.False(viewModel.DisableFareEstimateCarouselUi);
@@ -121,7 +102,8 @@ namespace FenvaDor.Tests
         [Fact]
         public void CashBookingIsCreatedOnTheStandInCachedAndItsPlacesSaved()
         {
-            var viewModel = StartLoggedIn();
+            // Booked straight after the log-in, before the history has loaded.
+            var viewModel = TestHost.StartLoggedIn();
             var confirm = TestHost.Listen<ICommand>("DisplayConfirmScreen");
             var created = TestHost.Listen<Booking>("BookingCreationSucceeded");
             ChooseFleet(viewModel);
@@ -147,7 +129,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void ValidationMessagesLetTheUserMendTheBookingAndBookAgain()
         {
-            var viewModel = StartLoggedIn();
+            var viewModel = TestHost.StartLoggedIn();
             var failed = TestHost.Listen<string>("BookingCreationFailed");
             var alerts = TestHost.Listen<AlertMessageDetails>("DisplayUserMessages");
             var confirm = TestHost.Listen<ICommand>("DisplayConfirmScreen");
@@ -182,7 +164,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void CardOrAccountPaymentWithoutOneOpensItsEntryScreen()
         {
-            var viewModel = StartLoggedIn(() => TestHost.Backend.State.Cards.Clear());
+            var viewModel = TestHost.StartLoggedIn(() => TestHost.Backend.State.Seed.Cards.Clear());
             var cardEntry = TestHost.Listen<CustomerBookingDefaults>("DisplayCCEntryScreen");
             ChooseFleet(viewModel);
             TestHost.OnMain(() => viewModel.PickupAddress = CityCentre);
@@ -195,7 +177,7 @@ namespace FenvaDor.Tests
             Assert.True(SpinWait.SpinUntil(() => cardEntry.Count > shownOnChoice, 10000));
             Assert.Empty(TestHost.Backend.State.Bookings);
 
-            viewModel = StartLoggedIn();
+            viewModel = TestHost.StartLoggedIn();
             var accountEntry = TestHost.Listen<string>("DisplayAccountEntryScreen");
             ChooseFleet(viewModel);
             TestHost.OnMain(() => viewModel.PickupAddress = CityCentre);
@@ -209,13 +191,12 @@ namespace FenvaDor.Tests
         }
 
         [Fact]
-        public void FailedEstimateIsClearedAndRoamingEstimateTakesTheRoamingFleet()
+        public void AFailedEstimateIsCleared()
         {
-            var viewModel = StartLoggedIn();
+            var viewModel = TestHost.StartLoggedIn();
             ChooseFleet(viewModel);
             TestHost.OnMain(() => viewModel.PickupAddress = CityCentre);
             ChooseDestination(viewModel, StKilda);
-            var tariffs = TestHost.Backend.State.Seed.Tariffs.ToList();
             TestHost.Backend.State.Seed.Tariffs.Clear();
             var cleared = TestHost.Listen<string>("ClearFareEstimate");
 
@@ -225,41 +206,50 @@ namespace FenvaDor.Tests
             Assert.False(viewModel.EstimateData.IsEstimationProvided);
             Assert.Null(viewModel.CurrentBooking.Price.Estimate);
             Assert.False(viewModel.DisableFareEstimateCarouselUi);
+        }
 
-            // Roaming in Sydney: the new booking starts before the remote system's fleets are known.
-            TestHost.Backend.State.Seed.Tariffs.AddRange(tariffs);
-            var nightCabs = Device.Instance.HomeSystemConfiguration.Fleets.Data[1];
-            Device.Instance.IsRoaming = true;
-            Device.Instance.UserSelectedLocation = Device.Instance.LastKnownLocation = new GEOStatus { Latitude = -33.8688, Longitude = 151.2093 };
+        [Fact]
+        public void InTheRoamingCityTheEstimateAndTheBookingGoToTheGlobalSystemWithTheCustomersRoamingFleet()
+        {
+            var viewModel = TestHost.StartLoggedIn();
+            var confirm = TestHost.Listen<ICommand>("DisplayConfirmScreen");
+            var created = TestHost.Listen<Booking>("BookingCreationSucceeded");
+            TestHost.ChooseMapLocation(TestHost.Sydney);
+
+            // A new booking, as the booking screen starts one, takes alice's roaming defaults.
             TestHost.OnMain(() => viewModel.Reset());
-            Assert.True(string.IsNullOrEmpty(viewModel.CurrentBooking.Fleet.Identifier));
-            Device.Instance.RemoteSystemConfiguration = new GetHostConfigurationResponseData { Fleets = new DataStampedResponse<List<FleetDetails>> { Data = new List<FleetDetails> { nightCabs } } };
-            TestHost.OnMain(() => viewModel.PickupAddress = Place("George Street", -33.8688, 151.2093));
+            TestHost.OnMain(() => viewModel.PickupAddress = Place("George Street", -33.8688, 151.2093, "Sydney"));
+            ChooseDestination(viewModel, Place("Bondi Road", -33.8915, 151.2767, "Sydney"));
 
-            ChooseDestination(viewModel, Place("Bondi Road", -33.8915, 151.2767));
+            // 6.71 km with fleet 30: 3.90 + 1.60 a km, and 0.20 a km of tolls.
+            Assert.Equal("30", viewModel.CurrentBooking.Fleet.Identifier);
+            Assert.Equal((14.64m, 15.98m), (viewModel.EstimateData.ExcTolls, viewModel.EstimateData.IncTolls));
+            Book(viewModel);
+            if (SpinWait.SpinUntil(() => confirm.Count > 0 || created.Count > 0, 10000) && created.Count == 0)
+            {
+                TestHost.OnMain(async () => { viewModel.IsConfirmationScreen = true; await viewModel.CompleteBookingCreation(); return 0; });
+            }
+            TestHost.WaitFor(() => created.Count > 0);
 
-            Assert.Equal("20", viewModel.CurrentBooking.Fleet.Identifier);
-            Assert.True(viewModel.EstimateData.IsEstimationProvided);
-            Assert.Equal(viewModel.EstimateData.IncTolls, viewModel.CurrentBooking.Price.Estimate);
+            Assert.Empty(TestHost.Backend.State.Bookings);
+            var stored = TestHost.Backend.State.Global.Bookings.Single();
+            Assert.Equal(("C1001", "30"), (stored.CustomerID, stored.Booking.Fleet.Identifier));
+            Assert.Equal(stored.Booking.Identifier.Identifier, BookingManager.Instance.GetBookingListFromMemory().Single().Identifier.Identifier);
         }
 
         [Fact]
         public void RoamingCardChoiceListsEachCardOfTheDefaultOrAKnownGatewayOnce()
         {
-            var viewModel = StartLoggedIn();
-            var lists = TestHost.Listen<List<CreditCardSchedule>>("DisplayRegisteredCreditCardsList");
-            var gateway = Device.Instance.ServiceResponseData.PaymentGateways.Data.Single();
-            Device.Instance.DefaultPaymentGateway = gateway;
-            Device.Instance.IsRoaming = true;
-            Device.Instance.UserSelectedLocation = new GEOStatus { Latitude = -33.8688, Longitude = 151.2093 };
-            // The remote system's cards: two registered with the default gateway (one from before
-            // cards carried the gateway's global identifier) and one of a gateway unknown here.
-            Device.Instance.RegisteredRemoteCreditCards = new[]
+            // In Sydney. The global system holds three cards for alice: two registered with the
+            // default gateway (one from before cards carried the gateway's global identifier) and
+            // one of a gateway unknown here. The log-in loads them where the home configuration
+            // does not enable roaming.
+            var viewModel = TestHost.StartLoggedIn(() =>
             {
-                new CreditCardSchedule { Identifier = "R1", RegisteredPaymentGatewayID = gateway.Identifier, ProviderIdentifier = gateway.Identifier, ProviderGlobalIdentifier = gateway.GlobalIdentifier },
-                new CreditCardSchedule { Identifier = "R2", RegisteredPaymentGatewayID = gateway.Identifier, ProviderIdentifier = gateway.Identifier },
-                new CreditCardSchedule { Identifier = "R3", RegisteredPaymentGatewayID = "PG9", ProviderIdentifier = "PG9", ProviderGlobalIdentifier = "gateway-9" }
-            };
+                Device.Instance.LastKnownLocation = TestHost.Sydney;
+                TestHost.Backend.State.Seed.HomeSystemConfiguration.RoamingEnabled = false;
+            });
+            var lists = TestHost.Listen<List<CreditCardSchedule>>("DisplayRegisteredCreditCardsList");
 
             TestHost.OnMain(() => viewModel.SelectedPaymentMethod = BookingPaymentMethod.Card);
 

@@ -65,7 +65,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void CancelBookingCommandCancelsTheCurrentBookingOnTheStandInAndALaterOneToo()
         {
-            var viewModel = BookingScreenTests.StartLoggedIn();
+            var viewModel = TestHost.StartLoggedIn();
             var cancelled = TestHost.Listen<Booking>("BookingCancelledSuccessfully");
             var first = Book(viewModel);
 
@@ -84,9 +84,9 @@ namespace FenvaDor.Tests
         [Fact]
         public void UpdateBookingCommandSendsTheTipAndAppliesTheReturnedStatus()
         {
-            var viewModel = BookingScreenTests.StartLoggedIn();
+            var viewModel = TestHost.StartLoggedIn();
             var booking = Book(viewModel);
-            BookingServiceTests.MoveOn(booking, DispatchStatus.Accepted);
+            TestHost.MoveOn(booking, DispatchStatus.Accepted);
             var accepted = TestHost.Listen<BookingAndStatus>("BookingAccepted");
             var updated = 0;
 
@@ -108,7 +108,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void RepeatCancelTapIsDroppedAndRefusalsOfTheStandInAreShown()
         {
-            var viewModel = BookingScreenTests.StartLoggedIn();
+            var viewModel = TestHost.StartLoggedIn();
             var cancelled = TestHost.Listen<Booking>("BookingCancelledSuccessfully");
             var cancelFailed = TestHost.Listen<string>("BookingCancellationFailed");
             var alerts = TestHost.Listen<AlertMessageDetails>("DisplayUserAlert");
@@ -140,11 +140,11 @@ namespace FenvaDor.Tests
         [Fact]
         public void StatusMovedOnAtTheStandInReachesTheBookingThroughTheStatusUpdates()
         {
-            var viewModel = BookingScreenTests.StartLoggedIn();
+            var viewModel = TestHost.StartLoggedIn();
             var booking = Book(viewModel);
             var accepted = TestHost.Listen<BookingAndStatus>("BookingAccepted");
             var cancelled = TestHost.Listen<Booking>("BookingCancelledSuccessfully");
-            BookingServiceTests.MoveOn(booking, DispatchStatus.Accepted);
+            TestHost.MoveOn(booking, DispatchStatus.Accepted);
 
             // As the bookings screen polls: every booking held in memory, then each status applied.
             TestHost.OnMain(async () =>
@@ -159,15 +159,18 @@ namespace FenvaDor.Tests
             Assert.Equal(DispatchStatus.Accepted, viewModel.CurrentBooking.Status);
             Assert.Equal(("TX101", "Metro Taxis"), (booking.VehicleRegistration, booking.TaxiCompanyName));
             Assert.False(booking.DisplayAsPastBooking);
-            BookingServiceTests.MoveOn(booking, DispatchStatus.Cancelled);
+
+            // Cancelled by the dispatcher: past in memory and in storage, where the next start reads it.
+            TestHost.MoveOn(booking, DispatchStatus.Cancelled);
             TestHost.OnMain(async () =>
             {
-                var status = await App.BookingsService.GetSingleBookingStatus(Device.Instance.LastKnownLocation, booking.Identifier.Identifier, null, Device.Instance.HomeSystemURL);
+                var status = await BookingManager.Instance.GetSingleBookingStatus(booking.Identifier.Identifier);
                 await ViewModelHelpers.Instance.ProcessBookingStatusUpdate(new BookingAndStatus { Status = status.Data, SelectedBooking = booking });
                 return 0;
             });
-            Assert.True(booking.DisplayAsPastBooking);
             Assert.Same(booking, cancelled.Single());
+            var stored = BookingManager.Instance.GetBookingFromLocalStorage(booking.Identifier.Identifier);
+            Assert.Equal((DispatchStatus.Cancelled, true), (stored.Status, stored.DisplayAsPastBooking));
         }
 
         [Fact]
@@ -203,7 +206,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void ExtraStopsAreAddedRemovedAndTheLastMovedIntoTheDestination()
         {
-            var viewModel = BookingScreenTests.StartLoggedIn();
+            var viewModel = TestHost.StartLoggedIn();
             var stops = new[] { Place(-37.80, 144.96, "Stop 1"), Place(-37.82, 144.97, "Stop 2"), Place(-37.85, 144.98, "Stop 3") };
 
             TestHost.OnMain(() =>
@@ -230,7 +233,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void RemoveDestinationCommandClearsTheEstimateAndTheDestination()
         {
-            var viewModel = BookingScreenTests.StartLoggedIn();
+            var viewModel = TestHost.StartLoggedIn();
             var cleared = TestHost.Listen<string>("ClearFareEstimate");
             TestHost.OnMain(() => viewModel.DropOffAddress = Place(-37.9036, 144.9631, "2 South Rd"));
 
@@ -245,15 +248,17 @@ namespace FenvaDor.Tests
         [Fact]
         public void NextCommandShowsTheConfirmScreenOnlyWhereTheAreaIsServiced()
         {
-            var viewModel = BookingScreenTests.StartLoggedIn();
+            var viewModel = TestHost.StartLoggedIn();
             var confirm = TestHost.Listen<ICommand>("DisplayConfirmScreen");
 
             TestHost.OnMain(() => viewModel.NextCommand.Execute(null));
 
             Assert.Same(viewModel.NextCommand, confirm.Single());
-            Device.Instance.ServiceResponseData = TestHost.OnMain(() => App.BookingsService.CheckServiceAvailability(new GEOStatus { Latitude = -33.8688, Longitude = 151.2093 }, null)).Data;
+            // A device between the home and the roaming city, where no system takes bookings.
+            viewModel = TestHost.StartLoggedIn(() => Device.Instance.LastKnownLocation = new GEOStatus { Latitude = -35.2809, Longitude = 149.13 });
+            confirm = TestHost.Listen<ICommand>("DisplayConfirmScreen");
             TestHost.OnMain(() => viewModel.NextCommand.Execute(null));
-            Assert.Single(confirm);
+            Assert.Empty(confirm);
         }
     }
 }

@@ -14,31 +14,24 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
-    /// <summary>
-    /// Saving, reading back and deleting cards. The saves and deletes need the booking stand-in's
-    /// api/CreditCard routes and GetPaymentGatewaySettings (issue 4) beside the gateway stand-in.
-    /// </summary>
+    /// <summary>J29 cards: saved, read back and deleted through the booking stand-in and its gateway.</summary>
     public class CardTests
     {
-        private static readonly GEOStatus Sydney = new GEOStatus { Latitude = -33.8688, Longitude = 151.2093 };
-
-        /// <summary>
-        /// Logged in as alice, with what the login and start-up loads leave behind: her customer
-        /// details, the home system's boundary and the default gateway (its address encrypted).
-        /// </summary>
-        private static BackendState StartLoggedIn()
+        /// <summary>Logged in as alice; unless she keeps her seeded card, neither the stand-in nor its gateway holds any.</summary>
+        private static BackendState StartLoggedIn(bool withHerCard = false, bool inSydney = false)
         {
-            TestHost.Start();
-            SessionTests.LogIn();
-            var state = TestHost.Backend.State;
-            // Alice starts without the card the stand-in seeds for her.
-            state.Cards.Clear();
-            Device.Instance.CustomerDetails = Device.Instance.LoginResponse.Customer;
-            Device.Instance.HostResponseData = new HostResponseData { HomeSystemBoundaries = new DataStampedResponse<List<GEOLocation>> { Data = state.Seed.HomeSystem.Boundary } };
-            var gateway = JsonConvert.DeserializeObject<PaymentGatewaySettings>(JsonConvert.SerializeObject(state.Seed.PaymentGateways[0]));
-            gateway.Url = new EncryptionLogic().Encrypt(state.BaseUrl + "/gateway");
-            Device.Instance.DefaultPaymentGateway = gateway;
-            return state;
+            TestHost.StartLoggedIn(() =>
+            {
+                if (inSydney)
+                {
+                    Device.Instance.LastKnownLocation = TestHost.Sydney;
+                }
+                if (!withHerCard)
+                {
+                    TestHost.Backend.State.Seed.Cards.Clear();
+                }
+            });
+            return TestHost.Backend.State;
         }
 
         private static bool Save(string name, string number = "4111111111111111", int month = 12, int year = 2030)
@@ -65,23 +58,6 @@ namespace FenvaDor.Tests
             return state.GatewayCards.TryGetValue("GC1001", out var cards) ? cards.Select(c => c.cardId).ToList() : new List<string>();
         }
 
-        /// <summary>What the app reports to the crash log while the action runs.</summary>
-        private static string CrashReports(Action action)
-        {
-            var original = Console.Error;
-            var log = new StringWriter();
-            Console.SetError(log);
-            try
-            {
-                action();
-            }
-            finally
-            {
-                Console.SetError(original);
-            }
-            return log.ToString();
-        }
-
         [Fact]
         public void ANewCardIsRegisteredAtTheGatewayAddedOnTheServerCachedForHomeAndReadBack()
         {
@@ -97,12 +73,25 @@ namespace FenvaDor.Tests
         }
 
         [Fact]
-        public void ADeletedCardDisappearsFromTheGatewayTheServerAndTheCache()
+        public void ACardSavedBesideTheListedOneIsCachedWithItsIdentifierAndGateway()
         {
-            var state = StartLoggedIn();
-            Save("Work");
+            StartLoggedIn(withHerCard: true);
 
-            Assert.True(TestHost.OnMain(() => CreditCardsManager.Instance.DeleteCreditCardFromEverywhere(CachedCards().Single())));
+            Assert.True(Save("Work"));
+
+            var work = CachedCards().Single(c => c.CardName == "Work");
+            Assert.Equal(ServerCards().Single(c => c.CardName == "Work").Identifier, work.Identifier);
+            Assert.Equal("PG1", work.RegisteredPaymentGatewayID);
+            Assert.Equal(new[] { "CC1001", work.Identifier }, CachedCards().Select(c => c.Identifier));
+        }
+
+        [Fact]
+        public void TheCardListedAtLoginIsDeletedFromTheGatewayTheServerAndTheCache()
+        {
+            var state = StartLoggedIn(withHerCard: true);
+            var listed = Device.Instance.RegisteredHomeCreditCards.Single();
+
+            Assert.True(TestHost.OnMain(() => CreditCardsManager.Instance.DeleteCreditCardFromEverywhere(listed)));
 
             Assert.Empty(GatewayCardIds(state));
             Assert.Empty(ServerCards());
@@ -113,10 +102,8 @@ namespace FenvaDor.Tests
         [Fact]
         public void ASecondCardWithTheSameNameIsCaught()
         {
-            StartLoggedIn();
             // CheckForDuplicateCardName reads the remote system's cache: the card is saved while roaming.
-            Device.Instance.UserSelectedLocation = Sydney;
-            Device.Instance.IsRoaming = true;
+            StartLoggedIn(inSydney: true);
             Save("Work");
 
             Assert.True(CardUtils.CheckForDuplicateCardName("Work"));
@@ -141,7 +128,7 @@ namespace FenvaDor.Tests
         {
             var state = StartLoggedIn();
 
-            var reports = CrashReports(() => Assert.False(Save("Work", "4111111111111112")));
+            var reports = TestHost.CrashReports(() => Assert.False(Save("Work", "4111111111111112")));
 
             Assert.Contains("DalvaRixException: The card number is not valid.", reports);
             Assert.Empty(GatewayCardIds(state));
@@ -151,10 +138,9 @@ namespace FenvaDor.Tests
         [Fact]
         public void ACardTheServerDoesNotTakeIsDeletedFromTheGatewayAgain()
         {
-            var state = StartLoggedIn();
-            // Roaming, the card is added on the remote system, which is down.
-            Device.Instance.IsRoaming = true;
-            Device.Instance.DefaultHostURL = "http://127.0.0.1:9";
+            // Roaming, the card is added on the global system, which is down.
+            var state = StartLoggedIn(inSydney: true);
+            Device.Instance.DefaultHostURL = TestHost.Closed;
 
             Assert.False(Save("Work"));
 

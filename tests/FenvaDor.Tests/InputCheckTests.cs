@@ -17,18 +17,16 @@ namespace FenvaDor.Tests
             Assert.All(new[] { "alice@example.com", "bob.stone+taxi@mail.example.com.au" }, e => Assert.True(Utils.ValidateEmailAddress(e), e));
             Assert.All(new[] { null, "", "alice@", "alice.example.com", "alice@example" }, e => Assert.False(Utils.ValidateEmailAddress(e), e));
 
-            Assert.True(Utils.ValidateName("Alice Walker"));
-            Assert.False(Utils.ValidateName(" "));
-
             Assert.True(Utils.ValidatePassword("secret1"));
             Assert.False(Utils.ValidatePassword("12345"));
+            Assert.False(Utils.ValidatePassword(null));
         }
 
         [Fact]
         public void NamesTakeHyphensApostrophesAndUnderscoresButNotBracketsOrStars()
         {
             Assert.All(new[] { "Mary-Jane", "O'Brien", "Jo_Ann+2", "“Red” Smith" }, n => Assert.True(Utils.ValidateName(n), n));
-            Assert.All(new[] { "Ann (x)", "A*B", "A,B", "Zoë", new string('a', 101) }, n => Assert.False(Utils.ValidateName(n), n));
+            Assert.All(new[] { " ", "Ann (x)", "A*B", "A,B", "Zoë", new string('a', 101) }, n => Assert.False(Utils.ValidateName(n), n));
             Assert.True(Utils.ValidateName(new string('a', 100)));
         }
     }

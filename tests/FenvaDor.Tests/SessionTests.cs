@@ -1,42 +1,50 @@
 using System.Linq;
 using System.Threading;
 using FenvaDor.Model.Entities;
-using FenvaDor.Model.Requests;
-using FenvaDor.Model.Responses;
 using FenvaDor.Singletons;
 using FenvaDor.Utilities;
-using MobileCommunications;
-using MobileCommunications.Constants;
 using Xunit;
 using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
+    /// <summary>J02 log in, J03 Facebook log in, J04 silent re-login, J06 push registration.</summary>
     public class SessionTests
     {
-        internal static AppResponse<LoginResponseData> LogIn(string user = "alice@example.com", string password = "secret1")
+        [Fact]
+        public void LoginCachesTheSessionAndTheHomeScreenLoadsTheCustomersData()
         {
-            var result = TestHost.OnMain(() => Utils.DoLogin(user, password, Device.Instance.LastKnownLocation, null));
-            // The stored credentials are written in the background.
-            SpinWait.SpinUntil(() => IsolatedStorageManager<Authentication>.RetrieveFromIsolatedStorage("UserAuth") != null, 5000);
-            return result;
+            TestHost.Start();
+            var viewModel = TestHost.HomeScreen;
+            Assert.False(viewModel.IsLoggedIn);
+
+            var result = TestHost.LogIn();
+
+            Assert.Equal(result.Data.SessionToken, SharedSession.Instance.LoginSessionToken);
+            Assert.True(SpinWait.SpinUntil(() => IsolatedStorageManager<Authentication>.RetrieveFromIsolatedStorage("UserAuth") != null, 5000));
+            Assert.Equal("alice@example.com", IsolatedStorageManager<Authentication>.RetrieveFromIsolatedStorage("UserAuth").IDValue1);
+            Assert.True(viewModel.IsLoggedIn && viewModel.ShowLoggedInContainer && !viewModel.ShowLoginLayout);
+            var device = Device.Instance;
+            Assert.Equal("C1001", device.CustomerDetails.CustomerID);
+            Assert.Equal(("10", "30"), (device.DefaultHomePreferences.FleetID, device.DefaultRoamingPreferences.FleetID));
+            Assert.Equal(new[] { "Home" }, FavouriteManager.Instance.GetFavouritesFromMemory().Select(f => f.Name));
+            Assert.NotEmpty(device.RemarksResponseData.Remarks.Data.Pickup);
+            Assert.Equal("CC1001", device.RegisteredHomeCreditCards.Single().Identifier);
         }
 
         [Fact]
-        public void LoginCachesTheSessionAndAWrongPasswordSendsTheServersText()
+        public void AWrongOrEmptyPasswordSendsTheServersText()
         {
             TestHost.Start();
             var failed = TestHost.Listen<string>("LoginFailed");
 
-            var result = LogIn();
+            Assert.False(TestHost.LogIn("alice@example.com", "wrong").Header.Success);
+            // Bob signs in only through Facebook: he has no password.
+            Assert.False(TestHost.LogIn("bob@example.com", "").Header.Success);
 
-            Assert.True(result.Header.Success);
-            Assert.Equal("C1001", Device.Instance.LoginResponse.Customer.CustomerID);
-            Assert.Equal(result.Data.SessionToken, SharedSession.Instance.LoginSessionToken);
-            Assert.Equal("alice@example.com", IsolatedStorageManager<Authentication>.RetrieveFromIsolatedStorage("UserAuth").IDValue1);
-
-            Assert.False(TestHost.OnMain(() => Utils.DoLogin("alice@example.com", "wrong", Device.Instance.LastKnownLocation, null)).Header.Success);
-            Assert.Equal(new[] { "The user name or password is incorrect." }, failed);
+            Assert.Equal(new[] { "The user name or password is incorrect.", "The user name or password is incorrect." }, failed);
+            Assert.Null(SharedSession.Instance.LoginResponse);
+            Assert.False(TestHost.HomeScreen.IsLoggedIn);
         }
 
         [Fact]
@@ -55,10 +63,25 @@ namespace FenvaDor.Tests
         }
 
         [Fact]
+        public void AnExpiredSessionIsRenewedAndTheCallResentOnceAndNotWhenTheLoginFails()
+        {
+            TestHost.StartLoggedIn();
+            var here = Device.Instance.LastKnownLocation;
+            TestHost.Backend.State.ExpireSessions();
+
+            var details = TestHost.OnMain(() => App.UserService.GetUserDetailsAsync(here, null));
+
+            Assert.Equal("C1001", details.Data.Customer.CustomerID);
+            Assert.Single(TestHost.Backend.State.Sessions);
+            TestHost.Backend.State.ExpireSessions();
+            TestHost.Backend.State.Seed.Customers.First().Password = "changed";
+            Assert.Equal(2, TestHost.OnMain(() => App.UserService.GetUserDetailsAsync(here, null)).Header.ErrorCode);
+        }
+
+        [Fact]
         public void PushRegistrationIsHeldForTheDevice()
         {
-            TestHost.Start();
-            LogIn();
+            TestHost.StartLoggedIn();
 
             var response = TestHost.OnMain(() => App.SessionService.ConfigurePushNotifications("push-token-7", Device.Instance.LastKnownLocation));
 
@@ -71,11 +94,9 @@ namespace FenvaDor.Tests
         public void UnreachableServerGivesAFailedLogin()
         {
             TestHost.Start();
-            Device.Instance.DefaultHostURL = "http://127.0.0.1:9";
+            Device.Instance.DefaultHostURL = TestHost.Closed;
 
-            var result = TestHost.OnMain(() => Utils.DoLogin("alice@example.com", "secret1", Device.Instance.LastKnownLocation, null));
-
-            Assert.False(result.Header.Success);
+            Assert.False(TestHost.LogIn().Header.Success);
             Assert.Null(SharedSession.Instance.LoginResponse);
         }
     }

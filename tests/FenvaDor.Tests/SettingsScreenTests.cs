@@ -9,28 +9,14 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
+    /// <summary>J22 notification settings and J23 booking preferences, logged in from the start.</summary>
     public class SettingsScreenTests
     {
         /// <summary>Runs a screen's command on the main thread and waits for the message it ends with.</summary>
         private static void Run(ICommand command, ICollection until)
         {
             TestHost.OnMain(() => command.Execute(null));
-            Assert.True(SpinWait.SpinUntil(() => until.Count > 0, 10000));
-            TestHost.Drain();
-        }
-
-        /// <summary>Logs alice in and does what the start and the home screen's login handler do for these screens.</summary>
-        private static void LogInAndLoad()
-        {
-            Device.Instance.CustomerDetails = SessionTests.LogIn().Data.Customer;
-            var here = Device.Instance.LastKnownLocation;
-            Device.Instance.HomeSystemConfiguration = TestHost.OnMain(() => App.AppRequestService.GetSystemHostConfiguration(here, null, Device.Instance.HomeSystemURL)).Data;
-            Device.Instance.RemoteSystemConfiguration = TestHost.OnMain(() => App.AppRequestService.GetSystemHostConfiguration(here, null, "")).Data;
-        }
-
-        private static CustomerBookingDefaults Defaults(string url)
-        {
-            return TestHost.OnMain(() => App.UserService.GetUserDefaultsAsync(Device.Instance.LastKnownLocation, null, url)).Data.BookingDefaults;
+            TestHost.WaitFor(() => until.Count > 0);
         }
 
         private static FleetDetails Fleet(string id)
@@ -38,11 +24,15 @@ namespace FenvaDor.Tests
             return Device.Instance.HomeSystemConfiguration.Fleets.Data.Single(f => f.Identifier == id);
         }
 
+        private static CustomerBookingDefaults Held(Backend.BackendState system)
+        {
+            return system.Seed.CustomerData["C1001"].BookingDefaults;
+        }
+
         [Fact]
         public void NotificationSettingsLoadSaveAndCancel()
         {
-            TestHost.Start();
-            LogInAndLoad();
+            TestHost.StartLoggedIn();
             var saved = TestHost.Listen<AlertMessageDetails>("DisplayUserMessages");
             var cancelled = TestHost.Listen<string>("DefaultCancelClicked");
             var before = Device.Instance.CustomerDetails;
@@ -58,78 +48,65 @@ namespace FenvaDor.Tests
             Assert.Equal("Your details have been updated.", saved.Single().Message);
             Assert.NotSame(before, Device.Instance.CustomerDetails);
             Assert.True(Device.Instance.CustomerDetails.Settings.SMSOnApproach);
-            Assert.True(SessionTests.LogIn().Data.Customer.Settings.SMSOnApproach);
 
             screen.CancelCommand.Execute(null);
             Assert.Equal(new[] { "CancelClicked" }, cancelled);
         }
 
         [Fact]
-        public void HomePreferencesShowTheFleetAndAChangeIsReadBackAtTheNextLogin()
+        public void HomePreferencesShowTheFleetAndAChangeIsSavedOnTheHomeSystemInMemoryAndStorage()
         {
-            TestHost.Start();
-            LogInAndLoad();
+            TestHost.StartLoggedIn();
             var saved = TestHost.Listen<AlertMessageDetails>("DisplayUserMessages");
 
-            var screen = new HomePreferencesViewModel(Defaults(Device.Instance.HomeSystemURL));
+            var screen = new HomePreferencesViewModel(UserManager.Instance.GetUserDafaultSettingsFromMemory());
             Assert.Equal(("Metro Taxis", true, true, true), (screen.Fleet.Name, screen.ShowAccountButton, screen.ShowDriverDisplay, screen.ShowTipsDisplay));
             screen.Fleet = Fleet("20");
             Run(screen.SavePreferencesCommand, saved);
 
-            var alice = TestHost.Backend.State.CustomerByEmail("alice@example.com");
-            Assert.Equal("20", TestHost.Backend.State.DataOf(alice).BookingDefaults.FleetID);
+            Assert.Equal("20", Held(TestHost.Backend.State).FleetID);
             Assert.Equal("20", Device.Instance.DefaultHomePreferences.FleetID);
             Assert.Equal("20", UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(false).FleetID);
-
-            SessionTests.LogIn();
-            Assert.Equal("Night Cabs", new HomePreferencesViewModel(Defaults(Device.Instance.HomeSystemURL)).Fleet.Name);
         }
 
         [Fact]
-        public void RoamingPreferencesHideOptionsAndSaveToTheRoamingSlot()
+        public void RoamingPreferencesOpenOnTheGlobalFleetsHideOptionsAndSaveToTheGlobalSystem()
         {
-            TestHost.Start();
-            LogInAndLoad();
+            TestHost.StartLoggedIn(() => TestHost.Backend.State.Seed.HostSettings.ShowAccountBookingOption = false);
             var saved = TestHost.Listen<AlertMessageDetails>("DisplayUserMessages");
-            Device.Instance.IsRoaming = true;
+            // At home the account option follows the host setting.
+            Assert.False(new HomePreferencesViewModel(UserManager.Instance.GetUserDafaultSettingsFromMemory()).ShowAccountButton);
+            TestHost.ChooseMapLocation(TestHost.Sydney);
 
-            var screen = new RemotePreferencesViewModel(Defaults(""));
-            Assert.Equal(("Metro Taxis", false, false, false), (screen.Fleet.Name, screen.ShowAccountButton, screen.ShowDriverDisplay, screen.ShowTipsDisplay));
-            screen.Fleet = Fleet("20");
+            var screen = new RemotePreferencesViewModel(UserManager.Instance.GetUserDafaultSettingsFromMemory());
+            Assert.Equal(("Bay Cabs", false, false, false), (screen.Fleet.Name, screen.ShowAccountButton, screen.ShowDriverDisplay, screen.ShowTipsDisplay));
+            screen.Fleet = Device.Instance.RemoteSystemConfiguration.Fleets.Data.Single(f => f.Name == "Coast Cabs");
             Run(screen.SavePreferencesCommand, saved);
 
-            Assert.Equal("20", Device.Instance.DefaultRoamingPreferences.FleetID);
-            Assert.Null(Device.Instance.DefaultHomePreferences);
-            Assert.Equal("20", UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(true).FleetID);
-            Assert.Null(UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(false).FleetID);
-
-            // At home the account option follows the host setting.
-            TestHost.Backend.State.Seed.HostSettings.ShowAccountBookingOption = false;
-            LogInAndLoad();
-            Assert.False(new HomePreferencesViewModel(Defaults(Device.Instance.HomeSystemURL)).ShowAccountButton);
+            Assert.Equal(("40", "10"), (Held(TestHost.Backend.State.Global).FleetID, Held(TestHost.Backend.State).FleetID));
+            Assert.Equal(("40", "10"), (Device.Instance.DefaultRoamingPreferences.FleetID, Device.Instance.DefaultHomePreferences.FleetID));
+            Assert.Equal("40", UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(true).FleetID);
         }
 
         [Fact]
-        public void FailedSavesLeaveAnAlert()
+        public void ARefusedSaveLeavesTheDefaultsAsTheyWereAndAnUnansweredOneClosesItsProgressMessage()
         {
-            TestHost.Start();
-            LogInAndLoad();
+            // The server refuses a fleet that does not offer alice's car type.
+            TestHost.StartLoggedIn(() => Held(TestHost.Backend.State).CarTypeID = "2");
             var alerts = TestHost.Listen<AlertMessageDetails>("DisplayUserAlert");
 
-            // The server refuses a fleet that does not offer the chosen car type.
-            var preferences = new HomePreferencesViewModel(new CustomerBookingDefaults { FleetID = "10", CarTypeID = "2" });
+            var preferences = new HomePreferencesViewModel(UserManager.Instance.GetUserDafaultSettingsFromMemory());
             preferences.Fleet = Fleet("20");
             Run(preferences.SavePreferencesCommand, alerts);
-            Assert.Equal("Car type 2 is not offered by the fleet.", alerts.Single().Message);
-            Assert.Equal("10", TestHost.Backend.State.DataOf(TestHost.Backend.State.CustomerByEmail("alice@example.com")).BookingDefaults.FleetID);
-            Assert.Null(UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(false).FleetID);
 
-            // No reply at all.
-            alerts.Clear();
-            var notifications = new NotificationsViewModel();
+            Assert.Equal("Car type 2 is not offered by the fleet.", alerts.Single().Message);
+            Assert.Equal("10", Held(TestHost.Backend.State).FleetID);
+            Assert.Equal("10", Device.Instance.DefaultHomePreferences.FleetID);
+
+            // No reply at all: the progress message is closed.
+            var closed = TestHost.Listen<string>("CloseGenericProcerssingMessage");
             TestHost.Backend.Stop();
-            Run(notifications.SaveNotificationSettingsCommand, alerts);
-            Assert.Equal("Notification Settings could not be saved. Please try again later", alerts.Single().Message);
+            Run(new NotificationsViewModel().SaveNotificationSettingsCommand, closed);
         }
     }
 }

@@ -5,63 +5,57 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
+    /// <summary>J01 start-up and J33 home area and roaming.</summary>
     public class StartTests
     {
-        /// <summary>Starts the app as the host does, after TestHost.Start pointed it at the stand-in.</summary>
-        internal static void StartApp()
-        {
-            TestHost.OnMain(async () => { TestHost.App.SendStart(); await TestHost.App.Started; return 0; });
-        }
-
         [Fact]
-        public void StartUpLoadsFillTheDeviceState()
+        public void StartLoadsTheHostTheConfigurationsAndTheServiceCheckAndLeavesTheDefaultFleetAndCarType()
         {
-            TestHost.Start();
+            var reports = TestHost.CrashReports(() => TestHost.Start());
 
-            StartApp();
-
+            Assert.Equal("", reports);
             var device = Device.Instance;
-            Assert.Equal(TestHost.Backend.BaseUrl, device.HostResponseData.HomeSystemURL);
-            Assert.Equal(TestHost.Backend.BaseUrl, device.HomeSystemURL);
-            Assert.Equal(TestHost.Backend.State.Seed.HomeSystem.Boundary.Count, device.HostResponseData.HomeSystemBoundaries.Data.Count);
-            Assert.Equal(new[] { "Metro Taxis", "Night Cabs" }, device.HomeSystemConfiguration.Fleets.Data.ConvertAll(f => f.Name));
-            Assert.NotNull(device.ConfigResponseData);
-            Assert.True(device.ServiceResponseData.IsServiced);
             Assert.False(Utils.HostResponseNeeded);
+            Assert.Equal(TestHost.Backend.BaseUrl + "/home", device.HomeSystemURL);
+            Assert.Equal(new[] { "Metro Taxis", "Night Cabs" }, device.HomeSystemConfiguration.Fleets.Data.ConvertAll(f => f.Name));
+            Assert.Equal(new[] { "Bay Cabs", "Coast Cabs" }, device.RemoteSystemConfiguration.Fleets.Data.ConvertAll(f => f.Name));
+            Assert.NotEmpty(device.ConfigResponseData.BookingFeatures);
+            Assert.True(device.ServiceResponseData.IsServiced);
+            Assert.False(device.IsRoaming);
+            Assert.Equal("PG1", device.DefaultPaymentGateway.Identifier);
+            Assert.Equal(("Metro Taxis", "Sedan"), (TestHost.HomeScreen.SelectedFleet.Name, TestHost.HomeScreen.SelectedCarType.Name));
         }
 
         [Fact]
         public void FailedOrUnreachableHostRequestLeavesItNeededAndStopsTheLoads()
         {
-            TestHost.Start();
-            Device.Instance.HomeSystemID = "XX99";
-            StartApp();
+            TestHost.Start(() => TestHost.Backend.State.Seed.HomeSystem.SystemID = "XX99");
             Assert.True(Utils.HostResponseNeeded);
             Assert.Null(Device.Instance.HomeSystemConfiguration);
 
-            TestHost.Start();
-            Device.Instance.DefaultHostURL = "http://127.0.0.1:9";
-            StartApp();
+            TestHost.Start(() => Device.Instance.DefaultHostURL = TestHost.Closed);
             Assert.True(Utils.HostResponseNeeded);
             Assert.Null(Device.Instance.ServiceResponseData);
         }
 
         [Fact]
-        public void HomeAreaAndRoamingChecksAgreeInsideAndOutsideTheBoundary()
+        public void ADeviceInTheRoamingCityIsServicedByTheGlobalSystemWithItsFleets()
         {
-            TestHost.Start();
-            StartApp();
-            var boundary = Device.Instance.HostResponseData.HomeSystemBoundaries.Data;
-            var inside = new GEOLocation(-37.8136, 144.9631);
-            var outside = new GEOLocation(-33.8688, 151.2093);
+            TestHost.Start(() => Device.Instance.LastKnownLocation = TestHost.Sydney);
 
-            Assert.True(LocationHelper.Instance.IsLocationWithinHomeArea(inside));
-            Assert.False(CheckIfRoaming.IsRoamingLocation(inside, boundary));
-            Assert.False(Device.Instance.IsRoamingLocation(inside));
+            var device = Device.Instance;
+            Assert.True(device.ServiceResponseData.IsServiced);
+            Assert.True(device.IsRoaming);
+            Assert.Equal(TestHost.Backend.BaseUrl, device.ServiceResponseData.RoamingURL);
+            Assert.Equal("Bay Cabs", TestHost.HomeScreen.SelectedFleet.Name);
 
-            Assert.False(LocationHelper.Instance.IsLocationWithinHomeArea(outside));
-            Assert.True(CheckIfRoaming.IsRoamingLocation(outside, boundary));
-            Assert.True(Device.Instance.IsRoamingLocation(outside));
+            var home = new GEOLocation(TestHost.Melbourne.Latitude, TestHost.Melbourne.Longitude);
+            var sydney = new GEOLocation(TestHost.Sydney.Latitude, TestHost.Sydney.Longitude);
+            Assert.True(LocationHelper.Instance.IsLocationWithinHomeArea(home));
+            Assert.False(LocationHelper.Instance.IsLocationWithinHomeArea(sydney));
+            Assert.True(CheckIfRoaming.IsRoamingLocation(sydney, device.HostResponseData.HomeSystemBoundaries.Data));
+            Assert.False(device.IsRoamingLocation(home));
+            Assert.True(device.IsRoamingLocation(sydney));
         }
     }
 }

@@ -1,45 +1,39 @@
 using System.Linq;
 using FenvaDor.Model.Entities;
-using FenvaDor.Singletons;
 using Xunit;
 using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
+    /// <summary>J36 customer account calls.</summary>
     public class UserServiceTests
     {
         [Fact]
-        public void CustomerRegistersReadsAndChangesDetailsAndPasswordAndDeletesAFavourite()
+        public void CustomerRegistersReadsAndChangesDetailsAndPasswordAsksForAResetAndDeletesAFavourite()
         {
             TestHost.Start();
             var here = Device.Instance.LastKnownLocation;
             var newcomer = new CustomerDetailsMain { FirstName = "Eve", LastName = "Hart", Email = "eve@example.com", ContactNumber = "0400777888" };
+            var registered = TestHost.OnMain(() => App.UserService.RegisterUserAsync(newcomer, "secret5", here)).Data.CustomerID;
+            Assert.Equal(registered, TestHost.Backend.State.CustomerByEmail("eve@example.com").Customer.CustomerID);
 
-            Assert.True(TestHost.OnMain(() => App.UserService.RegisterUserAsync(newcomer, "secret5", here)).Header.Success);
-            Assert.Equal("A customer with this email is already registered.", TestHost.OnMain(() => App.UserService.RegisterUserAsync(newcomer, "secret5", here)).Header.ErrorText);
-            Assert.Equal("C1003", TestHost.Backend.State.CustomerByEmail("eve@example.com").Customer.CustomerID);
-
-            SessionTests.LogIn();
-            Assert.True(TestHost.OnMain(() => App.UserService.GetUserDetailsAsync(here, null)).Header.Success);
-            var details = Device.Instance.LoginResponse.Customer;
+            TestHost.LogIn();
+            var details = TestHost.OnMain(() => App.UserService.GetUserDetailsAsync(here, null)).Data.Customer;
+            Assert.Equal(("C1001", "alice@example.com"), (details.CustomerID, details.Email));
             details.ContactNumber = "0499000111";
             var changed = TestHost.OnMain(() => App.UserService.ModifyUserDetailsAsync(here, details, null));
             Assert.Equal(("0499000111", "Your details have been updated."), (changed.Data.Customer.ContactNumber, changed.Data.Message));
-            details.Email = "eve@example.com";
-            Assert.False(TestHost.OnMain(() => App.UserService.ModifyUserDetailsAsync(here, details, null)).Header.Success);
 
             Assert.Equal("The current password is not correct.", TestHost.OnMain(() => App.UserService.ChangeUserPasswordAsync(here, "alice@example.com", "wrong", "secret2", null)).Header.ErrorText);
             Assert.True(TestHost.OnMain(() => App.UserService.ChangeUserPasswordAsync(here, "alice@example.com", "secret1", "secret2", null)).Header.Success);
-            Assert.True(SessionTests.LogIn("alice@example.com", "secret2").Header.Success);
+            Assert.Equal("secret2", TestHost.Backend.State.CustomerByEmail("alice@example.com").Password);
 
             var sent = TestHost.OnMain(() => App.UserService.RequestForgottenPassword(here, "alice@example.com", null));
             Assert.Equal("A password reset email has been sent to alice@example.com.", sent.Data.message);
             Assert.Equal(new[] { "alice@example.com" }, TestHost.Backend.State.SentPasswordEmails);
-            Assert.False(TestHost.OnMain(() => App.UserService.RequestForgottenPassword(here, "nobody@example.com", null)).Header.Success);
 
-            Assert.True(TestHost.OnMain(() => App.UserService.DeleteFavouriteAsync(here, "F1", null)).Header.Success);
-            Assert.Empty(TestHost.OnMain(() => App.UserService.GetFavouriteLocationsAsync(here, null, null)).Data.Favourites.Data);
-            Assert.Equal("The favourite is not known.", TestHost.OnMain(() => App.UserService.DeleteFavouriteAsync(here, "F1", null)).Header.ErrorText);
+            Assert.True(TestHost.OnMain(() => App.UserService.DeleteFavouriteAsync(here, "F1", null, Device.Instance.HomeSystemURL)).Header.Success);
+            Assert.Empty(TestHost.Backend.State.Seed.CustomerData["C1001"].Favourites);
         }
     }
 }

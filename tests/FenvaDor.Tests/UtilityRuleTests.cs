@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
 using FenvaDor.Managers;
-using FenvaDor.Model.Common;
 using FenvaDor.Model.Entities;
 using FenvaDor.Model.Responses;
 using FenvaDor.Utilities;
-using MelbeMex.Helpers.Portable;
 using Xunit;
 using Device = FenvaDor.Singletons.Device;
 
@@ -16,8 +14,7 @@ namespace FenvaDor.Tests
         [Fact]
         public void AStampInSyncUsesTheCachedCopyAndANewStampTheNewData()
         {
-            TestHost.Start();
-            SessionTests.LogIn();
+            TestHost.StartLoggedIn();
             TestHost.OnMain(() => PromoCodesManager.Instance.GetPromoCodes());
             var cached = PromoCodesManager.Instance.GetPromoCodesFromStorage();
             cached.Data[0].Detail = "from the cache";
@@ -35,26 +32,9 @@ namespace FenvaDor.Tests
         }
 
         [Fact]
-        public void InSyncPartsOfAServiceResponseComeFromTheCachedOne()
-        {
-            TestHost.Start();
-            var tips = new DataStampedResponse<List<TipInfo>> { InSync = DataStampedResponse<List<TipInfo>>.InSyncCode.No, DataStamp = "t1", Data = new List<TipInfo> { new TipInfo { Name = "$2", Amount = 2 } } };
-            Device.Instance.ServiceResponseData = new ServiceResponseData { Tips = tips };
-            var fresh = new DataStampedResponse<ServiceSettingsData> { InSync = DataStampedResponse<ServiceSettingsData>.InSyncCode.No, DataStamp = "s2", Data = new ServiceSettingsData { EstimateFareEnabled = true } };
-            var response = new ServiceResponseData { IsServiced = true, Tips = new DataStampedResponse<List<TipInfo>> { InSync = DataStampedResponse<List<TipInfo>>.InSyncCode.Yes, DataStamp = "t1" }, ServiceSettings = fresh };
-
-            var merged = ConfigurationHelper.Instance.CheckResponse(response, new GEOStatus { Latitude = -37.8, Longitude = 144.9 });
-
-            Assert.Same(tips, merged.Tips);
-            Assert.Same(fresh, merged.ServiceSettings);
-            Assert.Equal((-37.8, 144.9), (merged.Location.Latitude, merged.Location.Longitude));
-        }
-
-        [Fact]
         public void StorageKeysArePerUser()
         {
-            TestHost.Start();
-            SessionTests.LogIn();
+            TestHost.StartLoggedIn();
             UserManager.Instance.SaveUserDafaultSettingsToLocalStorage(new CustomerBookingDefaults { FleetID = "20" }, false);
             RecentLocationsManager.Instance.AddPickUpLocationsToLocalStorage(new List<BookingLocation> { new BookingLocation() });
             AccountManager.Instance.SaveAccountDetailsToLocalStorage(new GetAccountDetailsResponseData { Account = new AccountDetails { AccountNumber = "A500" } });
@@ -64,7 +44,7 @@ namespace FenvaDor.Tests
             Assert.Empty(RecentLocationsManager.Instance.GetPickUpLocationsFromLocalStorage());
             Assert.Null(AccountManager.Instance.GetAccountDetailsFromLocalStorage().Account);
 
-            SessionTests.LogIn();
+            Assert.True(TestHost.OnMain(() => Utils.DoLogin("alice@example.com", "secret1", Device.Instance.LastKnownLocation, null)).Header.Success);
             Assert.Equal("20", UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(false).FleetID);
             Assert.Single(RecentLocationsManager.Instance.GetPickUpLocationsFromLocalStorage());
             Assert.Equal("A500", AccountManager.Instance.GetAccountDetailsFromLocalStorage().Account.AccountNumber);

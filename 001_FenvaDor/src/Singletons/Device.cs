@@ -46,13 +46,19 @@ namespace FenvaDor.Singletons
         public GetServiceProviderDetailsResponseData ServiceProvidersContactDetails { get; set; }
         public ShareAppSettingsResponseData ShareAppSettings { get; set; }
         public PromotionCampaignDetails PromotionCampaign { get; set; }
-        public PaymentGatewaySettings DefaultPaymentGateway { get; set; }
+        /// <summary>
+        /// The service check's default payment gateway.
+        /// </summary>
+        public PaymentGatewaySettings DefaultPaymentGateway { get { return ServiceResponseData?.PaymentGateways?.Data?.Find(g => g.IsDefault); } }
         public TimeZone HomeTimeZoneInfo { get; set; }
         public TimeZone RoamingTimeZoneInfo { get; set; }
 
         public GEOStatus LastKnownLocation { get; set; }
         public GEOStatus UserSelectedLocation { get; set; }
-        public bool IsRoaming { get; set; }
+        /// <summary>
+        /// The service check's answer: true while requests go to the roaming system.
+        /// </summary>
+        public bool IsRoaming { get { return ServiceResponseData?.IsRoaming == true; } }
 
         public string LastUsername { get; set; }
         public string LastPassword { get; set; }
@@ -60,7 +66,7 @@ namespace FenvaDor.Singletons
         public LoginResponseData LoginResponse { get; set; }
         public CustomerDetails CustomerDetails { get; set; }
         public int NumberOfBookingsToBeDisplayed { get; set; }
-        public List<Booking> CurrentBookings { get; set; }
+        public List<Booking> CurrentBookings { get; set; } = new List<Booking>();
 
         /// <summary>
         /// The fleet in use: the home screen's selected fleet.

@@ -172,7 +172,7 @@ namespace FenvaDor.Utilities
                 FleetDetails tempFleet = null;
                 // A fleet is picked only when the booking has no fleet identifier; an existing one
                 // is kept as it is.
-                if (string.IsNullOrEmpty(currentBooking.Fleet?.Identifier))
+                if (string.IsNullOrEmpty(currentBooking.Fleet.Identifier))
                 {
                     if (!Device.Instance.IsRoaming)
                     {
@@ -230,7 +230,7 @@ namespace FenvaDor.Utilities
                             }
                             else
                             {
-                                foreach (var fleet in Device.Instance.RemoteSystemConfiguration.Fleets.Data)
+                                foreach (var fleet in Device.Instance.HomeSystemConfiguration.Fleets.Data)
                                 {
                                     if (fleet.Identifier == currentBooking.Fleet.Identifier)
                                     {

@@ -249,10 +249,8 @@ namespace FenvaDor.Utilities
                         foreach (var cc in savedSuccessCcs)
                         {
                             cc.RegisteredPaymentGatewayID = Device.Instance.DefaultPaymentGateway.Identifier;
-                            // && binds tighter than ||, so a card also matches on
-                            // ProviderIdentifier alone, whatever its RCCI.
-                            if (cc.RCCI == schedule.RCCI && cc.ProviderGlobalIdentifier == Device.Instance.DefaultPaymentGateway.GlobalIdentifier ||
-                                cc.ProviderIdentifier == Device.Instance.DefaultPaymentGateway.Identifier)
+                            if (cc.RCCI == schedule.RCCI && (cc.ProviderGlobalIdentifier == Device.Instance.DefaultPaymentGateway.GlobalIdentifier ||
+                                cc.ProviderIdentifier == Device.Instance.DefaultPaymentGateway.Identifier))
                             {
                                 schedule.Identifier = cc.Identifier;
                                 break;

@@ -47,7 +47,7 @@ namespace FenvaDor.Utilities
                             Device.Instance.FourSquareBaseURL + "/v2/venues/search?client_id={0}&client_secret={1}&v={2}&ll={3},{4}&query={5}&intent=browse&radius={6}",
                             "YOUR_FOURSQUARE_CLIENT_ID",
                             "YOUR_FOURSQUARE_CLIENT_SECRET", DateTime.Now.ToString("yyyyMMdd"),
-                            location.Latitude, location.Longitude, query, SharedSession.Instance.LoginResponse.RemoteSettings.PlacesLookupDistanceMetres > 0 ? SharedSession.Instance.LoginResponse.RemoteSettings.PlacesLookupDistanceMetres : 150);
+                            location.Latitude, location.Longitude, Uri.EscapeDataString(query), SharedSession.Instance.LoginResponse.RemoteSettings.PlacesLookupDistanceMetres > 0 ? SharedSession.Instance.LoginResponse.RemoteSettings.PlacesLookupDistanceMetres : 150);
                     }
 
                     else

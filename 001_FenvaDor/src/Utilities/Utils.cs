@@ -426,8 +426,8 @@ namespace FenvaDor.Utilities
 
         public static bool ValidatePassword(string password)
         {
-            // Only length is checked; a null password throws.
-            if (password.Length < 6)
+            // Only length is checked; a null password is refused.
+            if (password == null || password.Length < 6)
                 return false;
             return true;
         }

@@ -152,6 +152,7 @@ namespace FenvaDor.Utilities
                 {
                     booking.DisplayAsPastBooking = true;
                     shouldSaveChanges = true;
+                    await SaveBookingToLocalStorageAndMemory(booking);
                     //Send Message to Bookings/Selected Bookings
                     Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                     {
@@ -164,6 +165,7 @@ namespace FenvaDor.Utilities
                 {
                     booking.DisplayAsPastBooking = true;
                     shouldSaveChanges = true;
+                    await SaveBookingToLocalStorageAndMemory(booking);
                     Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                     {
                         MessagingCenter.Send(details, "BookingAutoDiscarded");

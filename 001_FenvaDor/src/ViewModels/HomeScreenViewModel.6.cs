@@ -239,6 +239,7 @@ namespace FenvaDor.ViewModels
                     // after logout.
                     IsolatedStorageManager<Authentication>.AddToIsolatedStorage(
                         "UserAuth", null);
+                    IsLoggedIn = false;
                     MessagingCenter.Send("Log Off Successful", "LogOffSuccess");
                     MessagingCenter.Send("Logging Off....", "CloseGenericProcerssingMessage");
                 });

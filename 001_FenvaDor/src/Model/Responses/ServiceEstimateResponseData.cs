@@ -10,9 +10,15 @@ namespace FenvaDor.Model.Responses
         public decimal ExcTolls { get; set; }
         public string CurrencySymbol { get; set; }
 
+        /// <summary>
+        /// Clears the figures in place and returns this estimate.
+        /// </summary>
         public ServiceEstimateResponseData Clear()
         {
-            return new ServiceEstimateResponseData();
+            IsEstimationProvided = false;
+            IncTolls = ExcTolls = 0;
+            CurrencySymbol = null;
+            return this;
         }
     }
 }
