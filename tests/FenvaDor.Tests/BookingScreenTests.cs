@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -6,10 +5,8 @@ using System.Windows.Input;
 using FenvaDor.Managers;
 using FenvaDor.Model.Common.Enums;
 using FenvaDor.Model.Entities;
-using FenvaDor.Model.Responses;
 using FenvaDor.Utilities;
 using FenvaDor.ViewModels;
-using Xamarin.Forms;
 using Xunit;
 using Device = FenvaDor.Singletons.Device;
 

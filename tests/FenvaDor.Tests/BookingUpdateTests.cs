@@ -6,10 +6,8 @@ using System.Windows.Input;
 using FenvaDor.Managers;
 using FenvaDor.Model.Common.Enums;
 using FenvaDor.Model.Entities;
-using FenvaDor.Model.Responses;
 using FenvaDor.Utilities;
 using FenvaDor.ViewModels;
-using Xamarin.Forms;
 using Xunit;
 using Device = FenvaDor.Singletons.Device;
 

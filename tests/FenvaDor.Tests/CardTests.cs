@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Backend;
-using FenvaDor.Droid;
-using FenvaDor.Model.Common;
 using FenvaDor.Model.Entities;
-using FenvaDor.Model.Responses;
 using FenvaDor.Utilities;
-using Newtonsoft.Json;
 using Xunit;
 using Device = FenvaDor.Singletons.Device;
 
@@ -59,30 +54,17 @@ namespace FenvaDor.Tests
         }
 
         [Fact]
-        public void ANewCardIsRegisteredAtTheGatewayAddedOnTheServerCachedForHomeAndReadBack()
+        public void ANewCardBesideTheListedOneIsRegisteredAtTheGatewayAddedOnTheServerAndCachedWithItsIdentifierAndGateway()
         {
-            var state = StartLoggedIn();
+            var state = StartLoggedIn(withHerCard: true);
 
             Assert.True(Save("Work"));
 
-            var card = CachedCards().Single();
-            Assert.Equal(GatewayCardIds(state), new[] { card.RCCI });
-            Assert.Equal(card.Identifier, ServerCards().Single().Identifier);
-            Assert.Equal(card.Identifier, Device.Instance.RegisteredHomeCreditCards.Single().Identifier);
-            Assert.Equal(("Work", "PG1", "**** **** **** 1111", 12, 2030), (card.CardName, card.RegisteredPaymentGatewayID, card.DecryptedCardNumber, card.DecryptedExpiryMonth, card.DecryptedExpiryYear));
-        }
-
-        [Fact]
-        public void ACardSavedBesideTheListedOneIsCachedWithItsIdentifierAndGateway()
-        {
-            StartLoggedIn(withHerCard: true);
-
-            Assert.True(Save("Work"));
-
-            var work = CachedCards().Single(c => c.CardName == "Work");
-            Assert.Equal(ServerCards().Single(c => c.CardName == "Work").Identifier, work.Identifier);
-            Assert.Equal("PG1", work.RegisteredPaymentGatewayID);
-            Assert.Equal(new[] { "CC1001", work.Identifier }, CachedCards().Select(c => c.Identifier));
+            var card = CachedCards().Single(c => c.CardName == "Work");
+            Assert.Equal(new[] { "rcci-c1001-1", card.RCCI }, GatewayCardIds(state));
+            Assert.Equal(new[] { "CC1001", card.Identifier }, ServerCards().Select(c => c.Identifier));
+            Assert.Equal(new[] { "CC1001", card.Identifier }, Device.Instance.RegisteredHomeCreditCards.Select(c => c.Identifier));
+            Assert.Equal(("PG1", "**** **** **** 1111", 12, 2030), (card.RegisteredPaymentGatewayID, card.DecryptedCardNumber, card.DecryptedExpiryMonth, card.DecryptedExpiryYear));
         }
 
         [Fact]

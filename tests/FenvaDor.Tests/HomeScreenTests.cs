@@ -1,15 +1,11 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using FenvaDor.Managers;
 using FenvaDor.Model.Common.Enums;
 using FenvaDor.Model.Entities;
 using FenvaDor.Model.Responses;
 using FenvaDor.Singletons;
 using FenvaDor.Utilities;
-using FenvaDor.ViewModels;
-using Xamarin.Forms;
 using Xunit;
 using Device = FenvaDor.Singletons.Device;
 

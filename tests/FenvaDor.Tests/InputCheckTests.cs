@@ -1,4 +1,3 @@
-using System.Linq;
 using FenvaDor.Utilities;
 using Xunit;
 

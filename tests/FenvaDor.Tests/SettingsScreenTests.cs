@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Linq;
-using System.Threading;
 using System.Windows.Input;
 using FenvaDor.Managers;
 using FenvaDor.Model.Entities;

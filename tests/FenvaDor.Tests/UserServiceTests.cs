@@ -1,4 +1,3 @@
-using System.Linq;
 using FenvaDor.Model.Entities;
 using Xunit;
 using Device = FenvaDor.Singletons.Device;

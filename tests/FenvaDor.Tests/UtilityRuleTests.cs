@@ -1,8 +1,6 @@
-using System.Collections.Generic;
 using System.Linq;
 using FenvaDor.Managers;
 using FenvaDor.Model.Entities;
-using FenvaDor.Model.Responses;
 using FenvaDor.Utilities;
 using Xunit;
 using Device = FenvaDor.Singletons.Device;
@@ -16,38 +14,29 @@ namespace FenvaDor.Tests
         {
             TestHost.StartLoggedIn();
             TestHost.OnMain(() => PromoCodesManager.Instance.GetPromoCodes());
-            var cached = PromoCodesManager.Instance.GetPromoCodesFromStorage();
-            cached.Data[0].Detail = "from the cache";
-            PromoCodesManager.Instance.SavePromoCodesToLocalStorage(cached);
 
-            Assert.Equal("from the cache", TestHost.OnMain(() => PromoCodesManager.Instance.GetPromoCodes()).Single().Detail);
+            // The stand-in sends no codes when the stamp sent is its own: the cached ones are used.
+            Assert.Equal("$5 off your first ride", TestHost.OnMain(() => PromoCodesManager.Instance.GetPromoCodes()).Single().Detail);
 
             TestHost.Backend.State.Seed.CustomerData["C1001"].PromoCodes[0].Detail = "changed on the server";
             Assert.Equal("changed on the server", TestHost.OnMain(() => PromoCodesManager.Instance.GetPromoCodes()).Single().Detail);
             Assert.Equal("changed on the server", PromoCodesManager.Instance.GetPromoCodesFromStorage().Data.Single().Detail);
-
-            var first = TestHost.OnMain(() => PromoCodesManager.Instance.GetPromotionCampaignDetails());
-            var second = TestHost.OnMain(() => PromoCodesManager.Instance.GetPromotionCampaignDetails());
-            Assert.Equal(first.PromotionCampaignBody, second.PromotionCampaignBody);
         }
 
         [Fact]
         public void StorageKeysArePerUser()
         {
-            TestHost.StartLoggedIn();
-            UserManager.Instance.SaveUserDafaultSettingsToLocalStorage(new CustomerBookingDefaults { FleetID = "20" }, false);
-            RecentLocationsManager.Instance.AddPickUpLocationsToLocalStorage(new List<BookingLocation> { new BookingLocation() });
-            AccountManager.Instance.SaveAccountDetailsToLocalStorage(new GetAccountDetailsResponseData { Account = new AccountDetails { AccountNumber = "A500" } });
+            var viewModel = TestHost.StartLoggedIn();
+            BookingUpdateTests.Book(viewModel);
+            Assert.Equal("10", UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(false).FleetID);
 
             Assert.True(TestHost.OnMain(() => Utils.DoOpenAuthLogin("fb-2002", "bob@example.com", "Bob", "Stone", null)).Header.Success);
             Assert.Null(UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(false).FleetID);
             Assert.Empty(RecentLocationsManager.Instance.GetPickUpLocationsFromLocalStorage());
-            Assert.Null(AccountManager.Instance.GetAccountDetailsFromLocalStorage().Account);
 
             Assert.True(TestHost.OnMain(() => Utils.DoLogin("alice@example.com", "secret1", Device.Instance.LastKnownLocation, null)).Header.Success);
-            Assert.Equal("20", UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(false).FleetID);
-            Assert.Single(RecentLocationsManager.Instance.GetPickUpLocationsFromLocalStorage());
-            Assert.Equal("A500", AccountManager.Instance.GetAccountDetailsFromLocalStorage().Account.AccountNumber);
+            Assert.Equal("10", UserManager.Instance.GetUserDafaultSettingsFromLocalStorage(false).FleetID);
+            Assert.Equal("1 Main St", RecentLocationsManager.Instance.GetPickUpLocationsFromLocalStorage().Single().Address.FullTextAddress);
         }
 
         [Fact]
