@@ -46,9 +46,9 @@ namespace FenvaDor
         }
 
         /// <summary>
-        /// The host request, the host, remote and home-system configurations, then the service check for
-        /// the device's location, then the home screen's default fleet and car type and its data
-        /// set-up. Without a host answer the rest waits for a later request.
+        /// The host request, the host, remote and home-system configurations, then the service
+        /// check for the device's location, then the home screen's default fleet and car type and
+        /// its data set-up. Without a host answer the rest waits for a later request.
         /// </summary>
         private async Task StartUpAsync()
         {
