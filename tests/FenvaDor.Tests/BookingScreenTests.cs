@@ -222,10 +222,8 @@ namespace FenvaDor.Tests
             Assert.Equal("30", viewModel.CurrentBooking.Fleet.Identifier);
             Assert.Equal((14.64m, 15.98m), (viewModel.EstimateData.ExcTolls, viewModel.EstimateData.IncTolls));
             Book(viewModel);
-            if (SpinWait.SpinUntil(() => confirm.Count > 0 || created.Count > 0, 10000) && created.Count == 0)
-            {
-                TestHost.OnMain(async () => { viewModel.IsConfirmationScreen = true; await viewModel.CompleteBookingCreation(); return 0; });
-            }
+            TestHost.WaitFor(() => confirm.Count > 0);
+            TestHost.OnMain(async () => { viewModel.IsConfirmationScreen = true; await viewModel.CompleteBookingCreation(); return 0; });
             TestHost.WaitFor(() => created.Count > 0);
 
             Assert.Empty(TestHost.Backend.State.Bookings);
