@@ -33,8 +33,7 @@ namespace Backend
             Api.Call<AlternateAccountRequestData, GetAlternateAccountTypeResultData>(app, state, "/{group}/api/Account/GetAlternateTypes", (request, customer, __) =>
                 Api.Ok(new GetAlternateAccountTypeResultData
                 {
-                    AlternateAccounts = state.Seed.AlternateAccountTypes.Where(t => request.Data?.FleetID == null || t.FleetID == request.Data.FleetID)
-                        .Select(t => new AlternateAccountType { Identifier = t.Identifier, Name = t.Name }).ToArray()
+                    AlternateAccounts = state.Seed.AlternateAccountTypes.Where(t => request.Data?.FleetID == null || t.FleetID == request.Data.FleetID).ToArray<AlternateAccountType>()
                 }));
 
             Api.Call<AlternateAccountRequestData, GetAdvancedAccountInfoAlternateResultData>(app, state, "/{group}/api/Account/GetAdvancedAccountInfoAlternate", (request, customer, __) =>

@@ -133,9 +133,8 @@ namespace Backend
                 var home = state.Home.Seed.HomeSystem;
                 // Outside the home system's boundary the global system serves the location.
                 var isRoaming = !Geo.IsInRing(data.PickupLocation, home.Boundary);
-                var system = isRoaming ? state.Global : state.Home;
-                var isServiced = Geo.IsInRing(data.PickupLocation, system.Seed.HomeSystem.ServiceArea);
-                var seed = system.Seed;
+                var seed = (isRoaming ? state.Global : state.Home).Seed;
+                var isServiced = Geo.IsInRing(data.PickupLocation, seed.HomeSystem.ServiceArea);
                 return Api.Ok(new ServiceResponseData
                 {
                     HomeURL = state.Home.SystemUrl,
