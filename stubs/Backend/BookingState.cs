@@ -21,6 +21,8 @@ namespace Backend
     {
         public string CustomerID { get; set; }
         public CreditCardSchedule Card { get; set; }
+        /// <summary>The card's type, masked number and expiry as the app sent them, encrypted under their KeyVersion.</summary>
+        public CreditCardDetails Details { get; set; }
     }
 
     /// <summary>A booking the stand-in holds, with its customer, vehicle and rating.</summary>

@@ -20,7 +20,7 @@ namespace Backend
                 card.Identifier = "CC" + Guid.NewGuid().ToString("N").Substring(0, 8);
                 card.MaskedCardNumber = card.MaskedCardNumber ?? request.Data.Details?.MaskedCardNumber;
                 card.CardPaymentGatewayActive = state.Seed.PaymentGateways.Any(g => g.Identifier == card.ProviderIdentifier && g.IsActive);
-                state.Cards.Add(new SeedCard { CustomerID = customer.Customer.CustomerID, Card = card });
+                state.Cards.Add(new SeedCard { CustomerID = customer.Customer.CustomerID, Card = card, Details = request.Data.Details });
                 return Api.Ok(new AddRegisteredCreditCardResponseData { RegisteredCards = CardsOf(state, customer) });
             });
 

@@ -1,6 +1,7 @@
 // Part of the backend stand-in (see Program.cs): reverse geocoding, time zone, in-house address lookup, venue search.
 
 using System.Globalization;
+using Newtonsoft.Json;
 using FenvaDor.Model.Entities;
 
 namespace Backend
@@ -105,10 +106,13 @@ namespace Backend
                             city = v.Address.Locality1,
                             state = v.Address.AdminLevel2,
                             country = v.Address.Country,
-                            formattedAddress = new[] { v.Address.StreetAddress, v.Address.Locality1 + " " + v.Address.AdminLevel2 + " " + v.Address.PostCode, v.Address.Country }
+                            // A venue known only by its point (a park, a square) has no address lines.
+                            formattedAddress = v.Address.StreetName == null ? null : new[] { v.Address.StreetAddress, v.Address.Locality1 + " " + v.Address.AdminLevel2 + " " + v.Address.PostCode, v.Address.Country }
                         }
                     });
-                return Api.Json(new { meta = new { code = 200 }, response = new { venues = venues.ToList() } });
+                // Fields a venue lacks are left out, as the venue service leaves them out.
+                return Results.Text(JsonConvert.SerializeObject(new { meta = new { code = 200 }, response = new { venues = venues.ToList() } },
+                    new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore }), "application/json");
             });
         }
 

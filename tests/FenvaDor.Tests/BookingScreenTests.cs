@@ -68,6 +68,7 @@ namespace FenvaDor.Tests
             TestHost.Drain();
             Assert.Empty(handled.Concat(cleared));
             Assert.False(viewModel.EstimateData.IsEstimationProvided);
+            Assert.Null(TestHost.OnMain(() => BookingUtilities.GetFareEstimateData(new Booking(), null, null)));
 
             ChooseDestination(viewModel, StKilda);
 
@@ -121,6 +122,16 @@ namespace FenvaDor.Tests
             Assert.Equal(stored.Booking.Identifier.Identifier, BookingManager.Instance.GetBookingListFromLocalStorage().First().Identifier.Identifier);
             Assert.Equal("Swanston Street", RecentLocationsManager.Instance.GetPickUpLocationsFromLocalStorage().First().Address.StreetName);
             Assert.Equal("St Kilda Road", RecentLocationsManager.Instance.GetDropOffLocationsFromLocalStorage().First().Address.StreetName);
+
+            // A second booking from another place that, like the first, has no full text address.
+            TestHost.OnMain(() => { viewModel.IsConfirmationScreen = false; viewModel.Reset(); viewModel.PickupAddress = Place("Collins Street", -37.8160, 144.9660); });
+            ChooseDestination(viewModel, StKilda);
+            Book(viewModel);
+            TestHost.WaitFor(() => confirm.Count > 1);
+            TestHost.OnMain(async () => { viewModel.IsConfirmationScreen = true; await viewModel.CompleteBookingCreation(); return 0; });
+            TestHost.WaitFor(() => created.Count > 1);
+            Assert.Equal(2, BookingManager.Instance.GetBookingListFromLocalStorage().Count);
+            Assert.Equal(new[] { "Collins Street", "Swanston Street" }, RecentLocationsManager.Instance.GetPickUpLocationsFromLocalStorage().Select(l => l.Address.StreetName));
         }
 
         [Fact]
@@ -237,18 +248,38 @@ namespace FenvaDor.Tests
         {
             // In Sydney. The global system holds three cards for alice: two registered with the
             // default gateway (one from before cards carried the gateway's global identifier) and
-            // one of a gateway unknown here. The log-in loads them where the home configuration
-            // does not enable roaming.
-            var viewModel = TestHost.StartLoggedIn(() =>
-            {
-                Device.Instance.LastKnownLocation = TestHost.Sydney;
-                TestHost.Backend.State.Seed.HomeSystemConfiguration.RoamingEnabled = false;
-            });
+            // one of a gateway unknown here. The log-in loads them, as the home configuration
+            // enables roaming.
+            var viewModel = TestHost.StartLoggedIn(() => Device.Instance.LastKnownLocation = TestHost.Sydney);
             var lists = TestHost.Listen<List<CreditCardSchedule>>("DisplayRegisteredCreditCardsList");
+            var listsWithBooking = TestHost.Listen<List<CreditCardSchedule>>("DisplayRegisteredCreditCardsListWithBookingCreation");
 
             TestHost.OnMain(() => viewModel.SelectedPaymentMethod = BookingPaymentMethod.Card);
 
             Assert.Equal(new[] { "R1", "R2" }, lists.Single().Select(c => c.Identifier));
+
+            // Booked by card with none chosen yet (the page skipped the check on the choice): a
+            // pick from the list carries the booking on.
+            TestHost.OnMain(() =>
+            {
+                viewModel.Reset();
+                viewModel.SkipValidationForPaymentType = true;
+                viewModel.SelectedPaymentMethod = BookingPaymentMethod.Card;
+                viewModel.PickupAddress = Place("George Street", -33.8688, 151.2093, "Sydney");
+            });
+            ChooseDestination(viewModel, Place("Bondi Road", -33.8915, 151.2767, "Sydney"));
+            Book(viewModel);
+            TestHost.WaitFor(() => listsWithBooking.Count > 0);
+            Assert.Equal(new[] { "R1", "R2" }, listsWithBooking.Single().Select(c => c.Identifier));
+            Assert.Single(lists);
+
+            // In Melbourne with Sydney chosen on the map, a new booking starts from the device's
+            // location: its card comes from the home system's list, as the check does.
+            viewModel = TestHost.StartLoggedIn();
+            TestHost.OnMain(() => viewModel.Reset());
+            TestHost.ChooseMapLocation(TestHost.Sydney);
+            TestHost.OnMain(() => viewModel.SelectedPaymentMethod = BookingPaymentMethod.Card);
+            Assert.Equal("CC1001", viewModel.SelectedCCDetails?.Identifier);
         }
     }
 }

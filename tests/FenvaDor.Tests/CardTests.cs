@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Backend;
+using FenvaDor.Interfaces;
 using FenvaDor.Model.Entities;
 using FenvaDor.Utilities;
+using GalaSoft.MvvmLight.Ioc;
 using Xunit;
 using Device = FenvaDor.Singletons.Device;
 
@@ -65,6 +67,9 @@ namespace FenvaDor.Tests
             Assert.Equal(new[] { "CC1001", card.Identifier }, ServerCards().Select(c => c.Identifier));
             Assert.Equal(new[] { "CC1001", card.Identifier }, Device.Instance.RegisteredHomeCreditCards.Select(c => c.Identifier));
             Assert.Equal(("PG1", "**** **** **** 1111", 12, 2030), (card.RegisteredPaymentGatewayID, card.DecryptedCardNumber, card.DecryptedExpiryMonth, card.DecryptedExpiryYear));
+            // The server reads the card's type with the key version it is sent.
+            var details = state.Cards.Last().Details;
+            Assert.Equal((card.KeyVersion, "VISA"), ((int?)details.KeyVersion, SimpleIoc.Default.GetInstance<IEncryption>().Decrypt(details.CardType, details.KeyVersion - 1)));
         }
 
         [Fact]
@@ -128,7 +133,8 @@ namespace FenvaDor.Tests
 
             Assert.True(state.GatewayCards.ContainsKey("GC1001"));
             Assert.Empty(GatewayCardIds(state));
-            Assert.Empty(CachedCards());
+            // The cache holds only the global system's cards that the log-in loaded.
+            Assert.Equal(new[] { "R1", "R2", "R3" }, CachedCards().Select(c => c.Identifier));
         }
 
         [Fact]

@@ -72,7 +72,8 @@ namespace FenvaDor.Tests
         {
             StartLoggedIn(PlacesProvider.GOOGLE);
 
-            Assert.Equal(new[] { "venue-1", "venue-2", "venue-3" }, VenuesNear(-37.8136, 144.9631, null).Select(v => v.ID));
+            // venue-5, a park, has no address lines.
+            Assert.Equal(new[] { "venue-1", "venue-2", "venue-3", "venue-5" }, VenuesNear(-37.8136, 144.9631, null).Select(v => v.ID));
             var espresso = Assert.Single(VenuesNear(-37.8136, 144.9631, "espresso"));
             Assert.Equal(("Laneway Espresso", "12 Degraves Street, Melbourne VIC 3000, Australia"), (espresso.Name, espresso.FormattedAddress));
             Assert.Equal((-37.8166, 144.9657), (espresso.Location.Latitude, espresso.Location.Longitude));

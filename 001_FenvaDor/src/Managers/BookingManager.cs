@@ -288,9 +288,8 @@ namespace FenvaDor.Managers
 					AppRequest<List<BookingIdentifier>> r = Utils.CreateAppRequest<List<BookingIdentifier>>(Device.Instance.LastKnownLocation);
 					r.Data = unratedBookingIdentifiers;
 					var httpContent = new StringContent(JsonConvert.SerializeObject(r), Encoding.UTF8, "application/json");
-					// The PostAsync task is created before DoAsync receives it, so the request has
-					// already started when the retry wrapper gets it.
-					var bookingStatus = await DoWithRetry.DoAsync(client.PostAsync(client.BaseAddress + "/api/Booking/GetBookingRatingStatus", httpContent), new StandardRetryProfile());
+					// DoAsync gets the call itself, so it can send the request again on a retry.
+					var bookingStatus = await DoWithRetry.DoAsync(() => client.PostAsync(client.BaseAddress + "/api/Booking/GetBookingRatingStatus", httpContent), new StandardRetryProfile());
 
 					if (bookingStatus?.IsSuccessStatusCode == true)
 					{

@@ -95,8 +95,8 @@ namespace FenvaDor.Utilities
 
         /// <summary>
         /// Picks the home URL for home pickups and the default endpoint for roaming ones, then
-        /// feeds a successful result through the usual status processing. Any exception is
-        /// swallowed, so neither failure callback runs for thrown errors.
+        /// feeds a successful result through the usual status processing. A thrown error goes to
+        /// both failure callbacks.
         /// </summary>
         public static async Task UpdateBooking(Booking currentBooking, Action<Exception> OnBookingUpdateFailed, Action<BookingAndStatus> OnStatusUpdateDisplay, Action OnUpdateSuccessCallbackOverride = null, Action<Exception> OnUpdateFailureCallbackOverride = null)
         {
@@ -142,8 +142,13 @@ namespace FenvaDor.Utilities
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+                {
+                    OnBookingUpdateFailed(ex);
+                    OnUpdateFailureCallbackOverride?.Invoke(ex);
+                });
             }
         }
 
@@ -155,10 +160,9 @@ namespace FenvaDor.Utilities
         public static async Task<ServiceEstimateResponseData>  GetFareEstimateData(Booking currentBooking, Action AddressSearchDisplayCallback, BookingLocation pickupAddress, CancellationTokenSource tokenSource = null)
         {
             AppResponse<ServiceEstimateResponseData> fareResult = null;
-            // && binds tighter than ||, so the 0,0 destination check runs even when
-            // AddressSearchDisplayCallback is null, and the callback is invoked with ?. for that
-            // case.
-            if (AddressSearchDisplayCallback != null && currentBooking.Destination == null || (currentBooking.Destination.Address.GEOLocation.Latitude == 0 && currentBooking.Destination.Address.GEOLocation.Longitude == 0))
+            // A missing or 0,0 destination gives no estimate, with or without
+            // AddressSearchDisplayCallback; the callback is invoked with ?. for the case without.
+            if (currentBooking.Destination == null || (currentBooking.Destination.Address.GEOLocation.Latitude == 0 && currentBooking.Destination.Address.GEOLocation.Longitude == 0))
             {
                 Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                 {
@@ -230,7 +234,7 @@ namespace FenvaDor.Utilities
                             }
                             else
                             {
-                                foreach (var fleet in Device.Instance.HomeSystemConfiguration.Fleets.Data)
+                                foreach (var fleet in Device.Instance.RemoteSystemConfiguration.Fleets.Data)
                                 {
                                     if (fleet.Identifier == currentBooking.Fleet.Identifier)
                                     {

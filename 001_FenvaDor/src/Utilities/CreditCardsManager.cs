@@ -56,9 +56,8 @@ namespace FenvaDor.Utilities
 
         public CreditCardSchedule[] GetRegisteredCreditCardsFromMemory(GEOStatus selectedLocation)
         {
-            // This picks the list from Device.Instance.IsRoaming and ignores selectedLocation,
-            // unlike the storage methods, which use IsRoamingLocation(selectedLocation).
-            if (Device.Instance.IsRoaming)
+            // As in the storage methods, the location picks the home or the remote list.
+            if (Device.Instance.IsRoamingLocation(selectedLocation))
             {
                 return Device.Instance.RegisteredRemoteCreditCards == null
                     ? new CreditCardSchedule[0]
@@ -301,11 +300,9 @@ namespace FenvaDor.Utilities
             {
                 homeUrl = Device.Instance.HomeSystemURL;
             }
-            // This runs after the caller's encryption, so CardType is encrypted a second time,
-            // this time with the Encryptor. KeyVersion is then reset to the one-based local month,
-            // e.g. 1 for January.
-            ccDetails.CardType = Encryptor.Encrypt(ccDetails.CardType);
-            ccDetails.KeyVersion = DateTime.Now.Month;
+            // The caller has already encrypted the card's fields with the key of the zero-based
+            // UTC month; KeyVersion is that month one-based, e.g. 1 for January.
+            ccDetails.KeyVersion = DateTime.UtcNow.Month;
             // Only the masked number is sent to the backend, never the full card number.
             ccDetails.CardNumber = ccDetails.MaskedCardNumber;
             var saveResponse = await App.CreditCardRegistrationService.AddCreditCardAsync(Device.Instance.LastKnownLocation, ccDetails, schedule, null, homeUrl);

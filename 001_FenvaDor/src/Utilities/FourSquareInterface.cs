@@ -106,7 +106,8 @@ namespace FenvaDor.Utilities
 
                         
 
-                        var formattedAddress = location1["formattedAddress"];
+                        // A venue without address lines has no formattedAddress.
+                        var formattedAddress = location1["formattedAddress"] ?? new JArray();
                         foreach (
                             var address in formattedAddress)
                         {

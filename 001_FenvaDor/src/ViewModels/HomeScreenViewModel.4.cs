@@ -578,7 +578,8 @@ namespace FenvaDor.ViewModels
 
         private bool CheckIfAddressTheSame(Address address, Address address2)
         {
-            return address.FullTextAddress.Equals(address2.FullTextAddress);
+            // An address without full text, such as a venue's, matches by its coordinates alone.
+            return address.FullTextAddress?.Equals(address2.FullTextAddress) == true;
         }
 
         [JsonIgnore]
@@ -649,12 +650,6 @@ namespace FenvaDor.ViewModels
                                 MessagingCenter.Send("Cancelling booking", "DisplayGenericProcerssingMessage");
                             });
                             await BookingUtilities.CancelBooking(_currentBooking, BookingCancellationSuccess, OnBookingCancelFailed);
-                            // The processing message is closed after the cancel call returns,
-                            // whether its success or failure callback ran.
-                            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
-                            {
-                                MessagingCenter.Send("Cancelling booking", "CloseGenericProcerssingMessage");
-                            });
                         }
                         catch (Exception ex)
                         {
@@ -662,6 +657,12 @@ namespace FenvaDor.ViewModels
                         }
                         finally
                         {
+                            // The processing message is closed once the cancel call has ended,
+                            // whether its success or failure callback ran or it threw.
+                            Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
+                            {
+                                MessagingCenter.Send("Cancelling booking", "CloseGenericProcerssingMessage");
+                            });
                             BookingCancelationInProgress = false;
                         }
                     }));

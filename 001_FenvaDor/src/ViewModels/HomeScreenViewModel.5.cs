@@ -146,6 +146,8 @@ namespace FenvaDor.ViewModels
                     {
                         BookingInProgress = false;
                         SimpleIoc.Default.GetInstance<ICrashManager>().ReportEvent(ex, "Error on booking creation");
+                        // Closes the processing message and tells the user the booking failed.
+                        OnBookingCreateFailure(new Exception("Unfortunately booking can't be created at the moment"));
                     }
                 }));
             }
@@ -277,8 +279,8 @@ namespace FenvaDor.ViewModels
                     }
                     else if (list.Count > 1)
                     {                        
-                        // It always uses the message without booking creation.
-                        MessagingCenter.Send(list, "DisplayRegisteredCreditCardsList");
+                        // As outside roaming, a pick from the list carries on a booking in progress.
+                        MessagingCenter.Send(list, BookingInProgress ? "DisplayRegisteredCreditCardsListWithBookingCreation" : "DisplayRegisteredCreditCardsList");
                         return true;
                     }
                 }
@@ -354,7 +356,8 @@ namespace FenvaDor.ViewModels
                 MessagingCenter.Send("Your account details have been changed." +
                 "Please revalidate your account details in order to use account payment method",
                          "DisplayAccountalidationReminder");
-
+                // The user revalidates the account and then books again.
+                BookingInProgress = false;
                 return true;
             }
             else
@@ -453,8 +456,8 @@ namespace FenvaDor.ViewModels
             });
             var response = await CreateBooking(_currentBooking, dateType, homeSystemURL);
             
-            // A null response is reported to the crash manager and shown as a generic failure. The
-            // processing message is not closed on this path.
+            // A null response is reported to the crash manager and shown as a generic failure;
+            // OnBookingCreateFailure also closes the processing message.
             if (response == null)
             {
                 BookingInProgress = false;

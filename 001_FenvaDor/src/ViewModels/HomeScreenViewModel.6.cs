@@ -321,7 +321,7 @@ namespace FenvaDor.ViewModels
 
         /// <summary>
         /// Fetches saved cards from the home system when its URL is known, and from the remote
-        /// system when the roaming flag is false. A failed response falls back to the cached cards
+        /// system when roaming is enabled. A failed response falls back to the cached cards
         /// for that system. The true flag marks storage and memory writes as belonging to the
         /// remote system.
         /// </summary>
@@ -342,7 +342,7 @@ namespace FenvaDor.ViewModels
                     CreditCardsManager.Instance.SaveRegisteredCreditCardsToMemory(result.Data.RegisteredCards);
                 }
             }
-            if (Device.Instance.ConfigResponseData != null && !Device.Instance.ConfigResponseData.RoamingEnabled)
+            if (Device.Instance.ConfigResponseData != null && Device.Instance.ConfigResponseData.RoamingEnabled)
             {
                 var remoteResult = await App.CreditCardRegistrationService.GetCreditCardDetails(_selectedLocation,
                    OnCreditCardRetrievalFailure, "");

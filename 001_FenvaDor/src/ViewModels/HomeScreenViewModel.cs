@@ -300,8 +300,7 @@ namespace FenvaDor.ViewModels
                     var location = Device.Instance.LastKnownLocation;
                     // All five loads start here but are awaited only after the UI is switched to
                     // logged-in, so the screen updates without waiting on the network; a failure
-                    // in any of them surfaces at the await below and is swallowed by the empty
-                    // catch.
+                    // in any of them surfaces at the await below and is reported.
                     var task = Task.WhenAll(RetrieveUserDefaultsAsync(true), LoadRemarks(location), SetupFavourites(location), GetUserCreditCardsAsync(), GetClientSettings());
 
                     if (Device.Instance.IsRoamingLocation(location))
@@ -351,8 +350,9 @@ namespace FenvaDor.ViewModels
 
                     await Task.WhenAll(srcf, raf);
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    SimpleIoc.Default.GetInstance<ICrashManager>().ReportEvent(ex, "Error on loading the customer's data");
                 }
 
             });
@@ -504,10 +504,10 @@ namespace FenvaDor.ViewModels
                 if (Device.Instance.HomeSystemConfiguration?.Fleets?.Data?.Any() == true)
                 {
                     SelectedFleet = Device.Instance.DefaultHomeFleet ?? Device.Instance.HomeSystemConfiguration.Fleets.Data[0];
+                    SetSelectedCarType();
 
-                    // Built after SelectedFleet is set so the message carries the new fleet; in
-                    // the home branch the car type is whatever was selected before, because
-                    // SetSelectedCarType is not called there.
+                    // Built after SelectedFleet is set so the message carries the new fleet and
+                    // its car type.
                     selectedFleetDetails = new SelectedFleetDetails
                     {
                         SelectedCarType = _selectedCarType,
