@@ -30,9 +30,9 @@ namespace Backend
             }
         }
 
-        public static IResult Json(object value)
+        public static IResult Json(object value, JsonSerializerSettings settings = null)
         {
-            return Results.Text(JsonConvert.SerializeObject(value), "application/json");
+            return Results.Text(JsonConvert.SerializeObject(value, settings), "application/json");
         }
 
         /// <summary>

@@ -111,8 +111,8 @@ namespace Backend
                         }
                     });
                 // Fields a venue lacks are left out, as the venue service leaves them out.
-                return Results.Text(JsonConvert.SerializeObject(new { meta = new { code = 200 }, response = new { venues = venues.ToList() } },
-                    new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore }), "application/json");
+                return Api.Json(new { meta = new { code = 200 }, response = new { venues = venues.ToList() } },
+                    new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
             });
         }
 
