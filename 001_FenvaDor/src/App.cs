@@ -20,7 +20,7 @@ namespace FenvaDor
     /// </summary>
     public class App : Application
     {
-        public static ISessionService SessionService { get; set; } = new Se3ssionService();
+        public static ISessionService SessionService { get; set; } = new SessionService();
         public static IBookingsService BookingsService { get; set; } = new BookingService();
         public static ICreditCardRegistrationsService CreditCardRegistrationService { get; set; } = new CreditCardRegistrationsService();
         public static IUserService UserService { get; set; } = new UserService();

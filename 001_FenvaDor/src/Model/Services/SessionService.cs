@@ -17,7 +17,7 @@ namespace FenvaDor.Model.Services
     /// Each call builds its own RestClient against DefaultHostURL and the api/AppSession/
     /// controller, so no connection state is kept between calls.
     /// </summary>
-    public class Se3ssionService : ISessionService
+    public class SessionService : ISessionService
     {
         /// <summary>
         /// Any exception is handed to the optional callback and the method returns null, so callers
