@@ -1,6 +1,7 @@
 // Part of the backend stand-in (see Program.cs): reading requests and writing answers in the
 // app's JSON (Newtonsoft, as the app itself uses), and the session check every call makes.
 
+using FenvaDor.Model.Common.Enums;
 using FenvaDor.Model.Entities;
 using FenvaDor.Model.Requests;
 using FenvaDor.Model.Responses;
@@ -10,8 +11,6 @@ namespace Backend
 {
     public static class Api
     {
-        public const int InvalidSessionToken = 2;
-
         public static AppResponse<T> Ok<T>(T data)
         {
             return new AppResponse<T> { Header = new ResponseHeader { Success = true }, Data = data };
@@ -51,7 +50,7 @@ namespace Backend
                     var customer = state.CustomerForToken(request?.Header?.LoginSessionToken);
                     if (!open && customer == null)
                     {
-                        return Json(Fail<TResponse>("Invalid session token", InvalidSessionToken));
+                        return Json(Fail<TResponse>("Invalid session token", (int)ResponseErrorCode.InvalidSessionToken));
                     }
                     return Json(handler(request, customer, context));
                 }

@@ -19,23 +19,23 @@ namespace Backend
                 {
                     return Api.Json(new { results = new object[0], status = point == null ? "INVALID_REQUEST" : "ZERO_RESULTS" });
                 }
-                var a = place.Address;
+                var address = place.Address;
                 var components = new[]
                 {
-                    Component(a.Unit, "subpremise"),
-                    Component(a.Number, "street_number"),
-                    Component(a.StreetName, "route"),
-                    Component(a.Locality1, "locality", "political"),
-                    Component(a.AdminLevel2, "administrative_area_level_1", "political"),
-                    Component(a.PostCode, "postal_code"),
-                    Component(a.Country, "country", "political")
+                    Component(address.Unit, "subpremise"),
+                    Component(address.Number, "street_number"),
+                    Component(address.StreetName, "route"),
+                    Component(address.Locality1, "locality", "political"),
+                    Component(address.AdminLevel2, "administrative_area_level_1", "political"),
+                    Component(address.PostCode, "postal_code"),
+                    Component(address.Country, "country", "political")
                 }.Where(c => c != null);
                 var result = new
                 {
                     place_id = place.PlaceID,
-                    formatted_address = a.FullTextAddress,
+                    formatted_address = address.FullTextAddress,
                     address_components = components,
-                    geometry = new { location = new { lat = a.GEOLocation.Latitude, lng = a.GEOLocation.Longitude } }
+                    geometry = new { location = new { lat = address.GEOLocation.Latitude, lng = address.GEOLocation.Longitude } }
                 };
                 return Api.Json(new { results = new[] { result }, status = "OK" });
             });

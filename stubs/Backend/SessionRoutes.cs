@@ -1,6 +1,7 @@
 // Part of the backend stand-in (see Program.cs): api/AppSession/ (log in, open-auth log in, log
 // out, push registration).
 
+using FenvaDor.Model.Common.Enums;
 using FenvaDor.Model.Requests;
 using FenvaDor.Model.Responses;
 
@@ -8,8 +9,6 @@ namespace Backend
 {
     public static class SessionRoutes
     {
-        public const int OpenAuthIdentityUnknown = 16;
-
         public static void Map(IEndpointRouteBuilder app, BackendState state)
         {
             Api.Call<LoginRequestData, LoginResponseData>(app, state, "/{group}/api/AppSession/Login", (request, _, __) =>
@@ -30,7 +29,7 @@ namespace Backend
                                                                         && c.Customer.OAuthProviderUserID == identity?.OAuthProviderUserID);
                 if (customer == null)
                 {
-                    return Api.Fail<OpenAuthLoginResponseData>("No customer is registered with this identity.", OpenAuthIdentityUnknown);
+                    return Api.Fail<OpenAuthLoginResponseData>("No customer is registered with this identity.", (int)ResponseErrorCode.InvalidOpenAuthUser);
                 }
                 return Api.Ok(LoginAnswer<OpenAuthLoginResponseData>(state, customer));
             }, open: true);

@@ -4,7 +4,7 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
-    /// <summary>J35 operator contacts and app rating.</summary>
+    /// <summary>Operator contacts and app rating.</summary>
     public class AppRequestServiceTests
     {
         [Fact]

@@ -11,7 +11,7 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
-    /// <summary>J29 cards: saved, read back and deleted through the booking stand-in and its gateway.</summary>
+    /// <summary>Cards: saved, read back and deleted through the booking stand-in and its gateway.</summary>
     public class CardTests
     {
         /// <summary>Logged in as alice; unless she keeps her seeded card, neither the stand-in nor its gateway holds any.</summary>

@@ -11,7 +11,7 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
-    /// <summary>The home screen's jobs J05, J07, J13, J15, J16, J17, J19 and J34, each from the start.</summary>
+    /// <summary>The home screen, each test from the start.</summary>
     public class HomeScreenTests
     {
         private static readonly GEOLocation City = new GEOLocation(-37.8136, 144.9631);

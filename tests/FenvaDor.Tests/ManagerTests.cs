@@ -10,7 +10,7 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
-    /// <summary>J14, J20, J24-J28: the managers' jobs, logged in from the start.</summary>
+    /// <summary>The managers' calls, logged in from the start.</summary>
     public class ManagerTests
     {
         [Fact]

@@ -9,7 +9,7 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
-    /// <summary>J30 address and time zone from coordinates, J31 nearby venues.</summary>
+    /// <summary>Address and time zone from coordinates, and nearby venues.</summary>
     public class PlacesTests
     {
         /// <summary>Logged in, with the given places provider in the home system's configuration.</summary>
@@ -20,8 +20,8 @@ namespace FenvaDor.Tests
 
         private static string[] AddressAt(double latitude, double longitude)
         {
-            var a = TestHost.OnMain(() => LocationManager.Instance.GetLocationAddressDetails(latitude, longitude));
-            return new[] { a.Unit, a.Number, a.StreetName, a.Locality1, a.AdminLevel2, a.PostCode, a.Country, a.FullTextAddress };
+            var address = TestHost.OnMain(() => LocationManager.Instance.GetLocationAddressDetails(latitude, longitude));
+            return new[] { address.Unit, address.Number, address.StreetName, address.Locality1, address.AdminLevel2, address.PostCode, address.Country, address.FullTextAddress };
         }
 
         private static List<Venue> VenuesNear(double latitude, double longitude, string query, Action<Exception> callback = null)

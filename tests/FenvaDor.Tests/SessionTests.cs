@@ -8,7 +8,7 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
-    /// <summary>J02 log in, J03 Facebook log in, J04 silent re-login, J06 push registration.</summary>
+    /// <summary>Log in, Facebook log in, silent re-login and push registration.</summary>
     public class SessionTests
     {
         [Fact]
@@ -75,7 +75,7 @@ namespace FenvaDor.Tests
             Assert.Single(TestHost.Backend.State.Sessions);
             TestHost.Backend.State.ExpireSessions();
             TestHost.Backend.State.Seed.Customers.First().Password = "changed";
-            Assert.Equal(2, TestHost.OnMain(() => App.UserService.GetUserDetailsAsync(here, null)).Header.ErrorCode);
+            Assert.Equal((int)Model.Common.Enums.ResponseErrorCode.InvalidSessionToken, TestHost.OnMain(() => App.UserService.GetUserDetailsAsync(here, null)).Header.ErrorCode);
         }
 
         [Fact]

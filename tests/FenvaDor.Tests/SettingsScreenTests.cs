@@ -8,7 +8,7 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
-    /// <summary>J22 notification settings and J23 booking preferences, logged in from the start.</summary>
+    /// <summary>Notification settings and booking preferences, logged in from the start.</summary>
     public class SettingsScreenTests
     {
         /// <summary>Runs a screen's command on the main thread and waits for the message it ends with.</summary>

@@ -5,7 +5,7 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
-    /// <summary>J01 start-up and J33 home area and roaming.</summary>
+    /// <summary>Start-up, and the home area and roaming.</summary>
     public class StartTests
     {
         [Fact]

@@ -4,7 +4,7 @@ using Device = FenvaDor.Singletons.Device;
 
 namespace FenvaDor.Tests
 {
-    /// <summary>J36 customer account calls.</summary>
+    /// <summary>Customer account calls.</summary>
     public class UserServiceTests
     {
         [Fact]
