@@ -51,7 +51,7 @@ namespace FenvaDor.Interfaces
 		/// The token source is required. callSync and syncCallback are optional, and syncCallback
 		/// is typed for a remarks response.
 		/// </summary>
-		Task<AppResponse<ServiceEstimateResponseData>> FareEstimate(GEOStatus currentLocation, BookingSummary booking, BookingDateType bookmingDateType, Action<Exception> callback, System.Threading.CancellationTokenSource ts, string url = "", bool callSync = false, Action<AppResponse<RemarksResponseData>> syncCallback = null);
+		Task<AppResponse<ServiceEstimateResponseData>> FareEstimate(GEOStatus currentLocation, BookingSummary booking, BookingDateType bookmingDateType, Action<Exception> callback, System.Threading.CancellationTokenSource tokenSource, string url = "", bool callSync = false, Action<AppResponse<RemarksResponseData>> syncCallback = null);
 
 		/// <summary>
 		/// A null startDateTime leaves the start of the history range unset.

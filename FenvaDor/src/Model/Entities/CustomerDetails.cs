@@ -59,20 +59,19 @@ namespace FenvaDor.Model.Entities
         public OAuthProviderType OAuthProviderType { get; set; }
 
         /// <summary>
-        /// Copies from the argument into this instance, despite the parameter name. PromoCode is
-        /// not copied.
+        /// Copies from the argument into this instance. PromoCode is not copied.
         /// </summary>
-        public void Clone(CustomerDetailsMain destination)
+        public void Clone(CustomerDetailsMain source)
         {
             // Basics - General info
-            FirstName = destination.FirstName;
-            LastName = destination.LastName;
-            ContactNumber = destination.ContactNumber;
-            Email = destination.Email;
-            IsOpenAuthCustomer = destination.IsOpenAuthCustomer;
+            FirstName = source.FirstName;
+            LastName = source.LastName;
+            ContactNumber = source.ContactNumber;
+            Email = source.Email;
+            IsOpenAuthCustomer = source.IsOpenAuthCustomer;
 
-            OAuthProviderType = destination.OAuthProviderType;
-            OAuthProviderUserID = destination.OAuthProviderUserID;
+            OAuthProviderType = source.OAuthProviderType;
+            OAuthProviderUserID = source.OAuthProviderUserID;
         }
     }
 }

@@ -130,7 +130,7 @@ namespace FenvaDor.Model.Services {
         /// Unlike the other calls, this one catches every exception. It reports the exception to
         /// the crash manager and returns null, so callers see only null on failure.
         /// </summary>
-        public async Task<AppResponse<ServiceResponseData>> CheckServiceAvailability (GEOStatus pickupLocation, Action<Exception> callback, string urlWebViewSource = "") {
+        public async Task<AppResponse<ServiceResponseData>> CheckServiceAvailability (GEOStatus pickupLocation, Action<Exception> callback, string url = "") {
             try {
                 // Each stamp comes from the cached ServiceResponseData. Before the first
                 // successful response, that cache is null and every stamp, plus
@@ -158,7 +158,7 @@ namespace FenvaDor.Model.Services {
                                                                                                                 "api/CustomerApp/", "");
                 // Only this call passes an explicit retry profile to ProcessRequest. It is
                 // separate from the single header-driven resend below. It always targets
-                // DefaultHostURL, whatever urlWebViewSource holds.
+                // DefaultHostURL, whatever url holds.
                 var response = await service.ProcessRequest(Device.Instance.DefaultHostURL, HttpConstants.RequestType.POST, request, "ServiceRequest", 
                                                             new IndefiniteRetryProfile(99));
                 if (await Utils.CheckResponseHeader(response?.Header, callback, request)) {

@@ -76,9 +76,7 @@ namespace FenvaDor.Model.Services
 
                 // Make the request to the WEB API to get the response data
                 var service = new RestClient<AppRequest<ConfigurePushNotificationsRequestData>, AppResponse<ConfigurePushNotificationsResponseData>>(Device.Instance.DefaultHostURL, Device.Instance.SystemGroup, "api/AppSession/");
-                AppResponse<ConfigurePushNotificationsResponseData> response = await service.ProcessRequest(Device.Instance.DefaultHostURL, HttpConstants.RequestType.POST, request, "ConfigurePushNotifications");
-
-                return response;
+                return await service.ProcessRequest(Device.Instance.DefaultHostURL, HttpConstants.RequestType.POST, request, "ConfigurePushNotifications");
 
             }
             catch (Exception ex)
@@ -128,9 +126,7 @@ namespace FenvaDor.Model.Services
 
                 // Make the request to the WEB API to get the response data
                 var service = new RestClient<AppRequest<OpenAuthLoginRequestData>, AppResponse<OpenAuthLoginResponseData>>(Device.Instance.DefaultHostURL, Device.Instance.SystemGroup, "api/AppSession/");
-                AppResponse<OpenAuthLoginResponseData> response = await service.ProcessRequest(Device.Instance.DefaultHostURL, HttpConstants.RequestType.POST, request, "OpenAuthLogin");
-
-                return response;
+                return await service.ProcessRequest(Device.Instance.DefaultHostURL, HttpConstants.RequestType.POST, request, "OpenAuthLogin");
             }
             catch (Exception ex)
             {
@@ -155,8 +151,7 @@ namespace FenvaDor.Model.Services
 
                 // Make the request to the WEB API to get the response data
                 var service = new RestClient<AppRequest<LogoutRequestData>, AppResponse<LogoutResponseData>>(Device.Instance.DefaultHostURL, Device.Instance.SystemGroup, "api/AppSession/");
-                AppResponse<LogoutResponseData> response = await service.ProcessRequest(Device.Instance.DefaultHostURL, HttpConstants.RequestType.POST, request, "Logout");
-                return response;
+                return await service.ProcessRequest(Device.Instance.DefaultHostURL, HttpConstants.RequestType.POST, request, "Logout");
             }
             catch (Exception ex)
             {
