@@ -142,26 +142,26 @@ namespace FenvaDor.ViewModels
             {
                 // Uses the roaming or home defaults depending on roaming state. Missing defaults
                 // fall back to Cash.
-                CustomerBookingDefaults content = null;
+                CustomerBookingDefaults preferences = null;
                 if (!Device.Instance.IsRoaming)
                 {
                     if (Device.Instance.DefaultHomePreferences != null)
                     {
-                        content = Device.Instance.DefaultHomePreferences;
+                        preferences = Device.Instance.DefaultHomePreferences;
                     }
                 }
                 else
                 {
                     if (Device.Instance.DefaultRoamingPreferences != null)
                     {
-                        content = Device.Instance.DefaultRoamingPreferences;
+                        preferences = Device.Instance.DefaultRoamingPreferences;
                     }
                 }
-                if (content == null)
+                if (preferences == null)
                 {
                     return BookingPaymentMethod.Cash;
                 }
-                return content.PaymentMethod;
+                return preferences.PaymentMethod;
             }
         }
 
@@ -187,7 +187,7 @@ namespace FenvaDor.ViewModels
                 }
                 CurrentBooking.PaymentMethod = value;
                 // A new primary method drops any co-payment method chosen for the old one.
-                CurrentBooking.PaymentMethod_CoPayment = (BookingPaymentMethod?)null;
+                CurrentBooking.PaymentMethod_CoPayment = null;
                 // Cancels any fare estimate still in flight for the old payment method so its
                 // result cannot arrive after the switch.
                 _cts?.Cancel();

@@ -71,7 +71,7 @@ namespace FenvaDor.ViewModels
                     }
                 }
 
-                TipInfo item = null;
+                TipInfo matchingTip = null;
 
                 if (preferences != null)
                 {
@@ -79,18 +79,18 @@ namespace FenvaDor.ViewModels
                     {
                         // The first tip with a matching Identifier wins, so duplicate identifiers
                         // resolve to the earliest entry.
-                        foreach (var itm in Device.Instance.ServiceResponseData.Tips.Data)
+                        foreach (var tip in Device.Instance.ServiceResponseData.Tips.Data)
                         {
-                            if (itm.Identifier == preferences.TipID)
+                            if (tip.Identifier == preferences.TipID)
                             {
-                                item = itm;
+                                matchingTip = tip;
                                 break;
                             }
                         }
                     }
                 }
 
-                return item ??
+                return matchingTip ??
                        new TipInfo
                            {
                                TipType = TipType.None,
@@ -412,8 +412,7 @@ namespace FenvaDor.ViewModels
         {
             try
             {
-                var bookingFeature = Device.Instance.ConfigResponseData?.BookingFeatures?.Find(i => i.BookingFeatureType == featureType);
-                return bookingFeature != null;
+                return Device.Instance.ConfigResponseData?.BookingFeatures?.Find(i => i.BookingFeatureType == featureType) != null;
             }
             catch (Exception)
             {
@@ -464,10 +463,10 @@ namespace FenvaDor.ViewModels
                         baseUrl = Device.Instance.HomeSystemURL;
                     }
 
-                    var value = await App.AppRequestService.AcceptUpdatedTAndCs(Device.Instance.LastKnownLocation, OnTAndCAcceptFailure, baseUrl);
+                    var response = await App.AppRequestService.AcceptUpdatedTAndCs(Device.Instance.LastKnownLocation, OnTAndCAcceptFailure, baseUrl);
                     // A null response closes the processing message on the UI thread. No failure
                     // is reported here.
-                    if (value == null)
+                    if (response == null)
                     {
                         Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                         {
@@ -478,9 +477,9 @@ namespace FenvaDor.ViewModels
 
                     // An unsuccessful header goes to the same failure handler the request service
                     // receives, carrying the server's error text.
-                    if (!value.Header.Success)
+                    if (!response.Header.Success)
                     {
-                        OnTAndCAcceptFailure(new Exception(string.Format("Message {0}", value.Header.ErrorText)));
+                        OnTAndCAcceptFailure(new Exception(string.Format("Message {0}", response.Header.ErrorText)));
                     }
                     else
                     {

@@ -68,7 +68,7 @@ namespace FenvaDor.ViewModels
         {
             get
             {
-                var pms = new List<Model.Common.Enums.BookingPaymentMethod>();
+                var paymentMethods = new List<Model.Common.Enums.BookingPaymentMethod>();
 
                 // Fleet service settings take priority over the fleet's own list; Account is
                 // always left out and duplicates dropped, so an input of Cash, Account, Cash gives
@@ -77,9 +77,9 @@ namespace FenvaDor.ViewModels
                 {
                     foreach (var paymentMethod in FleetServiceDetails.PaymentMethods)
                     {
-                        if (paymentMethod != Model.Common.Enums.BookingPaymentMethod.Account && !pms.Contains(paymentMethod))
+                        if (paymentMethod != Model.Common.Enums.BookingPaymentMethod.Account && !paymentMethods.Contains(paymentMethod))
                         {
-                            pms.Add(paymentMethod);
+                            paymentMethods.Add(paymentMethod);
                         }
                     }
                 }
@@ -87,24 +87,24 @@ namespace FenvaDor.ViewModels
                 {
                     foreach (var paymentMethod in SelectedFleet.PaymentMethods)
                     {
-                        if (paymentMethod != Model.Common.Enums.BookingPaymentMethod.Account && !pms.Contains(paymentMethod))
+                        if (paymentMethod != Model.Common.Enums.BookingPaymentMethod.Account && !paymentMethods.Contains(paymentMethod))
                         {
-                            pms.Add(paymentMethod);
+                            paymentMethods.Add(paymentMethod);
                         }
                     }
                 }
                 else
                 {
-                    pms.Add(Model.Common.Enums.BookingPaymentMethod.Cash);
+                    paymentMethods.Add(Model.Common.Enums.BookingPaymentMethod.Cash);
                     if (Device.Instance.DefaultPaymentGateway != null)
                     {
-                        pms.Add(Model.Common.Enums.BookingPaymentMethod.Card);
+                        paymentMethods.Add(Model.Common.Enums.BookingPaymentMethod.Card);
                     }
                 }
 
 
 
-                return pms;
+                return paymentMethods;
             }
         }
                 
@@ -337,8 +337,8 @@ namespace FenvaDor.ViewModels
                     // These two start only after the defaults, remarks, favourites, cards and
                     // client settings have finished, and they use the location and roaming flag
                     // captured at login rather than any newer position.
-                    var srcf = Task.Run(() => SetupRecentlyCalledFavourites(location, isRoaming));
-                    var raf = Task.Run(() => RetrieveJourneyFares());
+                    var recentFavouritesTask = Task.Run(() => SetupRecentlyCalledFavourites(location, isRoaming));
+                    var journeyFaresTask = Task.Run(() => RetrieveJourneyFares());
 
                     // We want to call the active bookings REST if we're logged in, to double check for bookings that have completed in the background
                     // but don't care if we complete before everything else
@@ -348,7 +348,7 @@ namespace FenvaDor.ViewModels
                     });
 
 
-                    await Task.WhenAll(srcf, raf);
+                    await Task.WhenAll(recentFavouritesTask, journeyFaresTask);
                 }
                 catch (Exception ex)
                 {
@@ -516,14 +516,14 @@ namespace FenvaDor.ViewModels
 
                     if (Device.Instance.ServiceResponseData?.FleetSettings?.Data != null)
                     {
-                        foreach (var fsdata in Device.Instance.ServiceResponseData.FleetSettings.Data)
+                        foreach (var fleetSettings in Device.Instance.ServiceResponseData.FleetSettings.Data)
                         {
                             // The SelectedFleet setter has already looked up these settings; this
                             // loop sets them again and stops at the first fleet whose identifier
                             // matches.
-                            if (fsdata.Identifier == _selectedFleet.Identifier)
+                            if (fleetSettings.Identifier == _selectedFleet.Identifier)
                             {
-                                FleetServiceDetails = fsdata;
+                                FleetServiceDetails = fleetSettings;
                                 break;
                             }
                         }
@@ -545,11 +545,11 @@ namespace FenvaDor.ViewModels
 
                     if (Device.Instance.ServiceResponseData?.FleetSettings?.Data != null)
                     {
-                        foreach (var fsdata in Device.Instance.ServiceResponseData.FleetSettings.Data)
+                        foreach (var fleetSettings in Device.Instance.ServiceResponseData.FleetSettings.Data)
                         {
-                            if (fsdata.Identifier == _selectedFleet.Identifier)
+                            if (fleetSettings.Identifier == _selectedFleet.Identifier)
                             {
-                                FleetServiceDetails = fsdata;
+                                FleetServiceDetails = fleetSettings;
                                 break;
                             }
                         }
@@ -692,8 +692,7 @@ namespace FenvaDor.ViewModels
                     var fleetSettings = Device.Instance.ServiceResponseData.FleetSettings.Data.ToList().Find(fs => fs.Identifier == selectedFleet.Identifier);
                     if (fleetSettings == null)
                     {
-                        var log = SimpleIoc.Default.GetInstance<ICrashManager>();
-                        log.ReportEvent(new Exception("GetFleetSettings in VM error"));
+                        SimpleIoc.Default.GetInstance<ICrashManager>().ReportEvent(new Exception("GetFleetSettings in VM error"));
                     }
                     else
                     {
@@ -703,8 +702,7 @@ namespace FenvaDor.ViewModels
             }
             catch (Exception ex)
             {
-                var log = SimpleIoc.Default.GetInstance<ICrashManager>();
-                log.ReportEvent(ex, "GetFleetSettings error");
+                SimpleIoc.Default.GetInstance<ICrashManager>().ReportEvent(ex, "GetFleetSettings error");
             }
 
             return null;
