@@ -47,8 +47,7 @@ namespace FenvaDor.Managers
             try
             {
                 // Uses the last known location and the home system URL; both must be set first.
-                AppResponse<AuthenticateAccountResponseData> response = await App.AccountService.AuthenticateAccount(Device.Instance.LastKnownLocation, accountIdentifier, null, Device.Instance.HomeSystemURL);
-                return response;
+                return await App.AccountService.AuthenticateAccount(Device.Instance.LastKnownLocation, accountIdentifier, null, Device.Instance.HomeSystemURL);
 
             }
             catch (Exception)
@@ -68,8 +67,7 @@ namespace FenvaDor.Managers
             // As with ValidateAccount, failures come back as Success false, never as exceptions.
             try
             {
-                AppResponse<GetAccountRequiredDetailsResponseData> response = await App.AccountService.GetAccountRequiredFields(Device.Instance.LastKnownLocation, accountIdentifier, null, Device.Instance.HomeSystemURL);
-                return response;
+                return await App.AccountService.GetAccountRequiredFields(Device.Instance.LastKnownLocation, accountIdentifier, null, Device.Instance.HomeSystemURL);
             }
             catch (Exception)
             {
@@ -89,9 +87,7 @@ namespace FenvaDor.Managers
             // the change.
             try
             {
-                AppResponse<ChangeAccountDetailsResponseData> response =
-                    await App.UserService.ChangeAccountDetailsAsync(Device.Instance.LastKnownLocation, accountDetails, null, Device.Instance.HomeSystemURL);
-                return response;
+                return await App.UserService.ChangeAccountDetailsAsync(Device.Instance.LastKnownLocation, accountDetails, null, Device.Instance.HomeSystemURL);
             }
             catch (Exception)
             {

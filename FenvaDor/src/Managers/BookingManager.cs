@@ -86,10 +86,10 @@ namespace FenvaDor.Managers
 						DriverIdentifier = driverId
 					};
 					var httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-					var aspxPath = string.Format("/api/Booking/{0}/GetBookingDriverPhoto", bookingIdentifier.Identifier);
+					var photoPath = string.Format("/api/Booking/{0}/GetBookingDriverPhoto", bookingIdentifier.Identifier);
 					// BaseAddress already ends in the system group and has no trailing slash, so
 					// the path must start with "/".
-					var photoEndpointUri = client.BaseAddress + aspxPath;
+					var photoEndpointUri = client.BaseAddress + photoPath;
 					var response = await client.PostAsync(photoEndpointUri, httpContent);
 					if (response != null && response.IsSuccessStatusCode)
 					{
@@ -154,25 +154,25 @@ namespace FenvaDor.Managers
 						PromoCode = promocode
 					};
 					var httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-					HttpResponseMessage bookingResults = await client.PostAsync(client.BaseAddress + "/api/Booking/CreateRidePayBooking", httpContent);
+					HttpResponseMessage response = await client.PostAsync(client.BaseAddress + "/api/Booking/CreateRidePayBooking", httpContent);
 
-					if (bookingResults?.IsSuccessStatusCode == true)
+					if (response?.IsSuccessStatusCode == true)
 					{
-						var retObj = await bookingResults.Content.ReadAsStringAsync();
-						bookingResponse = JsonConvert.DeserializeObject<AppResponse<MelbeMex.Taxi.WebAPI.Internal.Model.GlobalApp.CreateRidePayBookingResponse>>(retObj);
+						var responseText = await response.Content.ReadAsStringAsync();
+						bookingResponse = JsonConvert.DeserializeObject<AppResponse<MelbeMex.Taxi.WebAPI.Internal.Model.GlobalApp.CreateRidePayBookingResponse>>(responseText);
 						// CheckResponseHeader gets the original request and must return true
 						// before the second post is sent.
-						var verified = await Utils.CheckResponseHeader(bookingResponse?.Header, null, request);
+						var resend = await Utils.CheckResponseHeader(bookingResponse?.Header, null, request);
 
-						if (verified)
+						if (resend)
 						{
 							var httpBookingContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
-							HttpResponseMessage finalBooking = await client.PostAsync(client.BaseAddress + "/api/Booking/CreateRidePayBooking", httpBookingContent);
+							HttpResponseMessage finalResponse = await client.PostAsync(client.BaseAddress + "/api/Booking/CreateRidePayBooking", httpBookingContent);
 
-							if (finalBooking?.IsSuccessStatusCode == true)
+							if (finalResponse?.IsSuccessStatusCode == true)
 							{
-								var cont = await finalBooking.Content.ReadAsStringAsync();
-								bookingResponse = JsonConvert.DeserializeObject<AppResponse<MelbeMex.Taxi.WebAPI.Internal.Model.GlobalApp.CreateRidePayBookingResponse>>(cont);
+								var finalResponseText = await finalResponse.Content.ReadAsStringAsync();
+								bookingResponse = JsonConvert.DeserializeObject<AppResponse<MelbeMex.Taxi.WebAPI.Internal.Model.GlobalApp.CreateRidePayBookingResponse>>(finalResponseText);
 							}
 						}
 					}
@@ -285,16 +285,16 @@ namespace FenvaDor.Managers
 
 				using (var client = GetHttpClient())
 				{
-					AppRequest<List<BookingIdentifier>> r = Utils.CreateAppRequest<List<BookingIdentifier>>(Device.Instance.LastKnownLocation);
-					r.Data = unratedBookingIdentifiers;
-					var httpContent = new StringContent(JsonConvert.SerializeObject(r), Encoding.UTF8, "application/json");
+					AppRequest<List<BookingIdentifier>> request = Utils.CreateAppRequest<List<BookingIdentifier>>(Device.Instance.LastKnownLocation);
+					request.Data = unratedBookingIdentifiers;
+					var httpContent = new StringContent(JsonConvert.SerializeObject(request), Encoding.UTF8, "application/json");
 					// DoAsync gets the call itself, so it can send the request again on a retry.
-					var bookingStatus = await DoWithRetry.DoAsync(() => client.PostAsync(client.BaseAddress + "/api/Booking/GetBookingRatingStatus", httpContent), new StandardRetryProfile());
+					var response = await DoWithRetry.DoAsync(() => client.PostAsync(client.BaseAddress + "/api/Booking/GetBookingRatingStatus", httpContent), new StandardRetryProfile());
 
-					if (bookingStatus?.IsSuccessStatusCode == true)
+					if (response?.IsSuccessStatusCode == true)
 					{
-						var retObj = await bookingStatus.Content.ReadAsStringAsync();
-						var status = JsonConvert.DeserializeObject<AppResponse<List<BookingRatingStatus>>>(retObj);
+						var responseText = await response.Content.ReadAsStringAsync();
+						var status = JsonConvert.DeserializeObject<AppResponse<List<BookingRatingStatus>>>(responseText);
 
 						if (status?.Header.Success == true && status.Data != null)
 						{
@@ -337,15 +337,15 @@ namespace FenvaDor.Managers
 				using (var client = GetHttpClient())
 				{
 					var httpContent = new StringContent(JsonConvert.SerializeObject(Utils.CreateAppRequest<AppRequest>(Device.Instance.LastKnownLocation)), Encoding.UTF8, "application/json");
-					var aspxPath = string.Format("/api/Booking/{0}/Status", bookingId);
-					var bookingStatusURI = client.BaseAddress + aspxPath;
+					var statusPath = string.Format("/api/Booking/{0}/Status", bookingId);
+					var bookingStatusURI = client.BaseAddress + statusPath;
 					// Status is fetched with PUT, not GET, carrying the standard app request
 					// envelope.
 					var response = await client.PutAsync(bookingStatusURI, httpContent);
 					if (response != null && response.IsSuccessStatusCode)
 					{
-						var retObj = await response.Content.ReadAsStringAsync();
-						bookingStatus = JsonConvert.DeserializeObject<AppResponse<BookingStatus>>(retObj);
+						var responseText = await response.Content.ReadAsStringAsync();
+						bookingStatus = JsonConvert.DeserializeObject<AppResponse<BookingStatus>>(responseText);
 					}
 				}
 			}
@@ -443,34 +443,28 @@ namespace FenvaDor.Managers
 
 		public Booking GetBookingFromLocalStorage(string id)
 		{
-			var ret = GetBookingListFromLocalStorage().Find(b => b.Identifier.Identifier.Equals(id, StringComparison.OrdinalIgnoreCase));
-			if (ret == null)
-			{
-				return null;
-			}
-
-			return ret;
+			return GetBookingListFromLocalStorage().Find(b => b.Identifier.Identifier.Equals(id, StringComparison.OrdinalIgnoreCase));
 		}
 
 		public void SaveLastBookingListRequestDate(DateTime dt)
 		{
 			// Roaming and home-system lists keep separate last-request dates.
-			var date = Device.Instance.IsRoaming ? "LastGBBookingsCacheUpdateDateTime" : "LastHSBookingsCacheUpdateDateTime";
+			var storageKey = Device.Instance.IsRoaming ? "LastGBBookingsCacheUpdateDateTime" : "LastHSBookingsCacheUpdateDateTime";
 
 			lock (lockObj)
 			{
-				IsolatedStorageManager<DateTime>.AddToIsolatedStorage(UserPrefix + date, dt);
+				IsolatedStorageManager<DateTime>.AddToIsolatedStorage(UserPrefix + storageKey, dt);
 			}
 		}
 
 		public DateTime GetLastBookingListRequestDate()
 		{
 			DateTime dt;
-			var date = Device.Instance.IsRoaming ? "LastGBBookingsCacheUpdateDateTime" : "LastHSBookingsCacheUpdateDateTime";
+			var storageKey = Device.Instance.IsRoaming ? "LastGBBookingsCacheUpdateDateTime" : "LastHSBookingsCacheUpdateDateTime";
 
 			lock (lockObj)
 			{
-				dt = IsolatedStorageManager<DateTime>.RetrieveFromIsolatedStorage(UserPrefix + date);
+				dt = IsolatedStorageManager<DateTime>.RetrieveFromIsolatedStorage(UserPrefix + storageKey);
 			}
 
 			// Stored dates before 1753-01-01, including the default when nothing was saved, are

@@ -193,20 +193,20 @@ namespace FenvaDor.Managers
 			var response = await GetPromoCodesFromBase(Device.Instance.LastKnownLocation, dataStamp);
 			if (response != null && response.Header.Success)
 			{
-				var getPromoCodesList = new List<CustomerPromocode>();
+				var promoCodes = new List<CustomerPromocode>();
 				if (response.Data.InSync == DataStampedResponse<List<CustomerPromocode>>.InSyncCode.Yes)
 				{
-					getPromoCodesList = GetPromoCodesFromStorage().Data;
+					promoCodes = GetPromoCodesFromStorage().Data;
 				}
 				if (response.Data.InSync == DataStampedResponse<List<CustomerPromocode>>.InSyncCode.No)
 				{
 					SavePromoCodesToLocalStorage(response.Data);
-					getPromoCodesList = response.Data.Data;
+					promoCodes = response.Data.Data;
 				}
 
-				if (getPromoCodesList != null && getPromoCodesList.Any())
+				if (promoCodes != null && promoCodes.Any())
 				{
-					return getPromoCodesList;
+					return promoCodes;
 				}
 				else
 				{

@@ -35,7 +35,7 @@ namespace FenvaDor.Utilities
                 // Building the URL and making the request both run off the calling thread.
                 string results = await Task.Run(async () =>
                 {
-                    var c = new ExternalApiService<string, string>();
+                    var apiService = new ExternalApiService<string, string>();
 
                     string url = String.Empty;
                     // The query parameter is sent only for a non-empty term. Both URLs use the
@@ -60,9 +60,7 @@ namespace FenvaDor.Utilities
 
                     }
 
-                    var apiResults = await c.CallExternalAPI(url, callback);
-
-                    return apiResults;
+                    return await apiService.CallExternalAPI(url, callback);
                 });
 
                 if ( String.IsNullOrEmpty(results))
@@ -71,15 +69,15 @@ namespace FenvaDor.Utilities
                 }
 
 
-                JObject obj = JObject.Parse(results);
+                JObject json = JObject.Parse(results);
 
-                var options = obj["response"]["venues"];
+                var venues = json["response"]["venues"];
 
-                foreach (JToken place in options)
+                foreach (JToken place in venues)
                 {
                     // The nested initializer sets PlaceName on the Address instance the Venue
                     // already holds; it does not assign a new Address.
-                    var p = new Venue()
+                    var venue = new Venue()
                     {
                         Name = place["name"].ToString(),
                         Address =
@@ -87,44 +85,44 @@ namespace FenvaDor.Utilities
                             PlaceName = place["name"].ToString()
                         }
                     };
-                    var location1 = place["location"];
+                    var venueLocation = place["location"];
                     // Venues without a latitude are left out of the list entirely. A present
                     // latitude is taken to mean a longitude is present too.
-                    if (location1?["lat"] != null)
+                    if (venueLocation?["lat"] != null)
                     {
-                        p.Location.Latitude = double.Parse(location1["lat"].ToString());
-                        p.Location.Longitude = double.Parse(location1["lng"].ToString());
-                        p.Address.StreetName = location1["address"]?.ToString() ?? string.Empty;
-                        p.Address.PostCode = location1["postalCode"]?.ToString() ?? string.Empty;
-                        p.Address.Locality1 = location1["city"]?.ToString() ?? string.Empty;
-                        p.Address.AdminLevel2 = location1["state"]?.ToString() ?? string.Empty;
-                        p.Address.Country = location1["country"]?.ToString() ?? string.Empty;
+                        venue.Location.Latitude = double.Parse(venueLocation["lat"].ToString());
+                        venue.Location.Longitude = double.Parse(venueLocation["lng"].ToString());
+                        venue.Address.StreetName = venueLocation["address"]?.ToString() ?? string.Empty;
+                        venue.Address.PostCode = venueLocation["postalCode"]?.ToString() ?? string.Empty;
+                        venue.Address.Locality1 = venueLocation["city"]?.ToString() ?? string.Empty;
+                        venue.Address.AdminLevel2 = venueLocation["state"]?.ToString() ?? string.Empty;
+                        venue.Address.Country = venueLocation["country"]?.ToString() ?? string.Empty;
                         if(place["id"]!=null)
                         {
-                            p.ID = place["id"].ToString();
+                            venue.ID = place["id"].ToString();
                         }
 
                         
 
                         // A venue without address lines has no formattedAddress.
-                        var formattedAddress = location1["formattedAddress"] ?? new JArray();
+                        var formattedAddress = venueLocation["formattedAddress"] ?? new JArray();
                         foreach (
                             var address in formattedAddress)
                         {
                             // The separator goes in only once FormattedAddress holds non-blank
                             // text, so ["1 Main St", "Springfield"] becomes "1 Main St,
                             // Springfield" with no leading comma.
-                            if (!string.IsNullOrWhiteSpace(p.FormattedAddress))
+                            if (!string.IsNullOrWhiteSpace(venue.FormattedAddress))
                             {
-                                p.FormattedAddress += ", ";
+                                venue.FormattedAddress += ", ";
                             }
                             else{
-                                p.FormattedAddress += string.Empty;
+                                venue.FormattedAddress += string.Empty;
                             }
 
-                            p.FormattedAddress += address;
+                            venue.FormattedAddress += address;
                         }
-                        places.Add(p);
+                        places.Add(venue);
                     }
                 }
 

@@ -20,8 +20,7 @@ namespace FenvaDor.Utilities
             {
                 query = query.Substring(1);
             }
-            HttpValueCollection collection = new HttpValueCollection(query, true);
-            return collection;
+            return new HttpValueCollection(query, true);
         }
     }
 }

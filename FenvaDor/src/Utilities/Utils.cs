@@ -208,9 +208,8 @@ namespace FenvaDor.Utilities
             {
                 return true;
             }
-            // Error code 2 means the session token is invalid; the cached login is dropped and the
-            // stored credentials are replayed.
-            if (!header.Success && header.ErrorCode == 2) //Invalid session token
+            // An invalid session token drops the cached login and replays the stored credentials.
+            if (!header.Success && header.ErrorCode == (int)ResponseErrorCode.InvalidSessionToken)
             {
                 SharedSession.Instance.LoginResponse = null;
                 var authDetails = IsolatedStorageManager<Authentication>.RetrieveFromIsolatedStorage("UserAuth");
@@ -285,9 +284,9 @@ namespace FenvaDor.Utilities
             }
             else
             {
-                // Error codes 16 and 4 lead to registration of the open-auth customer instead of a
-                // login-failed message.
-                if (loginResult?.Header.ErrorCode != 16 && loginResult?.Header.ErrorCode != 4) // 16 = open auth login does not exist
+                // An unknown open-auth user or a refused user name and password lead to registration
+                // of the open-auth customer instead of a login-failed message.
+                if (loginResult?.Header.ErrorCode != (int)ResponseErrorCode.InvalidOpenAuthUser && loginResult?.Header.ErrorCode != (int)ResponseErrorCode.InvalidUsernamePassword)
                 {
                     MessagingCenter.Send<string>(loginResult?.Header.ErrorText ?? "login failed", "LoginFailed");
                 }
@@ -318,10 +317,10 @@ namespace FenvaDor.Utilities
         {
             if (!hideProgressDialog)
             {
-                Xamarin.Forms.Device.BeginInvokeOnMainThread(new System.Action(() =>
+                Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                 {
                     Xamarin.Forms.MessagingCenter.Send<string>("Logging In....", "DisplayGenericProcerssingMessage");
-                }));
+                });
             }
 
             AppResponse<LoginResponseData> loginResult = await App.SessionService.Login(username, password, currentLocation, callback);
@@ -329,10 +328,10 @@ namespace FenvaDor.Utilities
             {
                 if (!hideProgressDialog)
                 {
-                    Xamarin.Forms.Device.BeginInvokeOnMainThread(new System.Action(() =>
+                    Xamarin.Forms.Device.BeginInvokeOnMainThread(() =>
                     {
                         MessagingCenter.Send<string>("Logging In....", "CloseGenericProcerssingMessage");
-                    }));
+                    });
                 }
 
                 // A null service result is turned into a failed response so callers can read
