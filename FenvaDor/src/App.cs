@@ -66,10 +66,10 @@ namespace FenvaDor
             Device.Instance.HomeSystemConfiguration = (await AppRequestService.GetSystemHostConfiguration(location, null, Device.Instance.HomeSystemURL))?.Data;
             Device.Instance.RemoteSystemConfiguration = (await AppRequestService.GetSystemHostConfiguration(location, null, ""))?.Data;
             Device.Instance.ConfigResponseData = (await AppRequestService.GetHomeSystemConfiguration(location, Device.Instance.HomeSystemURL))?.Data;
-            var service = await BookingsService.CheckServiceAvailability(location, ReportStartUpError, Device.Instance.HomeSystemURL);
-            if (service?.Header.Success == true)
+            var serviceResponse = await BookingsService.CheckServiceAvailability(location, ReportStartUpError, Device.Instance.HomeSystemURL);
+            if (serviceResponse?.Header.Success == true)
             {
-                Device.Instance.ServiceResponseData = ConfigurationHelper.Instance.CheckResponse(service.Data, location);
+                Device.Instance.ServiceResponseData = ConfigurationHelper.Instance.CheckResponse(serviceResponse.Data, location);
             }
             var homeScreen = (HomeScreenViewModel)MainPage.BindingContext;
             homeScreen.SetDefaultFleetAndCarType();

@@ -183,8 +183,7 @@ namespace FenvaDor.ViewModels
         private bool IfSelectedLocationIsRoamingLocation()
         {
             var selectedGEOLocation = Device.Instance.UserSelectedLocation ?? _selectedLocation ?? Device.Instance.LastKnownLocation;
-            var isRoaming = Device.Instance.IsRoamingLocation(selectedGEOLocation);
-            return isRoaming;
+            return Device.Instance.IsRoamingLocation(selectedGEOLocation);
         }
 
         /// <summary>
@@ -568,8 +567,8 @@ namespace FenvaDor.ViewModels
             {
                 // ErrorCode is cast directly to ResponseErrorCode, so an unknown code becomes an
                 // unnamed enum value.
-                var functionlError = (ResponseErrorCode)response.Header.ErrorCode;
-                OnBookingCreateFailure(new Exception($"{response.Header.ErrorText}"), functionlError);
+                var errorCode = (ResponseErrorCode)response.Header.ErrorCode;
+                OnBookingCreateFailure(new Exception($"{response.Header.ErrorText}"), errorCode);
                 SimpleIoc.Default.GetInstance<ICrashManager>().ReportEvent(new Exception("Error on booking creation"), $"{response?.Header?.ErrorCode} - {response?.Header?.ErrorText}");
             }
 
@@ -632,8 +631,7 @@ namespace FenvaDor.ViewModels
             // The union keeps the local copy when BookingComparer treats two bookings as equal,
             // and drops any later duplicates. The result is sorted newest first by CreatedDateUTC.
             var mergedList = localBookings.Union(serverBookings, new BookingComparer()).ToList();
-            var resultingList = mergedList.OrderByDescending(b => b.CreatedDateUTC).ToList();            
-            return resultingList;                        
+            return mergedList.OrderByDescending(b => b.CreatedDateUTC).ToList();                        
         }
                 
         public void RemoveUncessarySubscriptions()

@@ -92,9 +92,8 @@ namespace FenvaDor.ViewModels
             // The user's chosen location is preferred over the last known GPS fix when the booking
             // is sent.
             var currentLoc = Device.Instance.UserSelectedLocation ?? Device.Instance.LastKnownLocation;
-            var result = await App.BookingsService.CreateBooking(booking, dateType,
+            return await App.BookingsService.CreateBooking(booking, dateType,
                 currentLoc, OnBookingCreateFailure, url);
-            return result;
 
 
         }
@@ -221,10 +220,10 @@ namespace FenvaDor.ViewModels
         {
             Xamarin.Forms.Device.BeginInvokeOnMainThread(() => MessagingCenter.Send("Logging Off....", "DisplayGenericProcerssingMessage"));
             var result = await App.SessionService.LogOut(_currentLocation, OnLogoutFailure);
-            // Error code 2 on a failed logout is treated the same as success. The session state is
-            // cleared in both cases.
+            // A logout refused for an invalid session token is treated the same as success. The
+            // session state is cleared in both cases.
             if ((result?.Header.Success == true ||
-                (result?.Header.Success == false && result.Header.ErrorCode == 2))) // Logged Off
+                (result?.Header.Success == false && result.Header.ErrorCode == (int)ResponseErrorCode.InvalidSessionToken))) // Logged Off
             {
                 // Resets session-scoped values to their logged-out state. The booking list size
                 // goes back to 10 and a host response will be fetched again on next use.
@@ -313,8 +312,7 @@ namespace FenvaDor.ViewModels
             {
                 // Any other failure is reported to the crash manager and never reaches the caller.
                 // An async void method has no task that could carry the exception.
-                var crash = SimpleIoc.Default.GetInstance<ICrashManager>();
-                crash.ReportEvent(ex,
+                SimpleIoc.Default.GetInstance<ICrashManager>().ReportEvent(ex,
                     "Near by vehicle time estimation error");
             }
         }
@@ -482,12 +480,12 @@ namespace FenvaDor.ViewModels
             {
                 var isLocationInsideHomeSysBoundries =
                     Utilities.LocationHelper.Instance.IsLocationWithinHomeArea(selectedLocation);
-                var Loc = Xamarin.Forms.DependencyService.Get<ILocationUtilities>();
-                var distance = Loc.GetDistance(selectedLocation, Device.Instance.ServiceResponseData?.Location);
+                var locationUtilities = Xamarin.Forms.DependencyService.Get<ILocationUtilities>();
+                var distance = locationUtilities.GetDistance(selectedLocation, Device.Instance.ServiceResponseData?.Location);
 
                 if (isLocationInsideHomeSysBoundries)
                 {
-                    if (distance > 10000f)
+                    if (distance > DistanceToCheckServiceResponse)
                     {
                         // Inside the home area, availability is asked for the home city centre,
                         // not the tapped point, so every home location shares one result.
@@ -556,7 +554,7 @@ namespace FenvaDor.ViewModels
 
                 if (!isLocationInsideHomeSysBoundries)
                 {
-                    if (distance > 500f)
+                    if (distance > DistanceToCheckNonServiceAndRoamingAreasResponse)
                     {
                         try
                         {

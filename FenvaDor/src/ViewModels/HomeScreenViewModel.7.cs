@@ -59,10 +59,10 @@ namespace FenvaDor.ViewModels
             // it, so the order of the remaining stops is unchanged.
             DropOffAddress = CurrentBooking.ExtraStops[CurrentBooking.ExtraStops.Length - 1];
 
-            var destinationStops = new BookingLocation[CurrentBooking.ExtraStops.Length - 1];
+            var remainingStops = new BookingLocation[CurrentBooking.ExtraStops.Length - 1];
             for (int i = 0; i < CurrentBooking.ExtraStops.Length - 1; i++)
-                destinationStops[i] = CurrentBooking.ExtraStops[i];
-            CurrentBooking.ExtraStops = destinationStops;
+                remainingStops[i] = CurrentBooking.ExtraStops[i];
+            CurrentBooking.ExtraStops = remainingStops;
 
             // Runs after the shrink, so Length + 1 is the number the removed stop had before; with
             // three stops, stop 3 moves into the destination and view ID 3 is removed.
@@ -86,9 +86,9 @@ namespace FenvaDor.ViewModels
             // number is past the end or the array is null, but the view ID below is still removed.
             if (CurrentBooking.ExtraStops?.Length > additionalStopNumber - 1)
             {
-                var array = CurrentBooking.ExtraStops.ToList();
-                array.RemoveAt(additionalStopNumber - 1);
-                CurrentBooking.ExtraStops = array.ToArray();
+                var stops = CurrentBooking.ExtraStops.ToList();
+                stops.RemoveAt(additionalStopNumber - 1);
+                CurrentBooking.ExtraStops = stops.ToArray();
             }
 
             AdditionalStopsViewIDs.Remove(additionalStopNumber);
@@ -97,7 +97,7 @@ namespace FenvaDor.ViewModels
 
         public void AddExtraStop(BookingLocation extraStop)
         {
-            var extraStopArraySize = 0;
+            var newStopIndex = 0;
 
             // A null array means no stops yet, so it starts with one empty slot instead of being
             // copied.
@@ -114,13 +114,13 @@ namespace FenvaDor.ViewModels
                 }
                 CurrentBooking.ExtraStops = extraStopsArray;
 
-                extraStopArraySize = extraStopsArray.Length - 1;
+                newStopIndex = extraStopsArray.Length - 1;
             }
 
-            // extraStopArraySize stays 0 for a fresh one-slot array. Otherwise it is the new last
+            // newStopIndex stays 0 for a fresh one-slot array. Otherwise it is the new last
             // index, so the stop is always appended at the end; two existing stops give a new
             // index of 2.
-            CurrentBooking.ExtraStops[extraStopArraySize] = extraStop;
+            CurrentBooking.ExtraStops[newStopIndex] = extraStop;
             RaisePropertyChanged(() => ShowExtraStops);
         }
 

@@ -162,11 +162,11 @@ namespace FenvaDor.ViewModels
             }
             else
             {
-                // Error code 18 is handled apart from other failures. An empty account record
+                // AccountNotFound is handled apart from other failures. An empty account record
                 // overwrites both the in-memory and stored copies instead of falling back to the
                 // stored account.
                 if (responseAccountDetails != null && !responseAccountDetails.Header.Success &&
-                    responseAccountDetails.Header.ErrorCode == 18)
+                    responseAccountDetails.Header.ErrorCode == (int)Model.Common.Enums.ResponseErrorCode.AccountNotFound)
                 {
                     accountDetailsObjResponse = new GetAccountDetailsResponseData();
 

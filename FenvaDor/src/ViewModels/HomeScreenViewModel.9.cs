@@ -13,15 +13,15 @@ namespace FenvaDor.ViewModels {
     public partial class HomeScreenViewModel : GalaSoft.MvvmLight.ViewModelBase {
         private async Task GetAlternateAccountTypes() {
             ConfigurationResponseData homeSystemConfig = IsolatedStorageManager<ConfigurationResponseData>.RetrieveFromIsolatedStorage("HomeSystemConfig");
-            int simpleFareRateType = -1;
+            int fleetID = -1;
             
             if (this.SelectedFleet != null) {
-                // When no fleet is selected the rate type stays -1, but a failed parse of the
+                // When no fleet is selected the fleet ID stays -1, but a failed parse of the
                 // identifier sets it to 0, not -1.
-                int.TryParse(this.SelectedFleet.Identifier, out simpleFareRateType);
+                int.TryParse(this.SelectedFleet.Identifier, out fleetID);
             }
             
-            AppResponse<GetAlternateAccountTypeResultData> response = await App.AccountService.GetAlternateAccountTypes(Singletons.Device.Instance.LastKnownLocation, null, Singletons.Device.Instance.HomeSystemURL, -1, simpleFareRateType);
+            AppResponse<GetAlternateAccountTypeResultData> response = await App.AccountService.GetAlternateAccountTypes(Singletons.Device.Instance.LastKnownLocation, null, Singletons.Device.Instance.HomeSystemURL, -1, fleetID);
             
             if ((response?.Data != null) && ((response.Data.AlternateAccounts != null) && (response.Data.AlternateAccounts.Length > 0))) {
                 BookingFeature bookingFeature = new BookingFeature();
