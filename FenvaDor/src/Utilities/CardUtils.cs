@@ -71,7 +71,7 @@ namespace FenvaDor.Utilities
         public static bool CheckForDuplicateCardName (string name)
 		{
 			// Reads only the local cache, so a card registered since the last refresh is not seen.
-			var cardRegistrationList = CreditCardManager.GetCrediotCradRegistrationsFromCache("CachedRemoteSystemCreditCards");
+			var cardRegistrationList = CreditCardManager.GetCreditCardRegistrationsFromCache("CachedRemoteSystemCreditCards");
 			// Returns true when a cached card already has this exact name. The comparison is
 			// case-sensitive and ordinal. A missing cache counts as no duplicate.
 			return cardRegistrationList != null && cardRegistrationList.Any(card => card.CardName == name);

@@ -41,7 +41,7 @@ namespace FenvaDor.Utilities
 			IsolatedStorageManager<CreditCardSchedule[]>.AddToIsolatedStorage(Utils.LoggedInUserName.Replace("@", "_") + key, list);
         }
 
-        public static CreditCardSchedule[] GetCrediotCradRegistrationsFromCache(string key)
+        public static CreditCardSchedule[] GetCreditCardRegistrationsFromCache(string key)
         {
             // Without a logged-in user, an empty array is returned rather than throwing.
             if (!string.IsNullOrEmpty(Utils.LoggedInUserName))

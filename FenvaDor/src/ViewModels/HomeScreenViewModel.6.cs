@@ -333,7 +333,7 @@ namespace FenvaDor.ViewModels
 
                 if (result != null && !result.Header.Success)
                     Device.Instance.RegisteredHomeCreditCards =
-                        CreditCardManager.GetCrediotCradRegistrationsFromCache("CachedHomeSystemCreditCards");
+                        CreditCardManager.GetCreditCardRegistrationsFromCache("CachedHomeSystemCreditCards");
                 else if (result?.Data != null)
                 {
                     CreditCardsManager.Instance.SaveRegisteredCreditCardsToStorage(result.Data.RegisteredCards);
@@ -347,7 +347,7 @@ namespace FenvaDor.ViewModels
 
                 if (remoteResult != null && !remoteResult.Header.Success)
                     Device.Instance.RegisteredRemoteCreditCards =
-                        CreditCardManager.GetCrediotCradRegistrationsFromCache("CachedRemoteSystemCreditCards");
+                        CreditCardManager.GetCreditCardRegistrationsFromCache("CachedRemoteSystemCreditCards");
                 else if (remoteResult?.Data != null)
                 {
                     CreditCardsManager.Instance.SaveRegisteredCreditCardsToStorage(remoteResult.Data.RegisteredCards, true);
