@@ -1,6 +1,6 @@
 // Part of the backend stand-in (see Program.cs): api/Booking/, api/CustomerApp/ServiceRequest, GetNearbyVehicles, GetPaymentGatewaySettings, api/AppSession/GetRemarks.
 // Its own route POST /stand-in/bookings/{id}/status/{status} (under /home for the home system's bookings)
-// moves a booking on (tests and tries only).
+// moves a booking on (tests and manual runs only).
 
 using System.Net;
 using FenvaDor.CreditCardRegistration.Dalvarix;

@@ -1,6 +1,6 @@
 // Part of the backend stand-in (see Program.cs): the state of customers' own data, accounts,
 // promotions and the app's configuration, seeded from seed.json, and what the stand-in "sends"
-// (verification codes, password emails), held for the tries and tests to read.
+// (verification codes, password emails), held for tests and manual runs to read.
 
 using FenvaDor.Model.Entities;
 using FenvaDor.Model.Responses;
